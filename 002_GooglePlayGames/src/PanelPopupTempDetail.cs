@@ -1,0 +1,61 @@
+using Common;
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Shows one card's picture; Remove calls eventRemove, then closes.
+/// </summary>
+public class PanelPopupTempDetail : UIPopupPanel
+{
+    public UITexture textureImage;
+
+    public GameObject btnRemove;
+
+    public GameObject btnClose;
+
+    public Action eventRemove;
+
+    private void Awake()
+    {
+        UIEventListener.Get(this.btnRemove).onClick = new UIEventListener.VoidDelegate(this.OnClickFunction);
+        UIEventListener.Get(this.btnClose).onClick = new UIEventListener.VoidDelegate(this.OnClickFunction);
+    }
+
+    /// <summary>
+    /// Shows the default image until the async load finishes; a null card keeps the default image.
+    /// </summary>
+    public void SetData(CardInfo cardInfo)
+    {
+        this.textureImage.mainTexture = MonoSingleton<ResourceManager>.Instance.GetDefaultImage;
+        if (cardInfo != null)
+        {
+            MonoSingleton<ResourceManager>.Instance.GetGameCard(cardInfo.CardImageid, new ResourceManager.delegateObjLoading(this.LoadTexture));
+        }
+    }
+
+    private void LoadTexture(UnityEngine.Object text)
+    {
+        // A failed load or a non-texture result leaves the current image in place.
+        if (text != null)
+        {
+            Texture value = text as Texture;
+            this.textureImage.mainTexture = value;
+        }
+    }
+
+    private void OnClickFunction(GameObject go)
+    {
+        if (go == this.btnRemove)
+        {
+            // eventRemove may be unset; the popup still closes.
+            Utility.SafeInvoke(this.eventRemove);
+            this.Out();
+            return;
+        }
+        if (!(go == this.btnClose))
+        {
+            return;
+        }
+        this.Out();
+    }
+}

@@ -1,0 +1,8 @@
+using SelleRia.Common;
+
+namespace SelleRia.Client
+{
+    public partial class SmurfProto
+    {
+    }
+}
