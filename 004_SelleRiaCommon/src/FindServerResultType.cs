@@ -9,6 +9,7 @@ namespace SelleRia.Common
         ResourcePatch = 1,
         DataPatch = 2,
         ServerEnter = 3,
+        Connect = ServerEnter,
         CheckTime = 4,
         AppUpdate = 5
     }
