@@ -10,6 +10,7 @@ namespace AlphaCommon
         /// plus a small offset. Code can find an event's category with value / 1000 * 1000.
         /// </summary>
         None = 0,
+        Default = None,
 
         ///턴
         Turn = 1000,
@@ -114,6 +115,9 @@ namespace AlphaCommon
         Cost = 11000,
         CostAdd = 11001,
         CostSub = 11002,
+
+        CreatureCostAdd = CostAdd,
+        CreatureCostSub = CostSub,
     }
 
     /// <summary>

@@ -8,7 +8,10 @@ namespace AlphaCommon
         None = 0,
 
         Guest = 1,
-        Google = 2
+        Google = 2,
+
+        TypeGuest = Guest,
+        TypeGoogle = Google
     }
 
     public enum  ePropertyType
@@ -24,7 +27,10 @@ namespace AlphaCommon
 
         //어택/디펜스 방식
         AttackMode = 7,
-        DefendMode = 8
+        DefendMode = 8,
+
+        Growth = Grow,
+        Sequela = 9
     }
 
     /// <summary>
@@ -90,7 +96,32 @@ namespace AlphaCommon
 
         //코스트 감소 등..
         CostAdd = 26,
-        CostSub = 27
+        CostSub = 27,
+
+        PowerUp = CreatureContPowerAdd,
+        PowerDown = CreatureContPowerSub,
+        AttackPowerUp = CreatureTempPowerAdd,
+        AttackPowerDown = CreatureTempPowerSub,
+        TargetPowerSub = CreatureCurPowerSub,
+        Tap = CreatureTap,
+        UnTap = CreatureUnTap,
+        PropertyBuff = CreaturePropertyAttach,
+        AttackPropertyBuff = CreatureTempPropertyAttach,
+        PropertyRemove = CreaturePropertyRemove,
+        AttackPropertyRemove = CreatureTempPropertyRemove,
+        Hand = CreatureRecall,
+        TargetDestroy = Destroy,
+
+        TargetEquipPowerUp = 28,
+        TargetEquipPowerDown = 29,
+        TargetAttackPowerUp = 30,
+        TargetAttackPowerDown = 31,
+        Increment = 32,
+        LeaderTap = 33,
+        LeaderUnTap = 34,
+        OptionChoice = 35,
+        GrowPowerUp = 36,
+        PreferentPowerUp = 37
     }
 
     public enum eCardType
@@ -138,7 +169,13 @@ namespace AlphaCommon
         None = 0,
 
         Red = 1,
-        Blue = 2
+        Blue = 2,
+
+        ACT_NONE = None,
+        ACT_RED = Red,
+        ACT_BLUE = Blue,
+        TeamRed = Red,
+        TeamBlue = Blue
     }
 
     public enum eRoomStateType
@@ -180,7 +217,9 @@ namespace AlphaCommon
         Creature = 1,
 
         //패배
-        Leader = 2
+        Leader = 2,
+
+        Magic = 3
     }
 
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using AlphaCommon;
-using CommonDefine;
+using static CommonDefine;
 
 public class InGameGuestUserData
 {

@@ -1,6 +1,6 @@
 using AlphaCommon;
 using Common;
-using CommonDefine;
+using static CommonDefine;
 using System;
 using UnityEngine;
 
@@ -58,7 +58,7 @@ public class DragCardIEquipSlot : DragCard
         base.OnDragDropRelease(suface);
         // The hand is shown again after every release that reaches this point, whether or not the
         // card was played.
-        MonoSingleton<InGameManager>.Instance.ShowHandCard(is_show: true);
+        MonoSingleton<InGameManager>.Instance.ShowHandCard(IsActive: true);
     }
 
     public override void OnPress(bool IsPress)
@@ -331,7 +331,7 @@ public class DragCardIEquipSlot : DragCard
     /// </summary>
     private void Unequip()
     {
-        MonoSingleton<InGameManager>.Instance.ShowHandCard(is_show: true);
+        MonoSingleton<InGameManager>.Instance.ShowHandCard(IsActive: true);
         m_targetSlot.gameObject.SetActive(true);
         StopDrag(m_surface);
         // m_dragcardPos and m_surface must still be set here; they are assigned before each

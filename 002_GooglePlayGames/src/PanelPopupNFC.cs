@@ -45,7 +45,7 @@ public class PanelPopupNFC : UIPopupPanel {
 
         uiObjectNfcCard.gameObject.SetActive(false);
         labelDataText.gameObject.SetActive(true);
-        labelDataText.text = MonoSingleton<QuavanoDataManager>.Instance.GetBaseTextKey(10007);
+        labelDataText.text = MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(10007);
 
         m_IsNfcOn = false;
         m_isNFCRead = false;
@@ -83,7 +83,7 @@ public class PanelPopupNFC : UIPopupPanel {
                     BaseNFC nfc = new BaseNFC();
                     // Only keys that map to a known leader NFC entry are sent; an already owned
                     // leader is refused locally.
-                    if (MonoSingleton<QuavanoDataManager>.Instance.TryGetBaseLeaderNFCId(card.CardKey, out nfc)) {
+                    if (MonoSingleton<XtsDataManager>.Instance.TryGetBaseLeaderNFCId(card.CardKey, out nfc)) {
                         m_isNFCRead = true;
                         var particular = AccountManager.Instance.UserLeaderCardList.Find((r) => { return r.CardKey.Equals(nfc.CardKey); });
                         if (particular != null) {
@@ -112,7 +112,7 @@ public class PanelPopupNFC : UIPopupPanel {
     }
 
     void ShowNFCCard(int key) {
-        BaseNFC baseCard = MonoSingleton<QuavanoDataManager>.Instance.GetBaseNfcCard(key);
+        BaseNFC baseCard = MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(key);
         if (baseCard != null) {
             CardInfo card = new CardInfo(baseCard);
             if (card != null) {

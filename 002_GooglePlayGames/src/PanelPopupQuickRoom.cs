@@ -84,7 +84,7 @@ public class PanelPopupQuickRoom : UIPopupPanel {
     }
 
     void RefreshTier() {
-        var  tierClass = MonoSingleton<QuavanoDataManager>.Instance.GetTierScore(AccountManager.Instance.GetScore);
+        var  tierClass = MonoSingleton<XtsDataManager>.Instance.GetTierScore(AccountManager.Instance.GetScore);
         if (tierClass != null) {
             spriteTier.spriteName = CommonDefine.TierSmallName[(int)tierClass.Class];
             labelTierName.text = tierClass.Text;

@@ -48,8 +48,8 @@ public class PanelPopupResult : UIPopupPanel {
         if (go == btnTouch) {
             // Both tiers are read before RefreshScore, since afterwards the current score already
             // equals the next one.
-            var classType = MonoSingleton<QuavanoDataManager>.Instance.GetTierScore(AccountManager.Instance.GetScore).Class;
-            var nextClassType = MonoSingleton<QuavanoDataManager>.Instance.GetTierScore(AccountManager.Instance.GetNextScore).Class;
+            var classType = MonoSingleton<XtsDataManager>.Instance.GetTierScore(AccountManager.Instance.GetScore).Class;
+            var nextClassType = MonoSingleton<XtsDataManager>.Instance.GetTierScore(AccountManager.Instance.GetNextScore).Class;
             AccountManager.Instance.RefreshScore(AccountManager.Instance.GetNextScore);
             if (nextClassType.Equals(classType)) {
                 Out();
@@ -61,14 +61,14 @@ public class PanelPopupResult : UIPopupPanel {
                 // better tier.
                 if (nextClassType > classType) {
                     spriteTierUp.spriteName = CommonDefine.TierSmallName[(int)nextClassType];
-                    labelTierUpName.text = MonoSingleton<QuavanoDataManager>.Instance.GetTierScore(AccountManager.Instance.GetNextScore).Text;
+                    labelTierUpName.text = MonoSingleton<XtsDataManager>.Instance.GetTierScore(AccountManager.Instance.GetNextScore).Text;
                     objTierUp.SetActive(true);
                     // The tier change banner stays for 3 seconds before the popup closes by
                     // itself.
                     StartCoroutine("EndGame");
                 } else {
                     spriteTierDown.spriteName = CommonDefine.TierSmallName[(int)nextClassType];
-                    labelTierDownName.text = MonoSingleton<QuavanoDataManager>.Instance.GetTierScore(AccountManager.Instance.GetNextScore).Text;
+                    labelTierDownName.text = MonoSingleton<XtsDataManager>.Instance.GetTierScore(AccountManager.Instance.GetNextScore).Text;
                     objTierDown.SetActive(true);
                     StartCoroutine("EndGame");
                 }

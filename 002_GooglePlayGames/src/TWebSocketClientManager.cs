@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using SelleRia.Client;
 using AlphaCommon;
 using TcgClient;
-using CommonDefine;
+using static CommonDefine;
 using Common;
 using Scene;
 
@@ -293,6 +293,8 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
                 Url = "ws://203.0.113.1:30010";
                 break;
         }
+        // The server address setting overrides the built-in addresses (TCG_SERVER_URL).
+        Url = Environment.GetEnvironmentVariable("TCG_SERVER_URL") ?? Url;
        
         // The persistent directory must be selected before the proxy data and resource managers
         // are built, because both read GetTargetDirectory at construction.

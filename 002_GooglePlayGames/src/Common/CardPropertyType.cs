@@ -13,6 +13,8 @@ namespace Common
 		Speed										= 5,
 		Shield										= 6,
 		AttackMode									= 7,
-		DefendMode									= 8
+		DefendMode									= 8,
+		NotAttack									= 9,
+		NotDefense									= 10
 	}
 }
