@@ -234,5 +234,48 @@ namespace SelleRia.Common
                     data.Datas.Add(new DataPatchData { XmlSerializeData = (string)item["A"], Version = Convert.ToInt32(item["B"]) });
             }
         }
+
+        public static void Serialize_PrivateRecvPacketSeed(PrivateRecvPacketSeed data, ref Dictionary<string, object> json)
+        {
+            json["A"] = data.recvIndex;
+        }
+
+        public static void Serialize_PrivateSyncSamplingRequest(PrivateSyncSamplingRequest data, ref Dictionary<string, object> json)
+        {
+            json["A"] = data.Index;
+        }
+
+        public static void Serialize_PrivateCertifyRequest(PrivateCertifyRequest data, ref Dictionary<string, object> json)
+        {
+            if (data.SessionKey != null)
+                json["A"] = data.SessionKey;
+            json["B"] = data.RecvIndex;
+        }
+
+        public static void Deserialize_PrivateCertifyNotify(ref PrivateCertifyNotify data, Dictionary<string, object> json)
+        {
+            BaseNotify baseNotify = data;
+            Deserialize_BaseNotify(ref baseNotify, json);
+            if (json.ContainsKey("A") && json["A"] != null)
+                data.SessionKey = (string)json["A"];
+            if (json.ContainsKey("B") && json["B"] != null)
+                data.EncryptKey = (string)json["B"];
+        }
+
+        public static void Deserialize_PrivateP2PEnable(ref PrivateP2PEnable data, Dictionary<string, object> json)
+        {
+            if (json.ContainsKey("A") && json["A"] != null)
+                data.InitCount = Convert.ToInt32(json["A"]);
+            if (json.ContainsKey("B") && json["B"] != null)
+                data.SamplingCycleBySec = Convert.ToInt32(json["B"]);
+        }
+
+        public static void Deserialize_PrivateSyncSamplingNotify(ref PrivateSyncSamplingNotify data, Dictionary<string, object> json)
+        {
+            if (json.ContainsKey("A") && json["A"] != null)
+                data.Index = Convert.ToInt32(json["A"]);
+            if (json.ContainsKey("B") && json["B"] != null)
+                data.ServerTicks = Convert.ToInt64(json["B"]);
+        }
     }
 }

@@ -1,0 +1,37 @@
+using System;
+
+namespace SelleRia.Client
+{
+    /// <summary>
+    /// The transport's log: lines go to Logger (Console.WriteLine unless set; null silences it).
+    /// </summary>
+    public static class SmurfDebug
+    {
+        public static Action<string> Logger = Console.WriteLine;
+
+        public static void DebugFormat(string format, params object[] args)
+        {
+            _Write(string.Format(format, args));
+        }
+
+        public static void ErrorFormat(string format, params object[] args)
+        {
+            _Write("Error : " + string.Format(format, args));
+        }
+
+        /// <summary>
+        /// Logs the exception; it is not rethrown.
+        /// </summary>
+        public static void Throw(Exception ex)
+        {
+            _Write("Exception : " + ex);
+        }
+
+        static void _Write(string text)
+        {
+            var logger = Logger;
+            if (logger != null)
+                logger(text);
+        }
+    }
+}
