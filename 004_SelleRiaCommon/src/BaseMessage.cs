@@ -40,9 +40,4 @@ namespace SelleRia.Common
         public const int ClientWebException = (int)ErrorType.WebRequest_Canceled;
         public const int ClientException = (int)ErrorType.Failed_Client_Exception;
     }
-
-    public static class ProtocolErrorCode
-    {
-        public const int OK = 0;
-    }
 }
