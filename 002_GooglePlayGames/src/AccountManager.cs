@@ -146,7 +146,7 @@ public class AccountManager
         Grave = data.Grave;
         LeaderMasterKey = data.LeaderKey;
         RemainTime = data.RemainSecond;
-        m_playerTeam = data.Team;
+        m_playerTeam = (CommonDefine.RoomTeamType)data.Team;
 
         // Opponent data is wrapped only when present; passing null keeps the previous
         // m_GuestUserData rather than clearing it.

@@ -65,7 +65,7 @@ public class InGameGuestData
     {
         NickName = data.Nick;
         uid      = data.UID;
-        team     = data.Team;
+        team     = (CommonDefine.RoomTeamType)data.Team;
     }
 }
 

@@ -893,7 +893,7 @@ public class DragCardDropSlot : DragCard {
 			}
 			
 			// This uses GetCardInfo without a null check, so tapping needs a card in the slot.
-			AlphaCommon.PlayCardData data = new AlphaCommon.PlayCardData(this.GetSlotTeam, this.GetCardInfo.CardNumber);
+			AlphaCommon.PlayCardData data = new AlphaCommon.PlayCardData((AlphaCommon.ePlayTeamType)this.GetSlotTeam, this.GetCardInfo.CardNumber);
 			CommonDefine.targetTeam team = (CommonDefine.targetTeam)_baseSkill.Team;
 			
 			PanelPopupTriggerChoice popup = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");

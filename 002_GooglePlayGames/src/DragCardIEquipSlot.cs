@@ -186,7 +186,7 @@ public class DragCardIEquipSlot : DragCard
                         m_targetSlot.gameObject.SetActive(false);
                         CardInfo userCardInfoNumber4 = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
                         MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber4.effectActive);
-                        PlayCardData data3 = new PlayCardData(component.GetSlotTeam, 0);
+                        PlayCardData data3 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, 0);
                         MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainFocucs(m_targetSlot.GetCardInfo.CardNumber, data3);
                         MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
                         break;
@@ -215,7 +215,7 @@ public class DragCardIEquipSlot : DragCard
                             MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber5.effectActive);
                             // The target is named by the creature already on the slot, so that
                             // creature's card number travels with the request.
-                            PlayCardData data4 = new PlayCardData(component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                            PlayCardData data4 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
                             MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainFocucs(m_targetSlot.GetCardInfo.CardNumber, data4);
                             MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
                         }
@@ -260,13 +260,13 @@ public class DragCardIEquipSlot : DragCard
                             if (InGameCardUseManager.Instance.IsCardUseCreature(userCardInfoNumber.CardKey))
                             {
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
-                                PlayCardData data = new PlayCardData(component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                                PlayCardData data = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
                                 MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainEquip(userCardInfoNumber.CardNumber, data);
                             }
                             else
                             {
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
-                                PlayCardData data2 = new PlayCardData(component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                                PlayCardData data2 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
                                 MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainEquip(userCardInfoNumber.CardNumber, data2);
                             }
                         }
@@ -307,14 +307,14 @@ public class DragCardIEquipSlot : DragCard
                     {
                         case InGameStateType.PlayAttack:
                             {
-                                PlayCardData data3 = new PlayCardData(component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                                PlayCardData data3 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
                                 MonoSingleton<TWebSocketClientManager>.Instance.Req_AttackInstant(m_targetSlot.GetCardInfo.CardNumber, data3);
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
                                 break;
                             }
                         case InGameStateType.PlayDefend:
                             {
-                                PlayCardData data2 = new PlayCardData(component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                                PlayCardData data2 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
                                 MonoSingleton<TWebSocketClientManager>.Instance.Req_DefendInstant(m_targetSlot.GetCardInfo.CardNumber, data2);
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
                                 break;

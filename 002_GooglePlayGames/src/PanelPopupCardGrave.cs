@@ -130,14 +130,14 @@ public class PanelPopupCardGrave : UIPopupPanel
                     // Only the first selected card is sent, paired with the user's team, so
                     // listcard must hold at least one card. The stored active card goes as the
                     // other argument.
-                    AlphaCommon.PlayCardData selectMineCardData = new AlphaCommon.PlayCardData(AccountManager.Instance.UserTeam , listcard[0]);
+                    AlphaCommon.PlayCardData selectMineCardData = new AlphaCommon.PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam , listcard[0]);
                     AlphaCommon.PlayCardData selectRivalCardData = m_activeCardData;
                     TWebSocketClientManager.Instance.Req_PlayCreatureSkill(selectRivalCardData, selectMineCardData);
                 }
                 break;
             case GraveType.TriggerGrave:
                 {
-                    AlphaCommon.PlayCardData selectMineCardData = new AlphaCommon.PlayCardData(AccountManager.Instance.UserTeam , listcard[0]);
+                    AlphaCommon.PlayCardData selectMineCardData = new AlphaCommon.PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam , listcard[0]);
                     TWebSocketClientManager.Instance.Req_TriggerChoice(selectMineCardData);
                 }
                 break;

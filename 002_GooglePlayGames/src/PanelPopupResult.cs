@@ -37,7 +37,7 @@ public class PanelPopupResult : UIPopupPanel {
         objTierDown.SetActive(false);
 
         // Win or loss is decided by comparing the game's winning team to the user's team.
-        if (MonoSingleton<InGameManager>.Instance.WinTeam == AccountManager.Instance.UserTeam) {
+        if ((CommonDefine.RoomTeamType)MonoSingleton<InGameManager>.Instance.WinTeam == AccountManager.Instance.UserTeam) {
             objWin.SetActive(true);
         } else {
             objLose.SetActive(true);

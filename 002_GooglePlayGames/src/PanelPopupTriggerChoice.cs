@@ -173,7 +173,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
                             // for one side would throw.
                             if (!m_dicPlayerTargetData.ContainsKey(dragcardslot.slotNumber))
                             {
-                                m_dicPlayerTargetData.Add(dragcardslot.slotNumber, new PlayCardData(dragcardslot.GetSlotTeam, dragcardslot.GetCardInfo.equipbuff));
+                                m_dicPlayerTargetData.Add(dragcardslot.slotNumber, new PlayCardData((AlphaCommon.ePlayTeamType)dragcardslot.GetSlotTeam, dragcardslot.GetCardInfo.equipbuff));
                             }
                         }
 
@@ -185,7 +185,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
                             {
                                 // The debuff target is tagged with the user's own team even though
                                 // it sits in the rival row.
-                                m_dicRivalTargetData.Add(dragcardslotrival.slotNumber, new PlayCardData(AccountManager.Instance.UserTeam, dragcardslotrival.GetCardInfo.equipdebuff));
+                                m_dicRivalTargetData.Add(dragcardslotrival.slotNumber, new PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam, dragcardslotrival.GetCardInfo.equipdebuff));
                             }
                         }
                     }
@@ -193,7 +193,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
                     {
                         listPlayer[0].SetActive(true);
 
-                        m_dicPlayerTargetData.Add(0, new PlayCardData(AccountManager.Instance.UserTeam, 0));
+                        m_dicPlayerTargetData.Add(0, new PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam, 0));
                     }
                 }
                 else
@@ -210,7 +210,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
                             if (!m_dicRivalTargetData.ContainsKey(dragcardslot.slotNumber))
                             {
-                                m_dicRivalTargetData.Add(dragcardslot.slotNumber, new PlayCardData(dragcardslot.GetSlotTeam, dragcardslot.GetCardInfo.equipbuff));
+                                m_dicRivalTargetData.Add(dragcardslot.slotNumber, new PlayCardData((AlphaCommon.ePlayTeamType)dragcardslot.GetSlotTeam, dragcardslot.GetCardInfo.equipbuff));
                             }
                         }
 
@@ -269,7 +269,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
                             if (!m_dicPlayerTargetData.ContainsKey(dragcardslot.slotNumber))
                             {
-                                m_dicPlayerTargetData.Add(dragcardslot.slotNumber, new PlayCardData(dragcardslot.GetSlotTeam, dragcardslot.GetCardInfo.CardNumber));
+                                m_dicPlayerTargetData.Add(dragcardslot.slotNumber, new PlayCardData((AlphaCommon.ePlayTeamType)dragcardslot.GetSlotTeam, dragcardslot.GetCardInfo.CardNumber));
                             }
                         }
                     }
@@ -277,7 +277,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
                     {
                         listPlayer[0].SetActive(true);
 
-                        m_dicPlayerTargetData.Add(0,  new PlayCardData(AccountManager.Instance.UserTeam, 0));
+                        m_dicPlayerTargetData.Add(0,  new PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam, 0));
                     }
                 } 
                 else
@@ -293,7 +293,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
                             if (!m_dicRivalTargetData.ContainsKey(dragcardslot.slotNumber))
                             {
-                                m_dicRivalTargetData.Add(dragcardslot.slotNumber, new PlayCardData(dragcardslot.GetSlotTeam, dragcardslot.GetCardInfo.CardNumber));
+                                m_dicRivalTargetData.Add(dragcardslot.slotNumber, new PlayCardData((AlphaCommon.ePlayTeamType)dragcardslot.GetSlotTeam, dragcardslot.GetCardInfo.CardNumber));
                             }
                         }
                     }
@@ -333,7 +333,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
             if (!m_dicRivalTargetData.ContainsKey(slotnum))
             {
-                m_dicRivalTargetData.Add(slotnum, new PlayCardData(slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
+                m_dicRivalTargetData.Add(slotnum, new PlayCardData((AlphaCommon.ePlayTeamType)slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
             }
         }
     }
@@ -365,7 +365,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
                 if (!m_dicPlayerTargetData.ContainsKey(slotnum))
                 {
-                    m_dicPlayerTargetData.Add(slotnum, new PlayCardData(slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
+                    m_dicPlayerTargetData.Add(slotnum, new PlayCardData((AlphaCommon.ePlayTeamType)slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
                 }
             }
         }
@@ -383,7 +383,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
                 if (!m_dicRivalTargetData.ContainsKey(slotnum))
                 {
-                    m_dicRivalTargetData.Add(slotnum, new PlayCardData(slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
+                    m_dicRivalTargetData.Add(slotnum, new PlayCardData((AlphaCommon.ePlayTeamType)slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
                 }
             }
         }
@@ -417,7 +417,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
                 if (!m_dicPlayerTargetData.ContainsKey(slotnum))
                 {
-                    m_dicPlayerTargetData.Add(slotnum, new PlayCardData(slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
+                    m_dicPlayerTargetData.Add(slotnum, new PlayCardData((AlphaCommon.ePlayTeamType)slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
                 }
             }
         }
@@ -435,7 +435,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
                 if (!m_dicRivalTargetData.ContainsKey(slotnum))
                 {
-                    m_dicRivalTargetData.Add(slotnum, new PlayCardData(slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
+                    m_dicRivalTargetData.Add(slotnum, new PlayCardData((AlphaCommon.ePlayTeamType)slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
                 }
             }
         }
@@ -467,7 +467,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
             if (!m_dicPlayerTargetData.ContainsKey(slotnum))
             {
-                m_dicPlayerTargetData.Add(slotnum, new PlayCardData(slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
+                m_dicPlayerTargetData.Add(slotnum, new PlayCardData((AlphaCommon.ePlayTeamType)slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
             }
         }
 
@@ -485,7 +485,7 @@ public class PanelPopupTriggerChoice : UIPopupPanel
 
             if (!m_dicRivalTargetData.ContainsKey(slotnum))
             {
-                m_dicRivalTargetData.Add(slotnum, new PlayCardData(slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
+                m_dicRivalTargetData.Add(slotnum, new PlayCardData((AlphaCommon.ePlayTeamType)slot.GetSlotTeam, slot.GetCardInfo.CardNumber));
             }
         }
     }

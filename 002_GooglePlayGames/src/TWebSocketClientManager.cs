@@ -419,7 +419,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
     {
         TimeCheckStartRequest req = new TimeCheckStartRequest();
         req.RemainSecond = remainTime;
-        req.Team = team;
+        req.Team = (AlphaCommon.ePlayTeamType)team;
         m_webSocketClient.Proxy.TimeCheckStart(req);
     }
 
@@ -427,7 +427,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
     {
         TimeCheckEndRequest req = new TimeCheckEndRequest();
         req.RemainSecond = remainTime;
-        req.Team = team;
+        req.Team = (AlphaCommon.ePlayTeamType)team;
         m_webSocketClient.Proxy.TimeCheckEnd(req);
     }   
 
@@ -1253,7 +1253,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
     void OneRoomEnterMessage(RoomEnterOneWayMessage message)
     {
 
-        AccountManager.Instance.SetRoom(AccountManager.Instance.UserTeam, message.PlayInfo);
+        AccountManager.Instance.SetRoom((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam, message.PlayInfo);
 
         Utility.SafeInvoke(eventRoomEnterMessage);
     }
@@ -1327,7 +1327,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
     void OnStartMainMessage(StartPlayMainOneWayMessage message)
     {
         //여기서 정상적으로 유저 선택으로 변경
-        if (message.Team == AccountManager.Instance.UserTeam)
+        if ((CommonDefine.RoomTeamType)message.Team == AccountManager.Instance.UserTeam)
         {
             InGameManager.Instance.InGameState(CommonDefine.InGameStateType.PlayMain);
         }
@@ -1363,7 +1363,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
     /// </summary>
     void OnStartPlayAttackMessage(StartPlayAttackOneWayMessage message)
     {
-        if (message.Team == AccountManager.Instance.UserTeam)
+        if ((CommonDefine.RoomTeamType)message.Team == AccountManager.Instance.UserTeam)
         {
             InGameManager.Instance.InGameState(CommonDefine.InGameStateType.PlayAttack);
         }
@@ -1424,7 +1424,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
 
     void OnStartPlayDefendMessage(StartPlayDefendOneWayMessage message)
     {
-        if (message.Team == AccountManager.Instance.UserTeam)
+        if ((CommonDefine.RoomTeamType)message.Team == AccountManager.Instance.UserTeam)
         {
             InGameManager.Instance.InGameState(CommonDefine.InGameStateType.PlayDefend);
         }
@@ -1526,7 +1526,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
     /// </summary>
     void OnStartPlayRecoveryMessage(StartPlayRecoveryOneWayMessage message)
     {
-        if (message.Team == AccountManager.Instance.UserTeam)
+        if ((CommonDefine.RoomTeamType)message.Team == AccountManager.Instance.UserTeam)
         {
             InGameManager.Instance.InGameState(CommonDefine.InGameStateType.PlayRecovery);
 
@@ -1682,7 +1682,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
 
     void OnStartBattleMessage(StartPlayBattleOneWayMessage message)
     {
-        if (message.Team == AccountManager.Instance.UserTeam)
+        if ((CommonDefine.RoomTeamType)message.Team == AccountManager.Instance.UserTeam)
         {
             InGameManager.Instance.InGameState(CommonDefine.InGameStateType.PlayBattle);
         }

@@ -89,3 +89,12 @@ namespace UnityEngine
         public Vector3 size { get; set; } = Vector3.one;
     }
 }
+
+namespace UnityEngine
+{
+    /// <summary>Editor drawing: inert, nothing is drawn headless.</summary>
+    public static class Gizmos
+    {
+        public static void DrawLine(Vector3 from, Vector3 to) { }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The reward item view of the result popup; nothing fills it.
+/// </summary>
+public class UIObjectItemSlot : MonoBehaviour
+{
+}
