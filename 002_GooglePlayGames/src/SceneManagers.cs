@@ -37,6 +37,13 @@ public class SceneManagers : MonoSingleton<SceneManagers>
         switch (scene)
         {
             case Scene.Title:
+                // The connection's manager outlives the scenes: the first title places it.
+                if (FindObjectOfType<TWebSocketClientManager>() == null)
+                {
+                    GameObject manager = new GameObject("TWebSocketClientManager");
+                    manager.AddComponent<DontDestroyOnLoad>();
+                    manager.AddComponent<TWebSocketClientManager>();
+                }
                 AddObject("Title", root);
                 break;
 

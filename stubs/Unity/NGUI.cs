@@ -86,6 +86,9 @@ public class UILabel : UIWidget
 {
     string mText = "";
     public string text { get { return mText; } set { mText = value ?? ""; } }
+
+    /// <summary>A typed line arrives as the OnInput message (`send PATH OnInput TEXT`) and becomes the field's text.</summary>
+    void OnInput(string typed) { text = typed; }
 }
 
 public class UIPanel : UIRect
