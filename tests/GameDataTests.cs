@@ -41,6 +41,28 @@ namespace Tests
         }
 
         [Fact]
+        public void AccountManagerTakesALoginExNotify()
+        {
+            LoadPatchedTables();
+            string json = "{\"A\":7,\"B\":\"Nick\",\"C\":\"\",\"D\":[{\"A\":11,\"F\":900},{\"A\":12,\"F\":901}],"
+                + "\"E\":[{\"A\":2,\"B\":\"Deck\",\"C\":2,\"D\":[12]}],\"F\":{\"A\":1,\"B\":0,\"C\":0,\"D\":150},\"G\":true,\"H\":{\"A\":3,\"B\":\"Ch 3\"},\"X\":0}";
+            var notify = (AlphaCommon.LoginExNotify)new AlphaCommon.AlphaServer_NotifyHandler().DeserializeObject(json, typeof(AlphaCommon.LoginExNotify));
+
+            AccountManager account = AccountManager.Instance;
+            account.Clear();
+            account.LogIn(notify);
+
+            Assert.Equal(7, account.UID);
+            Assert.Equal("Nick", account.NickName);
+            Assert.Equal(150, account.GetScore);
+            Assert.Equal(2, account.UserCardlist.Count);
+            Assert.Equal(11, Assert.Single(account.UserLeaderCardList).CardCode);
+            System.Collections.Generic.List<AccountUserDeck> decks;
+            Assert.True(account.TryGetListClan(2, out decks));
+            Assert.False(account.TryGetListClan(1, out decks));
+        }
+
+        [Fact]
         public void XtsDataManagerReadsPatchedTables()
         {
             XtsDataManager data = LoadPatchedTables();
