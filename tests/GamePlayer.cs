@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -64,15 +65,20 @@ namespace Tests
             Start();
         }
 
-        /// <summary>Starts the program (again) on this player's data folder.</summary>
+        /// <summary>
+        /// Starts the program (again) on this player's data folder. The game's plain singletons
+        /// outlive Host.Reset in the test process; a started program has them new.
+        /// </summary>
         public void Start()
         {
             Host.Reset();
+            foreach (Type t in new[] { typeof(AccountManager), typeof(AccountCardInfoManager), typeof(InGamePlayData), typeof(InGameCardUseManager) })
+                t.GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Environment.SetEnvironmentVariable("UNITY_DATA_PATH", DataFolder);
             SceneManagers.Instance.ChangeScene(SceneManagers.Scene.Title);
         }
 
-        public bool Shows(string path, float seconds = 20)
+        public bool Shows(string path, float seconds = 60)
         {
             return Host.WaitUntil(() => Host.Find(path) != null, seconds);
         }

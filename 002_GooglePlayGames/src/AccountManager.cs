@@ -242,7 +242,7 @@ public class AccountManager
         AccountUserCard accountInfo = this.m_accountLeaderCardInfo.Find(r => r.CardCode.Equals(cardCode));
         if (accountInfo != null)
         {
-            this.m_accountActiveUserCard.Remove(accountInfo);
+            this.AccountRemoveCardCode(cardCode);
             this.m_accountLeaderCardInfo.Remove(accountInfo);
         }
         else

@@ -184,7 +184,7 @@ public class PanelPopupLeader : UIPopupPanel
             if (tagetRivalList.Count > 0)
             {
                 choicePanel.SetData(playData, PanelPopupTriggerChoice.choiceType.Leader, PanelPopupTriggerChoice.choiceState.Choice,
-                    true, tagetRivalList);
+                    false, tagetRivalList);
                 UIPopupPanelManager.PlayPopup(choicePanel);
             }
             break;

@@ -53,6 +53,26 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                 {
                     lobby.listDeckSlot.Add(AddObject("UIObjectDeckSlot", lobby.gridSlot.gameObject).GetComponent<UIObjectDeckSlot>());
                 }
+                PopupUI popups = MonoSingleton<PopupUI>.Instance;
+                // The failed cards' rows scroll: the wrap content sits in the clipped scroll view.
+                PanelPopupCardFailld failed = popups.GetPanel<PanelPopupCardFailld>("PanelPopupCardFailld");
+                failed.scrollview.gameObject.AddComponent<UIPanel>();
+                failed.wrapContent.transform.SetParent(failed.scrollview.transform, false);
+                // The lobby's popups take their slots from their grids' children, placed here:
+                // a slot per leader (one a clan), per deck card, per saved deck, per inventory
+                // page place and per shown failed card.
+                foreach (var (slot, grid, count) in new[] {
+                    ("PanelLeaderEditSlot", popups.GetPanel<PanelPopupLeaderEdit>("PanelPopupLeaderEdit").gridLeaderSlot.gameObject, 3),
+                    ("UIObjectTempDeckSlot", popups.GetPanel<PanelPopupTempDeck>("PanelPopupTempDeck").gridSlot.gameObject, CommonDefine.CurrentCardMaxCount),
+                    ("UIObjectBookSlot", popups.GetPanel<PanelPopupBookEdit>("PanelPopupBookEdit").gridBookSlot.gameObject, LobbyDeckSlotCount),
+                    ("UIObjectInvenSlot", popups.GetPanel<PanelPopupInven>("PanelPopupInven").gridSlot.gameObject, 8),
+                    ("UIObjectCardGrave", failed.wrapContent.gameObject, 5) })
+                {
+                    for (int i = 0; i < count; i++)
+                    {
+                        AddObject(slot, grid);
+                    }
+                }
                 UIPopupPanelManager.Play(lobby);
                 break;
 
@@ -62,6 +82,46 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                 {
                     inGame.listSlotPlayer.Add(AddObject("DragCardDropSlot", inGame.gameObject).GetComponent<DragCardDropSlot>());
                     inGame.listSlotRival.Add(AddObject("DragCardDropSlot", inGame.gameObject).GetComponent<DragCardDropSlot>());
+                    inGame.listSlotPlayer[i].name = "SlotPlayer" + i;
+                    inGame.listSlotRival[i].name = "SlotRival" + i;
+                    // A slot shows its buff and debuff marks on two sprites.
+                    foreach (DragCardDropSlot slot in new[] { inGame.listSlotPlayer[i], inGame.listSlotRival[i] })
+                    {
+                        for (int mark = 0; mark < 2; mark++)
+                        {
+                            GameObject sprite = new GameObject("spriteEquip" + mark);
+                            sprite.transform.SetParent(slot.transform, false);
+                            slot.spritelistEquip.Add(sprite.AddComponent<UISprite>());
+                        }
+                    }
+                }
+                // The hand card's prefab carries the drag that plays it.
+                UIObjectHandCardSlot handCard = inGame.panelIngame.CreateInGameCard.uiobjCardSlot;
+                handCard.gameObject.AddComponent<DragCardIEquipSlot>().m_targetSlot = handCard;
+                // The match's popups take their lists from here: the target buttons by slot
+                // (0 = the leader), the detail's card views by slot, the six quick chats, and
+                // the pick list's rows in its clipped scroll view.
+                PopupUI inGamePopups = MonoSingleton<PopupUI>.Instance;
+                PanelPopupTriggerChoice choice = inGamePopups.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
+                choice.listPlayer.AddRange(new[] { choice.btnLeaderPlayer, choice.btnPlayerSlot1, choice.btnPlayerSlot2, choice.btnPlayerSlot3, choice.btnPlayerSlot4, choice.btnPlayerSlot5 });
+                choice.listRival.AddRange(new[] { choice.btnLeaderRival, choice.btnRivalSlot1, choice.btnRivalSlot2, choice.btnRivalSlot3, choice.btnRivalSlot4, choice.btnRivalSlot5 });
+                PanelPopupDetail detail = inGamePopups.GetPanel<PanelPopupDetail>("PanelPopupDetail");
+                for (int i = 0; i < SlotCount; i++)
+                {
+                    detail.listSingleDefaultCard.Add(AddObject("UIObjectDefaultCard", detail.gameObject).GetComponent<UIObjectDefaultCard>());
+                }
+                PanelPopupLeader leader = inGamePopups.GetPanel<PanelPopupLeader>("PanelPopupLeader");
+                foreach (GameObject chat in new[] { leader.btnChat1, leader.btnChat2, leader.btnChat3, leader.btnChat4, leader.btnChat5, leader.btnChat6 })
+                {
+                    leader.listLabel.Add(chat.AddComponent<UILabel>());
+                    leader.listSprite.Add(chat.AddComponent<UISprite>());
+                }
+                PanelPopupCardGrave grave = inGamePopups.GetPanel<PanelPopupCardGrave>("PanelPopupCardGrave");
+                grave.scrollview.gameObject.AddComponent<UIPanel>();
+                grave.wrapContent.transform.SetParent(grave.scrollview.transform, false);
+                for (int i = 0; i < GraveRowCount; i++)
+                {
+                    AddObject("UIObjectCardGrave", grave.wrapContent.gameObject);
                 }
                 AddObject("EffectManager", null);
                 break;
@@ -71,6 +131,8 @@ public class SceneManagers : MonoSingleton<SceneManagers>
     const int LobbyDeckSlotCount = 5;
     // The leader's slot and five creature slots a side.
     const int SlotCount = 6;
+    // Rows of the match's pick list: a hand of up to 10 cards shows at once.
+    const int GraveRowCount = 10;
 
     static GameObject AddObject(string name, GameObject parent)
     {

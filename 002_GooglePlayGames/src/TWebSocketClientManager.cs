@@ -1244,6 +1244,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
         }
         else
         {
+            Utility.SafeInvoke(eventFaillMessage);
         }
     }
 

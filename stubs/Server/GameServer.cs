@@ -59,6 +59,8 @@ public partial class GameServer
         this.tables = tables;
         AddAccountHandlers();
         AddLobbyHandlers();
+        AddMatchHandlers();
+        AddMatchSkillHandlers();
     }
 
     /// <summary>

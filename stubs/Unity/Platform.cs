@@ -177,12 +177,19 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
         static readonly Dictionary<string, Type> typesByName = new Dictionary<string, Type>();
 
+        /// <summary>Prefabs whose component class has another name: the message boxes (MessageBoxUI).</summary>
+        static readonly Dictionary<string, string> PrefabComponents = new Dictionary<string, string>
+        {
+            { "PanelPopupCommon", "PanelPopupMsgBox" }, { "PanelPopupMsgBoxCost", "PanelPopupMsgBox" },
+        };
+
         public static Object Load(string path) { return Load(path, null); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 
         /// <summary>
-        /// "UI/Prefab/Name" gives a blank prefab: a GameObject named Name holding the component class named Name,
-        /// its empty serialized fields filled. Other paths give a blank asset of the asked type, or null.
+        /// "UI/Prefab/Name" gives a blank prefab: a GameObject named Name holding the component class named Name
+        /// (or the one PrefabComponents names), its empty serialized fields filled. Other paths give a blank asset
+        /// of the asked type, or null.
         /// </summary>
         public static Object Load(string path, Type systemTypeInstance)
         {
@@ -192,7 +199,7 @@ namespace UnityEngine
             string name = path.Substring(path.LastIndexOf('/') + 1);
             if (path.StartsWith(PrefabFolder) && (systemTypeInstance == null || systemTypeInstance == typeof(GameObject)))
             {
-                Type t = FindComponentType(name);
+                Type t = FindComponentType(PrefabComponents.TryGetValue(name, out string component) ? component : name);
                 if (t != null)
                 {
                     var go = new GameObject(name) { asset = true };

@@ -1,0 +1,399 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Jobs 7-15 and 31: the lobby (leaders, decks, inventory, options, chat, quit) and the music
+    /// volume, played from the program's start. NFC scans reach the game as Android delivers them:
+    /// a message by method name to the open NFC panel.
+    /// </summary>
+    [Collection("Game")]
+    public class LobbyJobTests : IDisposable
+    {
+        const string Lobby = "PanelPopupQuickRoom(Clone)/";
+        const string LeaderEdit = "PanelPopupLeaderEdit(Clone)/";
+        const string TempDeck = "PanelPopupTempDeck(Clone)";
+        const string MsgBoxOk = "PanelPopupCommon(Clone)/btnOk";
+        // Rodella's cards besides its leader, each twice: 30 places for a 29-card deck.
+        static readonly int[] Rodella = { 210001, 210002, 210003, 210004, 210005, 210006, 210007, 210008, 210009, 210010, 210011, 210012, 210013, 300001, 300002 };
+
+        readonly ServerProcess server = new ServerProcess();
+
+        public void Dispose()
+        {
+            // The account stays in this process's memory: the next test starts a new program.
+            AccountManager.Instance.Clear();
+            server.Dispose();
+        }
+
+        // A card's NFC text (CardCode's layout); the index makes its CodeKey.
+        static string Code(int index, int cardKey)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes("001" + "001" + "01" + index.ToString("D8") + Guid.NewGuid() + cardKey.ToString("D6") + "01"));
+        }
+
+        static long CodeKey(int index)
+        {
+            return new AlphaCommon.CardCode(Code(index, 1)).CodeKey;
+        }
+
+        static GamePlayer EnterLobby(ServerProcess server, string nick)
+        {
+            // A new program: nothing kept from an earlier game in this process.
+            AccountManager.Instance.Clear();
+            var game = new GamePlayer(server);
+            // Game time runs faster than the clock: a new server process may take longer to answer.
+            Assert.True(game.Shows("PanelPopupSelectType(Clone)/btnGuest", 60));
+            game.SignInAsGuest(nick);
+            Assert.True(game.Shows(Lobby + "labelUserName"));
+            return game;
+        }
+
+        static void Click(string path)
+        {
+            Assert.True(Host.WaitUntil(() => Host.Find(path) != null, 10), "not shown: " + path + "\n" + Host.Screen());
+            Host.Click(path);
+        }
+
+        static bool Gone(string path)
+        {
+            return Host.WaitUntil(() => Host.Find(path) == null, 10);
+        }
+
+        static void RegisterLeader(int index, int cardKey)
+        {
+            Click(Lobby + "btnLeaderEdit");
+            Click(LeaderEdit + "btnLeaderAdd");
+            Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupNFC(Clone)") != null, 10));
+            Host.Wait(2.1f);
+            Assert.True(Host.Send("PanelPopupNFC(Clone)", "CallLeaderNFCData", Code(index, cardKey)));
+            Assert.True(Gone("PanelPopupNFC(Clone)"));
+            Click(LeaderEdit + "btnClose");
+            Assert.True(Gone(LeaderEdit + "btnClose"));
+        }
+
+        // Opens the deck editor on slot 0 for Rodella (the lobby's NFC deck button and the clan picker).
+        static void OpenRodellaDeck()
+        {
+            Click(Lobby + "btnNfcTempDeck");
+            Click("PanelPopupDeckSelect(Clone)/btnRodellra");
+            Assert.True(Host.WaitUntil(() => Host.Find(TempDeck) != null, 10));
+        }
+
+        static void Scan(int index, int cardKey)
+        {
+            Assert.True(Host.Send(TempDeck, "CallNFCData", Code(index, cardKey)));
+        }
+
+        // Scans 29 Rodella cards (indexes first..first+28), saves, and waits for the editor to close.
+        static void BuildRodellaDeck(int first)
+        {
+            OpenRodellaDeck();
+            for (int i = 0; i < 29; i++)
+                Scan(first + i, Rodella[i / 2]);
+            Click(TempDeck + "/btnClose");
+            Click(MsgBoxOk);
+            Assert.True(Gone(TempDeck));
+        }
+
+        static int FilledSlots()
+        {
+            return Host.Find(TempDeck + "/gridSlot").GetComponentsInChildren<UIObjectTempDeckSlot>()
+                .Count(s => s.GetCardState == UIObjectTempDeckSlot.ActiveCardState.EquipCard);
+        }
+
+        static AccountUserDeck GetDeck(int slot)
+        {
+            AccountUserDeck deck;
+            AccountManager.Instance.TryGetCardDeck(slot, out deck);
+            return deck;
+        }
+
+        [Fact]
+        public void Job7_PicksLeaderAndDeck()
+        {
+            using (var game = EnterLobby(server, "Picker"))
+            {
+                Localization.dictionary["RodellaName"] = "Isel";
+                Localization.dictionary["KodisiaName"] = "Lumo";
+                RegisterLeader(1, 100001);
+                RegisterLeader(2, 100002);
+                BuildRodellaDeck(100);
+
+                Assert.True(Host.WaitUntil(() => game.Text(Lobby + "panelLeaderData/labelLeaderName") == "Isel", 5));
+                Assert.Equal("Rodella", game.Text(Lobby + "gridSlot/UIObjectDeckSlot/labelDeckName"));
+                Click(Lobby + "btnQuick");
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains("QuickStartDeckFailed"), 5));
+
+                Click(Lobby + "btnLeaderNext");
+                Assert.Equal("Lumo", game.Text(Lobby + "panelLeaderData/labelLeaderName"));
+                Assert.NotNull(Host.Find(Lobby + "objNoneDeck"));
+                Assert.Null(Host.Find(Lobby + "gridSlot/UIObjectDeckSlot"));
+                Click(Lobby + "btnLeaderPrev");
+                Assert.Equal("Isel", game.Text(Lobby + "panelLeaderData/labelLeaderName"));
+
+                Click(Lobby + "gridSlot/UIObjectDeckSlot/btnSlot");
+                Assert.NotNull(Host.Find(Lobby + "gridSlot/UIObjectDeckSlot/objCheck"));
+            }
+        }
+
+        [Fact]
+        public void Job8_RegistersALeaderByNfcAndRemovesIt()
+        {
+            using (var game = EnterLobby(server, "Leader"))
+            {
+                RegisterLeader(1, 100003);
+                Assert.Equal(100003, AccountManager.Instance.UserLeaderCardList.Single().CardKey);
+
+                Click(Lobby + "btnLeaderEdit");
+                Click(LeaderEdit + "gridLeaderSlot/PanelLeaderEditSlot/btnSlot");
+                Click("PanelPopupTempDetail(Clone)/btnRemove");
+                Assert.True(Host.WaitUntil(() => AccountManager.Instance.UserLeaderCardList.Count == 0, 10));
+                PanelLeaderEditSlot slot = Host.Find(LeaderEdit + "gridLeaderSlot/PanelLeaderEditSlot").GetComponent<PanelLeaderEditSlot>();
+                Assert.Null(slot.GetLeaderCardInfo);
+                Assert.False(slot.textureImageLeader.gameObject.activeSelf);
+                Assert.Empty(AccountManager.Instance.UserCardlist);
+            }
+        }
+
+        [Fact]
+        public void Job8_LeaderScanRefusesAnOwnedLeaderAndOtherCards()
+        {
+            using (var game = EnterLobby(server, "Refuser"))
+            {
+                RegisterLeader(1, 100001);
+                Click(Lobby + "btnLeaderEdit");
+                Click(LeaderEdit + "btnLeaderAdd");
+                Host.Wait(2.1f);
+                Host.Send("PanelPopupNFC(Clone)", "CallLeaderNFCData", Code(2, 100001));
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains("\"NFC_LEADER\""), 5));
+                Host.Send("PanelPopupNFC(Clone)", "CallLeaderNFCData", Code(3, 210001));
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains("NFC_LEADER_Fail"), 5));
+                Assert.Single(AccountManager.Instance.UserLeaderCardList);
+            }
+        }
+
+        [Fact]
+        public void Job9_BuildsADeckByScansThenEditsIt()
+        {
+            using (var game = EnterLobby(server, "Builder"))
+            {
+                BuildRodellaDeck(100);
+                Assert.Equal(29, GetDeck(0).listCodeKey.Count);
+
+                // Saved: the same slot opens in edit mode; each change goes to the server.
+                OpenRodellaDeck();
+                Assert.Equal(29, FilledSlots());
+                Click(TempDeck + "/gridSlot/UIObjectTempDeckSlot/btnSlot");
+                Assert.True(Host.WaitUntil(() => FilledSlots() == 28, 10));
+                Assert.Equal(28, GetDeck(0).listCodeKey.Count);
+                Scan(500, 300002);
+                Assert.True(Host.WaitUntil(() => FilledSlots() == 29, 10));
+                Assert.Contains(CodeKey(500), GetDeck(0).listCodeKey);
+                Click(TempDeck + "/btnClose");
+                Assert.True(Gone(TempDeck));
+            }
+        }
+
+        [Fact]
+        public void Job9_DeckScansRefuseLeadersOtherClansCopiesAndRepeats()
+        {
+            using (var game = EnterLobby(server, "Ruler"))
+            {
+                OpenRodellaDeck();
+                Scan(1, 100001);
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12018)), 5));
+                Scan(2, 220001);
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12017)), 5));
+                string code = Code(3, 210001);
+                Host.Send(TempDeck, "CallNFCData", code);
+                Host.Send(TempDeck, "CallNFCData", code);
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12016)), 5));
+                Scan(4, 210001);
+                Scan(5, 210001);
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12015)), 5));
+                Scan(6, 240001);
+                Assert.Equal(3, FilledSlots());
+            }
+        }
+
+        [Fact]
+        public void Job9_ShowsCardsUsedByAnotherDeckAsFailed()
+        {
+            using (var game = EnterLobby(server, "Failer"))
+            {
+                BuildRodellaDeck(100);
+                // Slot 1 from the deck list: its first card is deck 0's first card.
+                Click(Lobby + "btnBookEdit");
+                Host.Step(2);
+                var slots = Host.Find("PanelPopupBookEdit(Clone)/gridBookSlot").GetComponentsInChildren<UIObjectBookSlot>();
+                // The second of the same-named slots: NGUI's click message straight to it.
+                slots[1].btnSlot.SendMessage("OnClick");
+                Click("PanelPopupDeckSelect(Clone)/btnRodellra");
+                Assert.True(Host.WaitUntil(() => Host.Find(TempDeck) != null, 10));
+                Scan(100, Rodella[0]);
+                for (int i = 1; i < 29; i++)
+                    Scan(200 + i, Rodella[i / 2]);
+                Click(TempDeck + "/btnClose");
+                Click(MsgBoxOk);
+                Assert.True(game.Shows("PanelPopupCardFailld(Clone)/labelData", 10));
+                Assert.Equal(28, GetDeck(1).listCodeKey.Count);
+                Assert.Equal(MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(Rodella[0]).CardName,
+                    game.Text("PanelPopupCardFailld(Clone)/scrollview/wrapContent/0/labelName"));
+                Click("PanelPopupCardFailld(Clone)/btnClose");
+                Assert.True(Gone(TempDeck));
+            }
+        }
+
+        [Fact]
+        public void Job10_DeckListShowsAndDeletesADeck()
+        {
+            using (var game = EnterLobby(server, "Lister"))
+            {
+                BuildRodellaDeck(100);
+                Click(Lobby + "btnBookEdit");
+                const string slot = "PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot/";
+                Assert.True(game.Shows(slot + "btnRemove", 5));
+                Assert.Equal("Rodella", game.Text(slot + "labelBookName"));
+                Host.Click(slot + "btnRemove");
+                Assert.True(Gone(slot + "btnRemove"));
+                Assert.Null(GetDeck(0));
+                Assert.Empty(AccountManager.Instance.UserCardlist);
+            }
+        }
+
+        [Fact]
+        public void Job11_InventoryShowsOwnedCardsByPage()
+        {
+            using (var game = EnterLobby(server, "Owner"))
+            {
+                BuildRodellaDeck(100);
+                Click(Lobby + "btnInvenNfc");
+                const string inven = "PanelPopupInven(Clone)/";
+                Assert.True(game.Shows(inven + "btnNextArrow", 5));
+                Assert.Equal("0", game.Text(inven + "labelInvenCount"));
+                Assert.Null(Host.Find(inven + "btnPrevArrow"));
+                string first = MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(Rodella[0]).CardName;
+                Assert.Equal(first, game.Text(inven + "gridSlot/UIObjectInvenSlot/labelName"));
+
+                Host.Click(inven + "btnNextArrow");
+                Assert.Equal("1", game.Text(inven + "labelInvenCount"));
+                Assert.NotNull(Host.Find(inven + "btnPrevArrow"));
+                Assert.Equal(MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(Rodella[4]).CardName, game.Text(inven + "gridSlot/UIObjectInvenSlot/labelName"));
+                Host.Click(inven + "btnPrevArrow");
+                Assert.Equal(first, game.Text(inven + "gridSlot/UIObjectInvenSlot/labelName"));
+                Host.Click(inven + "btnClose");
+                Assert.True(Gone(inven + "btnClose"));
+            }
+        }
+
+        [Fact]
+        public void Job12_CardBookPanelOpensFromTheClanPicker()
+        {
+            using (var game = EnterLobby(server, "Reader"))
+            {
+                // Nothing in the game asks the picker for the card book (DeckType.BookEdit); the
+                // picker is opened here the way it would be.
+                var picker = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupDeckSelect>("PanelPopupDeckSelect");
+                picker.SetData(PanelPopupDeckSelect.DeckType.BookEdit, 0);
+                UIPopupPanelManager.PlayPopup(picker);
+                Click("PanelPopupDeckSelect(Clone)/btnArma");
+                Assert.True(game.Shows("PanelPopupBookEditDetail(Clone)/btnClose", 5));
+                Host.Click("PanelPopupBookEditDetail(Clone)/btnClose");
+                Assert.True(Gone("PanelPopupBookEditDetail(Clone)/btnClose"));
+            }
+        }
+
+        [Fact]
+        public void Job13_OptionsMuteOpenHelpAndLogOut()
+        {
+            using (var game = EnterLobby(server, "Optioner"))
+            {
+                long uid = AccountManager.Instance.UID;
+                Click(Lobby + "btnOption");
+                const string option = "PanelPopupOption(Clone)/";
+                Assert.True(game.Shows(option + "btnBgm", 5));
+                Assert.Equal(1f, Host.Find(option + "sliderBgm").GetComponent<UISlider>().value);
+                Host.Click(option + "btnBgm");
+                Host.Click(option + "btnEffect");
+                Assert.Equal(0f, Host.Find(option + "sliderBgm").GetComponent<UISlider>().value);
+                Assert.Equal(0f, Host.Find(option + "sliderEffect").GetComponent<UISlider>().value);
+                Assert.Equal(0f, MonoSingleton<LocalData>.Instance.LoadFloat(LocalData.DataType.effectVolume));
+
+                var output = new StringWriter();
+                TextWriter console = Console.Out;
+                Console.SetOut(output);
+                try { Host.Click(option + "btnHelpCenter"); }
+                finally { Console.SetOut(console); }
+                Assert.Contains("[OpenURL] http://helpcenter.example/", output.ToString());
+
+                Host.Click(option + "btnLogOut");
+                Click(MsgBoxOk);
+                Assert.True(game.Shows("PanelPopupSelectType(Clone)/btnGuest"));
+                Assert.Equal("", MonoSingleton<LocalData>.Instance.LoadString(LocalData.DataType.Guest));
+                // The guest id is gone: a guest sign-in now makes a new account.
+                game.SignInAsGuest("Newcomer");
+                Assert.True(game.Shows(Lobby + "labelUserName"));
+                Assert.NotEqual(uid, AccountManager.Instance.UID);
+            }
+        }
+
+        [Fact]
+        public void Job14_BackKeyAsksThenQuits()
+        {
+            using (var game = EnterLobby(server, "Quitter"))
+            {
+                Host.Back();
+                Assert.True(game.Shows(MsgBoxOk, 5));
+                Assert.Contains("BackButton_data", Host.Screen());
+                Host.Click(MsgBoxOk);
+                Assert.True(Host.QuitRequested);
+            }
+        }
+
+        [Fact]
+        public void Job15_ChatsAndChangesChannel()
+        {
+            using (var game = EnterLobby(server, "Talker"))
+            {
+                Localization.dictionary["ChatGlobalName"] = "{0}: {1}";
+                Click(Lobby + "btnChat");
+                const string chat = Lobby + "panelChat/";
+                Assert.NotNull(Host.Find(chat + "objChat"));
+                game.Type(chat + "labelChat", "hello all");
+                Host.Click(chat + "btnChatMessage");
+                Assert.Equal("", game.Text(chat + "labelChat"));
+                Host.Click(chat + "btnClose");
+                Assert.True(Host.WaitUntil(() => game.Text(chat + "labelShotMessage") == "Talker: hello all", 10));
+
+                Assert.True(Host.Send(Lobby + "panelChat", "Req_ChanelChange", "7"));
+                Assert.True(Host.WaitUntil(() => AccountManager.Instance.GetChannelNumber == 7, 10));
+            }
+        }
+
+        [Fact]
+        public void Job31_MusicPlaysAtTheStoredVolume()
+        {
+            using (var game = new GamePlayer(server))
+            {
+                Assert.True(game.Shows("PanelPopupSelectType(Clone)/btnGuest", 60));
+                AudioSource bgm = AudioSource.lastPlayedSource;
+                Assert.Same(UnityEngine.Object.FindObjectOfType<Title>().bgmAudio, bgm.lastPlayedClip);
+                Assert.True(bgm.loop);
+                Assert.Equal(1f, bgm.lastPlayedVolume);
+
+                game.SignInAsGuest("Listener");
+                Click(Lobby + "btnOption");
+                Click("PanelPopupOption(Clone)/btnBgm");
+                game.Start();
+                Assert.True(game.Shows("PanelPopupSelectType(Clone)/btnGuest"));
+                Assert.Equal(0f, AudioSource.lastPlayedSource.lastPlayedVolume);
+            }
+        }
+    }
+}

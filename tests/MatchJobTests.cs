@@ -1,0 +1,231 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using AlphaCommon;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Jobs 16-23, 29, 30: a match against the server stand-in's own side, played from the lobby.</summary>
+    [Collection("Game")]
+    public class MatchJobTests : IDisposable
+    {
+        readonly ServerProcess server = new ServerProcess();
+        public void Dispose()
+        {
+            server.Dispose();
+        }
+
+        static string Code(int index, int cardKey, int cardType)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes("001" + "001" + "01" + index.ToString("D8") + Guid.NewGuid().ToString() + cardKey.ToString("D6") + cardType.ToString("D2")));
+        }
+
+        /// <summary>From the title to the lobby, then quick play (the temporary deck) to the mulligan.</summary>
+        static GamePlayer QuickPlay(ServerProcess server, string nick)
+        {
+            var game = new GamePlayer(server);
+            game.SignInAsGuest(nick);
+            Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/btnQuickPlay"));
+            Host.Click("PanelPopupQuickRoom(Clone)/btnQuickPlay");
+            return game;
+        }
+
+        static InGameManager Game { get { return InGameManager.Instance; } }
+
+        /// <summary>Quick play, keep (or redraw) the hand, and wait for the player's main phase.</summary>
+        static GamePlayer ToMain(ServerProcess server, string nick, bool redraw = false)
+        {
+            GamePlayer game = QuickPlay(server, nick);
+            Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnMulligan", 30));
+            Host.Click(redraw ? "PanelPopupMulligan(Clone)/btnMulligan" : "PanelPopupMulligan(Clone)/btnCancel");
+            Assert.True(InPhase(CommonDefine.InGameStateType.PlayMain));
+            return game;
+        }
+
+        static bool Settled(CommonDefine.InGameStateType state)
+        {
+            return Game.CurrentInGameState == state && Game.GetqueueUpdateGameCount == 0 && !Game.IsupdateEvent;
+        }
+
+        static bool InPhase(CommonDefine.InGameStateType state)
+        {
+            return Host.WaitUntil(() => Settled(state), 20);
+        }
+
+        static void EndTurn(CommonDefine.InGameStateType next)
+        {
+            Host.Click("panelIngame/btnTurn");
+            bool ok = InPhase(next);
+            Assert.True(ok, "state " + Game.CurrentInGameState + " queue " + Game.GetqueueUpdateGameCount + " " + string.Join("; ", Host.Exceptions.Select(e => e.Message)));
+        }
+
+        /// <summary>
+        /// Ends the player's main and attack phases, lets the server's side play its turn (ending
+        /// the defend phase without defending when it attacks) and waits for the next main phase.
+        /// </summary>
+        static void PassTurn()
+        {
+            EndTurn(CommonDefine.InGameStateType.PlayAttack);
+            PassTurnFromAttack();
+        }
+
+        static void PassTurnFromAttack()
+        {
+            Host.Click("panelIngame/btnTurn");
+            Assert.True(Host.WaitUntil(() => Settled(CommonDefine.InGameStateType.PlayMain) || Settled(CommonDefine.InGameStateType.PlayDefend), 40));
+            if (Game.CurrentInGameState == CommonDefine.InGameStateType.PlayDefend)
+                EndTurn(CommonDefine.InGameStateType.PlayMain);
+        }
+
+        /// <summary>The card keys the hand shows (a reused hand slot keeps its first card's name).</summary>
+        static string[] Hand()
+        {
+            return Host.Find("CreateInGameCard/customGrid").GetComponentsInChildren<UIObjectHandCardSlot>().Select(s => s.GetCardInfo.CardKey.ToString()).ToArray();
+        }
+
+        [Fact]
+        public void QuickPlayFindsAMatchAndOpensTheGame()
+        {
+            using (var game = QuickPlay(server, "Quick"))
+            {
+                Assert.True(game.Shows("PanelPopupSearching(Clone)", 10));
+                Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnMulligan", 30));
+                Assert.NotNull(Host.Find("InGameManager"));
+                Assert.Equal("Server", game.Text("PanelPopupMulligan(Clone)/labelRival"));
+            }
+        }
+
+        /// <summary>Summons the first hand card onto slot 1, then plays to the player's next main phase.</summary>
+        static void SummonAndPass()
+        {
+            Host.Drag("customGrid/210001", "SlotPlayer1");
+            Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[1].GetCardInfo != null, 10));
+            EndTurn(CommonDefine.InGameStateType.PlayAttack);
+            EndTurn(CommonDefine.InGameStateType.PlayMain);
+        }
+
+        [Fact]
+        public void SummonAttackAndDefendThroughTheTurns()
+        {
+            using (var game = ToMain(server, "Fighter"))
+            {
+                SummonAndPass();
+                Assert.Equal(DragCardDropSlot.EquipslotState.Active, Game.listSlotPlayer[1].CurrentSlotState);
+                Assert.NotNull(Game.listSlotRival[1].GetCardInfo);
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                Host.Drag("SlotPlayer1", "SlotRival1");
+                Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[1].CurrentSlotState == DragCardDropSlot.EquipslotState.Attack, 10));
+                EndTurn(CommonDefine.InGameStateType.PlayDefend);
+                Assert.Equal(DragCardDropSlot.EquipslotState.Attack, Game.listSlotRival[1].CurrentSlotState);
+            }
+        }
+
+        [Fact]
+        public void Job16_QuickMatchIsRefusedWithoutALeaderOrDeck()
+        {
+            using (var game = new GamePlayer(server))
+            {
+                game.SignInAsGuest("NoDeck");
+                Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/btnQuick"));
+                Host.Click("PanelPopupQuickRoom(Clone)/btnQuick");
+                Host.Wait(0.5f);
+                Assert.Contains("\"QuickStart\"", Host.Screen());
+                Assert.Null(Host.Find("PanelPopupSearching(Clone)"));
+            }
+        }
+
+        [Fact]
+        public void Job17_MulliganRedrawsTheHand()
+        {
+            using (var game = ToMain(server, "Redraw", redraw: true))
+            {
+                Assert.Equal(new[] { "210006", "210007", "210008", "210009", "210010" }, Hand());
+                Assert.Equal(5, AccountCardInfoManager.Instance.GetlistUserCard.Count);
+            }
+        }
+
+        [Fact]
+        public void Job18_TimerTurnsDrawAndHandPages()
+        {
+            using (var game = ToMain(server, "Turns"))
+            {
+                Assert.Equal(new[] { "210001", "210002", "210003", "210004", "210005" }, Hand());
+                Assert.Equal("Main phase", game.Text("PlayerUserInfo/labelPhase"));
+                Host.Wait(3);
+                int remain = AccountManager.Instance.GetRemainTime;
+                Assert.InRange(remain, 290, 298);
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                Assert.NotEqual("Main phase", game.Text("PlayerUserInfo/labelPhase"));
+                PassTurnFromAttack();
+                Assert.Equal(6, AccountCardInfoManager.Instance.GetlistUserCard.Count);
+                PassTurn();
+                Assert.Equal(7, AccountCardInfoManager.Instance.GetlistUserCard.Count);
+                Assert.Equal("22", game.Text("PlayerUserInfo/labelDeckCount"));
+                Assert.DoesNotContain("210007", Hand());
+                Host.Click("panelIngame/btnHandCardChange");
+                Host.Step(2);
+                Assert.Equal(new[] { "210007" }, Hand());
+            }
+        }
+
+        static bool Slot(int n, DragCardDropSlot.EquipslotState state)
+        {
+            return Host.WaitUntil(() => Game.listSlotPlayer[n].CurrentSlotState == state, 10);
+        }
+
+        [Fact]
+        public void Job22_AttackAndDefendCancelThenDefenceFights()
+        {
+            using (var game = ToMain(server, "Guard"))
+            {
+                SummonAndPass();
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                Host.Drag("SlotPlayer1", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
+                Host.Drag("SlotPlayer1", "SlotPlayer1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
+                EndTurn(CommonDefine.InGameStateType.PlayDefend);
+                Host.Drag("SlotPlayer1", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
+                Host.Drag("SlotPlayer1", "SlotPlayer1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
+                Host.Drag("SlotPlayer1", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
+                EndTurn(CommonDefine.InGameStateType.PlayMain);
+                Assert.Null(Game.listSlotPlayer[1].GetCardInfo);
+                Assert.Null(Game.listSlotRival[1].GetCardInfo);
+                Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
+            }
+        }
+
+        [Fact]
+        public void Job23_UndefendedAttacksHitTheLeaders()
+        {
+            using (var game = ToMain(server, "Striker"))
+            {
+                SummonAndPass();
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                Host.Drag("SlotPlayer1", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
+                PassTurnFromAttack();
+                Assert.Equal("1900", game.Text("RivalUserInfo/labelHp"));
+                Assert.Equal("1900", game.Text("PlayerUserInfo/labelHp"));
+            }
+        }
+
+        [Fact]
+        public void GiveUpLeavesForTheLobby()
+        {
+            using (var game = ToMain(server, "Quitter"))
+            {
+                Host.Click("panelIngame/btnOption");
+                Assert.True(game.Shows("PanelInagmeOption(Clone)/btnGiveUp", 10));
+                Host.Click("PanelInagmeOption(Clone)/btnGiveUp");
+                Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName", 30));
+            }
+        }
+    }
+}

@@ -1,0 +1,161 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Jobs 24-28: trigger choices, tap and leader skills, recovery discard, card detail and quick chat in a match against the server stand-in's own side.</summary>
+    [Collection("Game")]
+    public class MatchSkillJobTests : IDisposable
+    {
+        readonly ServerProcess server = new ServerProcess();
+        public void Dispose()
+        {
+            server.Dispose();
+        }
+
+        static InGameManager Game { get { return InGameManager.Instance; } }
+
+        /// <summary>Quick play from the lobby, keep (or redraw) the hand, and wait for the player's main phase.</summary>
+        static GamePlayer ToMain(ServerProcess server, string nick, bool redraw = false)
+        {
+            var game = new GamePlayer(server);
+            game.SignInAsGuest(nick);
+            Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/btnQuickPlay"));
+            Host.Click("PanelPopupQuickRoom(Clone)/btnQuickPlay");
+            Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnMulligan", 30));
+            Host.Click(redraw ? "PanelPopupMulligan(Clone)/btnMulligan" : "PanelPopupMulligan(Clone)/btnCancel");
+            Assert.True(InPhase(CommonDefine.InGameStateType.PlayMain));
+            return game;
+        }
+
+        static bool InPhase(CommonDefine.InGameStateType state)
+        {
+            return Host.WaitUntil(() => Game.CurrentInGameState == state && Game.GetqueueUpdateGameCount == 0 && !Game.IsupdateEvent, 20);
+        }
+
+        static void EndTurn(CommonDefine.InGameStateType next)
+        {
+            Host.Click("panelIngame/btnTurn");
+            bool ok = InPhase(next);
+            Assert.True(ok, "state " + Game.CurrentInGameState + " queue " + Game.GetqueueUpdateGameCount + " " + string.Join("; ", Host.Exceptions.Select(e => e.Message)));
+        }
+
+        /// <summary>Passes the player's turn and the rival's (the rival summons), back to the player's main phase.</summary>
+        static void PassRound()
+        {
+            EndTurn(CommonDefine.InGameStateType.PlayAttack);
+            EndTurn(CommonDefine.InGameStateType.PlayMain);
+        }
+
+        static void Summon(string handCard, int slot)
+        {
+            Host.Drag("customGrid/" + handCard, "SlotPlayer" + slot);
+            Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[slot].GetCardInfo != null && Game.GetqueueUpdateGameCount == 0 && !Game.IsupdateEvent, 10));
+        }
+
+        [Fact]
+        public void QuickChatShowsTheLeadersLineInTheSpeechBubble()
+        {
+            using (var game = ToMain(server, "Chatter"))
+            {
+                Host.Click("PlayerUserInfo/btnLeader");
+                Assert.True(game.Shows("PanelPopupLeader(Clone)/btnChat2", 10));
+                string line = MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(MonoSingleton<XtsDataManager>.Instance.GetQuickChetKey(AccountManager.Instance.GetMasterKey).Find(c => c.Number == 2).Text);
+                Assert.Equal(line, game.Text("PanelPopupLeader(Clone)/btnChat2"));
+                Host.Click("PanelPopupLeader(Clone)/btnChat2");
+                Assert.True(Host.WaitUntil(() => Game.panelIngame.PlayerUserInfo.labelQuickChat.text == line, 10));
+                Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupLeader(Clone)/btnChat2") == null, 10));
+            }
+        }
+
+        [Fact]
+        public void CardDetailShowsTheCreatureOnTheBoard()
+        {
+            using (var game = ToMain(server, "Viewer"))
+            {
+                Summon("210001", 1);
+                Host.Click("SlotPlayer1/btnSlot");
+                Assert.True(game.Shows("PanelPopupDetail(Clone)", 10));
+                UIObjectDefaultCard view = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupDetail>("PanelPopupDetail").listSingleDefaultCard[1];
+                Assert.True(view.gameObject.activeInHierarchy);
+                Assert.Equal("Ember Scout", view.labelName.text);
+                Assert.Equal("1000", view.labelPower.text);
+                Host.Click("PanelPopupDetail(Clone)/backSelect");
+                Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupDetail(Clone)") == null, 10));
+            }
+        }
+
+        [Fact]
+        public void LeaderSkillDamagesTheChosenRivalCreature()
+        {
+            using (var game = ToMain(server, "Leader"))
+            {
+                PassRound();
+                Assert.NotNull(Game.listSlotRival[1].GetCardInfo);
+                Host.Click("PlayerUserInfo/btnLeader");
+                Assert.True(game.Shows("PanelPopupLeader(Clone)/btnLeaderTap", 10));
+                Host.Click("PanelPopupLeader(Clone)/btnLeaderTap");
+                Assert.True(game.Shows("PanelPopupTriggerChoice(Clone)/btnRivalSlot1", 10));
+                Host.Click("PanelPopupTriggerChoice(Clone)/btnRivalSlot1");
+                // Ember Scout (1000) takes 1000 and is destroyed.
+                Assert.True(Host.WaitUntil(() => Game.listSlotRival[1].GetCardInfo == null, 10), string.Join("; ", Host.Exceptions.Select(e => e.Message)));
+            }
+        }
+
+        [Fact]
+        public void RecoveryDiscardsDownToSixCards()
+        {
+            using (var game = ToMain(server, "Hoarder"))
+            {
+                PassRound();
+                // The rival's creature attacks on its second turn: the player lets it through.
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                EndTurn(CommonDefine.InGameStateType.PlayDefend);
+                EndTurn(CommonDefine.InGameStateType.PlayMain);
+                Assert.Equal(7, AccountCardInfoManager.Instance.GetlistUserCard.Count);
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                Host.Click("panelIngame/btnTurn");
+                Assert.True(game.Shows("PanelPopupCardGrave(Clone)/scrollview/wrapContent/0/btnSlot", 20));
+                Host.Click("PanelPopupCardGrave(Clone)/scrollview/wrapContent/0/btnSlot");
+                Assert.True(game.Shows("PanelPopupCommon(Clone)/btnOk", 10));
+                Host.Click("PanelPopupCommon(Clone)/btnOk");
+                Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupCardGrave(Clone)") == null, 10));
+                Assert.Equal(6, AccountCardInfoManager.Instance.GetlistUserCard.Count);
+                // The rival's turn follows and the player's next main phase comes back.
+                Assert.True(InPhase(CommonDefine.InGameStateType.PlayDefend) || InPhase(CommonDefine.InGameStateType.PlayMain), "state " + Game.CurrentInGameState);
+            }
+        }
+
+        [Fact]
+        public void TapSkillDiscardsAndTheTriggerChoiceBoostsTheChosenCreature()
+        {
+            using (var game = ToMain(server, "Tapper", redraw: true))
+            {
+                // Three rounds bring the soul to 3 for Forge Adept (tap, discard 1: +1000 to a creature of yours).
+                PassRound();
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                EndTurn(CommonDefine.InGameStateType.PlayDefend);
+                EndTurn(CommonDefine.InGameStateType.PlayMain);
+                Summon("210008", 1);
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                EndTurn(CommonDefine.InGameStateType.PlayDefend);
+                EndTurn(CommonDefine.InGameStateType.PlayMain);
+                int hand = AccountCardInfoManager.Instance.GetlistUserCard.Count;
+                Host.Click("SlotPlayer1/btnSlot");
+                Assert.True(game.Shows("PanelPopupDetail(Clone)/btnTap", 10));
+                Host.Click("PanelPopupDetail(Clone)/btnTap");
+                Assert.True(game.Shows("PanelPopupCardGrave(Clone)/scrollview/wrapContent/0/btnSlot", 10));
+                Host.Click("PanelPopupCardGrave(Clone)/scrollview/wrapContent/0/btnSlot");
+                Assert.True(game.Shows("PanelPopupCommon(Clone)/btnOk", 10));
+                Host.Click("PanelPopupCommon(Clone)/btnOk");
+                Assert.True(game.Shows("PanelPopupTriggerChoice(Clone)/btnPlayerSlot1", 10), string.Join("; ", Host.Exceptions.Select(e => e.Message)));
+                Host.Click("PanelPopupTriggerChoice(Clone)/btnPlayerSlot1");
+                Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[1].GetCardInfo.Power == 5500, 10), "power " + Game.listSlotPlayer[1].GetCardInfo.Power + string.Join("; ", Host.Exceptions.Select(e => e.Message)));
+                Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupTriggerChoice(Clone)/btnPlayerSlot1") == null, 10));
+                Assert.True(Host.WaitUntil(() => AccountCardInfoManager.Instance.GetlistUserCard.Count == hand - 1, 10), "hand " + AccountCardInfoManager.Instance.GetlistUserCard.Count);
+            }
+        }
+    }
+}
