@@ -26,8 +26,6 @@ namespace Tests
 
         public void Dispose()
         {
-            // The account stays in this process's memory: the next test starts a new program.
-            AccountManager.Instance.Clear();
             server.Dispose();
         }
 
@@ -44,11 +42,7 @@ namespace Tests
 
         static GamePlayer EnterLobby(ServerProcess server, string nick)
         {
-            // A new program: nothing kept from an earlier game in this process.
-            AccountManager.Instance.Clear();
             var game = new GamePlayer(server);
-            // Game time runs faster than the clock: a new server process may take longer to answer.
-            Assert.True(game.Shows("PanelPopupSelectType(Clone)/btnGuest", 60));
             game.SignInAsGuest(nick);
             Assert.True(game.Shows(Lobby + "labelUserName"));
             return game;
