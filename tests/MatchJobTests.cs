@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 16-23, 29, 30: a match against the server stand-in's own side, played from the lobby.</summary>
+    /// <summary>Jobs 16-23, 25 (equip skill), 29-31: a match against the server stand-in's own side, played from the lobby.</summary>
     [Collection("Game")]
     public class MatchJobTests : IDisposable
     {
@@ -213,6 +213,127 @@ namespace Tests
                 PassTurnFromAttack();
                 Assert.Equal("1900", game.Text("RivalUserInfo/labelHp"));
                 Assert.Equal("1900", game.Text("PlayerUserInfo/labelHp"));
+            }
+        }
+
+        /// <summary>Drags the shown hand card holding this card key (found by its CardInfo: a reused slot keeps its first name) onto a slot.</summary>
+        static void Play(int cardKey, string slot)
+        {
+            UIObjectHandCardSlot card = Host.Find("CreateInGameCard/customGrid").GetComponentsInChildren<UIObjectHandCardSlot>().First(s => s.GetCardInfo.CardKey == cardKey);
+            card.gameObject.name = "play" + cardKey;
+            Host.Drag("customGrid/play" + cardKey, slot);
+        }
+
+        static bool Power(int slot, int power)
+        {
+            return Host.WaitUntil(() => Game.listSlotPlayer[slot].GetCardInfo != null && Game.listSlotPlayer[slot].GetCardInfo.Power == power && Game.GetqueueUpdateGameCount == 0 && !Game.IsupdateEvent, 10);
+        }
+
+        [Fact]
+        public void Job20_EquipInstantAndFocusCardsChangeThePower()
+        {
+            using (var game = ToMain(server, "Caster", redraw: true))
+            {
+                // Redrawn hand: Kiln Brute (3500) .. Tempered Blade; draws: Lantern Shield, Sudden Spark, Heat Haze, Rally Cry.
+                PassTurn();
+                Play(210006, "SlotPlayer1");
+                Assert.True(Power(1, 3500));
+                PassTurn();
+                Play(210010, "SlotPlayer1");
+                Assert.True(Power(1, 4500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                Play(210012, "SlotPlayer1");
+                Assert.True(Power(1, 5500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power + string.Join("; ", Host.Exceptions.Select(e => e.ToString())));
+                PassTurnFromAttack();
+                // Smoke Rider (4000) makes room in the five hand slots for the focus card drawn next turn.
+                Play(210007, "SlotPlayer2");
+                Assert.True(Power(2, 4000));
+                PassTurn();
+                Play(300001, "SlotPlayer1");
+                Assert.True(Power(1, 6500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                Assert.True(Power(2, 5000));
+            }
+        }
+
+        [Fact]
+        public void Job25_EquipSkillTapsTheFoeOfTheEquippedCreature()
+        {
+            using (var game = ToMain(server, "Shield", redraw: true))
+            {
+                PassTurn();
+                Play(210006, "SlotPlayer2");
+                Assert.True(Power(2, 3500));
+                PassTurn();
+                // The sixth card (Lantern Shield) shows on the hand's first page again.
+                Host.Click("panelIngame/btnHandCardChange");
+                Host.Step(2);
+                Play(210011, "SlotPlayer2");
+                Assert.True(Power(2, 5500), "power " + Game.listSlotPlayer[2].GetCardInfo.Power);
+                Assert.NotEqual(DragCardDropSlot.EquipSlotSubState.Tap, Game.listSlotRival[2].CurrentSlotSubState);
+                Host.Click("SlotPlayer2/btnSlot");
+                Assert.True(game.Shows("PanelPopupDetail(Clone)/btnSkill", 10));
+                Host.Click("PanelPopupDetail(Clone)/btnSkill");
+                Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupDetail(Clone)") == null, 10));
+                Assert.True(Host.WaitUntil(() => Game.listSlotRival[2].CurrentSlotSubState == DragCardDropSlot.EquipSlotSubState.Tap, 10), "state " + Game.listSlotRival[2].CurrentSlotSubState);
+            }
+        }
+
+        [Fact]
+        public void Job31_LeaderDamageSoundPlaysAtTheStoredEffectVolume()
+        {
+            using (var game = ToMain(server, "Listener"))
+            {
+                Host.Click("panelIngame/btnOption");
+                Assert.True(game.Shows("PanelInagmeOption(Clone)/btnEffect", 10));
+                Host.Click("PanelInagmeOption(Clone)/btnEffect");
+                Host.Click("PanelInagmeOption(Clone)/btnClose");
+                SummonAndPass();
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                Host.Drag("SlotPlayer1", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
+                PassTurnFromAttack();
+                Assert.Equal("1900", game.Text("PlayerUserInfo/labelHp"));
+                AudioSource se = AudioSource.lastPlayedSource;
+                Assert.Same(Game.panelIngame.PlayerUserInfo.audioClipHit, se.lastPlayedClip);
+                Assert.Equal(0f, se.lastPlayedVolume);
+            }
+        }
+
+        [Fact]
+        public void Job29_TheRivalLeaderFallsTheResultShowsAndTheLobbyComesBack()
+        {
+            using (var game = ToMain(server, "Winner"))
+            {
+                // Each turn: summon a creature the soul pays for, attack with every creature from an
+                // earlier turn; undefended attacks take 100 each off the rival leader's 2000.
+                var ready = new System.Collections.Generic.List<int>();
+                for (int turn = 0; turn < 15 && Host.Find("PanelPopupResult(Clone)/btnTouch") == null; turn++)
+                {
+                    int slot = Enumerable.Range(1, 5).FirstOrDefault(i => Game.listSlotPlayer[i].GetCardInfo == null);
+                    CardInfo card = Host.Find("CreateInGameCard/customGrid").GetComponentsInChildren<UIObjectHandCardSlot>().Select(h => h.GetCardInfo).FirstOrDefault(c => c.CardType == Common.CardType.Solider && c.Cost <= AccountManager.Instance.GetSoul);
+                    if (slot > 0 && card != null)
+                    {
+                        Play(card.CardKey, "SlotPlayer" + slot);
+                        Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[slot].GetCardInfo != null && Settled(CommonDefine.InGameStateType.PlayMain), 10));
+                    }
+                    EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                    foreach (int attacker in ready)
+                    {
+                        Host.Drag("SlotPlayer" + attacker, "SlotRival0");
+                        Assert.True(Slot(attacker, DragCardDropSlot.EquipslotState.Attack));
+                    }
+                    if (slot > 0 && card != null)
+                        ready.Add(slot);
+                    Host.Click("panelIngame/btnTurn");
+                    Assert.True(Host.WaitUntil(() => Settled(CommonDefine.InGameStateType.PlayMain) || Settled(CommonDefine.InGameStateType.PlayDefend) || Host.Find("PanelPopupResult(Clone)/btnTouch") != null, 40), "state " + Game.CurrentInGameState);
+                    if (Settled(CommonDefine.InGameStateType.PlayDefend))
+                        EndTurn(CommonDefine.InGameStateType.PlayMain);
+                }
+                Assert.True(game.Shows("PanelPopupResult(Clone)/btnTouch", 20));
+                Assert.Equal("0", game.Text("RivalUserInfo/labelHp"));
+                Assert.NotNull(Host.Find("PanelPopupResult(Clone)/objWin"));
+                Host.Click("PanelPopupResult(Clone)/btnTouch");
+                Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName", 30));
             }
         }
 

@@ -19,7 +19,8 @@
 //   The server's side takes its turn by itself (RivalMain/RivalAttack: it summons the first
 //   creature it can afford into its first empty slot, then attacks with every ready creature;
 //   it never defends and discards down to 6).
-// - Event helpers build the PlayEvent lists the client plays: Summon, SoulSub, Draw, ToGrave,
+// - Event helpers build the PlayEvent lists the client plays: Summon (a CardUse takes the card
+//   out of the client's hand list), SoulSub, Draw, ToGrave,
 //   Destroy, LeaderSub (each returns the PlayEvent).
 // - match.Finish(winner) sends StartEndMessage with both records and ends the match.
 using System;
@@ -358,6 +359,7 @@ public class Match
         return new List<PlayEvent>
         {
             Pay(side, c),
+            new CustomEventCardUse { EventTeam = side.Team, CardNumber = c.Number, CardKey = c.Key }.ToBaseCast(),
             new CustomEventCreatureSommon { CreatureTeam = side.Team, CreatureNumber = slot, Power = c.Power, PowerMax = c.Power, CardTeam = side.Team, CardKey = c.Key, CardNumber = c.Number }.ToBaseCast(),
         };
     }

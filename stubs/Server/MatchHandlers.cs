@@ -233,6 +233,8 @@ public partial class GameServer
         side.Slots[slot].EquippedWith = card.Number;
         int change = side == match.Player ? card.Power : -card.Power;
         var events = new List<PlayEvent> { match.Pay(match.Player, card), match.ToGrave(match.Player, card) };
+        // The attach sets the creature's equip number, by which the client finds the equip skill.
+        events.Add(new CustomEventEquipAttach { EquipTeam = match.Player.Team, EquipNumber = card.Number, TargetTeam = side.Team, TargetNumber = side.Slots[slot].Number }.ToBaseCast());
         events.AddRange(ChangePower(match, side, slot, change));
         request.Reply(new PlayMainEquipNotify
         {
@@ -265,7 +267,7 @@ public partial class GameServer
         foreach (int slot in slots)
             effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = ChangePower(match, side, slot, side == match.Player ? 1000 : -1000) });
         effects[0].Events.InsertRange(0, events);
-        request.Reply(reply(null, effects));
+        request.Reply(reply(new ChoiceData(), effects));
     }
 
     static List<PlayEvent> ChangePower(Match match, Side side, int slot, int change)
