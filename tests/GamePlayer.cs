@@ -72,6 +72,8 @@ namespace Tests
         public void Start()
         {
             Host.Reset();
+            // A frame's real pause leaves the server stand-in time to answer within the game's waits.
+            Host.SleepPerFrameMs = 3;
             foreach (Type t in new[] { typeof(AccountManager), typeof(AccountCardInfoManager), typeof(InGamePlayData), typeof(InGameCardUseManager) })
                 t.GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Environment.SetEnvironmentVariable("UNITY_DATA_PATH", DataFolder);
