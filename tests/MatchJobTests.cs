@@ -6,6 +6,8 @@ using AlphaCommon;
 using UnityEngine;
 using Xunit;
 
+using static Tests.MatchPlay;
+
 namespace Tests
 {
     /// <summary>Jobs 16-23, 25 (equip skill), 29-31: a match against the server stand-in's own side, played from the lobby.</summary>
@@ -21,45 +23,6 @@ namespace Tests
         static string Code(int index, int cardKey, int cardType)
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes("001" + "001" + "01" + index.ToString("D8") + Guid.NewGuid().ToString() + cardKey.ToString("D6") + cardType.ToString("D2")));
-        }
-
-        /// <summary>From the title to the lobby, then quick play (the temporary deck) to the mulligan.</summary>
-        static GamePlayer QuickPlay(ServerProcess server, string nick)
-        {
-            var game = new GamePlayer(server);
-            game.SignInAsGuest(nick);
-            Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/btnQuickPlay"));
-            Host.Click("PanelPopupQuickRoom(Clone)/btnQuickPlay");
-            return game;
-        }
-
-        static InGameManager Game { get { return InGameManager.Instance; } }
-
-        /// <summary>Quick play, keep (or redraw) the hand, and wait for the player's main phase.</summary>
-        static GamePlayer ToMain(ServerProcess server, string nick, bool redraw = false)
-        {
-            GamePlayer game = QuickPlay(server, nick);
-            Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnMulligan", 30));
-            Host.Click(redraw ? "PanelPopupMulligan(Clone)/btnMulligan" : "PanelPopupMulligan(Clone)/btnCancel");
-            Assert.True(InPhase(CommonDefine.InGameStateType.PlayMain));
-            return game;
-        }
-
-        static bool Settled(CommonDefine.InGameStateType state)
-        {
-            return Game.CurrentInGameState == state && Game.GetqueueUpdateGameCount == 0 && !Game.IsupdateEvent;
-        }
-
-        static bool InPhase(CommonDefine.InGameStateType state)
-        {
-            return Host.WaitUntil(() => Settled(state), 20);
-        }
-
-        static void EndTurn(CommonDefine.InGameStateType next)
-        {
-            Host.Click("panelIngame/btnTurn");
-            bool ok = InPhase(next);
-            Assert.True(ok, "state " + Game.CurrentInGameState + " queue " + Game.GetqueueUpdateGameCount + " " + string.Join("; ", Host.Exceptions.Select(e => e.Message)));
         }
 
         /// <summary>

@@ -3,6 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
+using static Tests.MatchPlay;
+
 namespace Tests
 {
     /// <summary>Jobs 24-28: trigger choices, tap and leader skills, recovery discard, card detail and quick chat in a match against the server stand-in's own side.</summary>
@@ -13,33 +15,6 @@ namespace Tests
         public void Dispose()
         {
             server.Dispose();
-        }
-
-        static InGameManager Game { get { return InGameManager.Instance; } }
-
-        /// <summary>Quick play from the lobby, keep (or redraw) the hand, and wait for the player's main phase.</summary>
-        static GamePlayer ToMain(ServerProcess server, string nick, bool redraw = false)
-        {
-            var game = new GamePlayer(server);
-            game.SignInAsGuest(nick);
-            Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/btnQuickPlay"));
-            Host.Click("PanelPopupQuickRoom(Clone)/btnQuickPlay");
-            Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnMulligan", 30));
-            Host.Click(redraw ? "PanelPopupMulligan(Clone)/btnMulligan" : "PanelPopupMulligan(Clone)/btnCancel");
-            Assert.True(InPhase(CommonDefine.InGameStateType.PlayMain));
-            return game;
-        }
-
-        static bool InPhase(CommonDefine.InGameStateType state)
-        {
-            return Host.WaitUntil(() => Game.CurrentInGameState == state && Game.GetqueueUpdateGameCount == 0 && !Game.IsupdateEvent, 20);
-        }
-
-        static void EndTurn(CommonDefine.InGameStateType next)
-        {
-            Host.Click("panelIngame/btnTurn");
-            bool ok = InPhase(next);
-            Assert.True(ok, "state " + Game.CurrentInGameState + " queue " + Game.GetqueueUpdateGameCount + " " + string.Join("; ", Host.Exceptions.Select(e => e.Message)));
         }
 
         /// <summary>Passes the player's turn and the rival's (the rival summons), back to the player's main phase.</summary>
