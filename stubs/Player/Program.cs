@@ -15,7 +15,11 @@ static class Program
         // The data folder: the first argument, else the setting UNITY_DATA_PATH (the engine's default).
         if (args.Length > 0)
             Environment.SetEnvironmentVariable("UNITY_DATA_PATH", args[0]);
+        // The server setting points at the server stand-in on this machine unless it is set.
+        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("TCG_SERVER_URL")))
+            Environment.SetEnvironmentVariable("TCG_SERVER_URL", "http://127.0.0.1:20000");
         Console.WriteLine("data folder: " + Application.persistentDataPath);
+        Console.WriteLine("server: " + Environment.GetEnvironmentVariable("TCG_SERVER_URL"));
         Console.WriteLine(Usage);
 
         var lines = new Queue<string>();
