@@ -25,24 +25,6 @@ namespace Tests
             return Convert.ToBase64String(Encoding.UTF8.GetBytes("001" + "001" + "01" + index.ToString("D8") + Guid.NewGuid().ToString() + cardKey.ToString("D6") + cardType.ToString("D2")));
         }
 
-        /// <summary>
-        /// Ends the player's main and attack phases, lets the server's side play its turn (ending
-        /// the defend phase without defending when it attacks) and waits for the next main phase.
-        /// </summary>
-        static void PassTurn()
-        {
-            EndTurn(CommonDefine.InGameStateType.PlayAttack);
-            PassTurnFromAttack();
-        }
-
-        static void PassTurnFromAttack()
-        {
-            Host.Click("panelIngame/btnTurn");
-            Assert.True(Host.WaitUntil(() => Settled(CommonDefine.InGameStateType.PlayMain) || Settled(CommonDefine.InGameStateType.PlayDefend), 40));
-            if (Game.CurrentInGameState == CommonDefine.InGameStateType.PlayDefend)
-                EndTurn(CommonDefine.InGameStateType.PlayMain);
-        }
-
         /// <summary>The card keys the hand shows (a reused hand slot keeps its first card's name).</summary>
         static string[] Hand()
         {
@@ -105,8 +87,8 @@ namespace Tests
         {
             using (var game = ToMain(server, "Redraw", redraw: true))
             {
-                Assert.Equal(new[] { "210006", "210007", "210008", "210009", "210010" }, Hand());
-                Assert.Equal(5, AccountCardInfoManager.Instance.GetlistUserCard.Count);
+                Assert.Equal(new[] { "210007", "210008", "210009", "210010", "210011", "210012" }, Hand());
+                Assert.Equal(6, AccountCardInfoManager.Instance.GetlistUserCard.Count);
             }
         }
 
@@ -115,7 +97,8 @@ namespace Tests
         {
             using (var game = ToMain(server, "Turns"))
             {
-                Assert.Equal(new[] { "210001", "210002", "210003", "210004", "210005" }, Hand());
+                Assert.Equal(new[] { "210001", "210002", "210003", "210004", "210005", "210006" }, Hand());
+                Assert.Equal("23", game.Text("PlayerUserInfo/labelDeckCount"));
                 Assert.Equal("Main phase", game.Text("PlayerUserInfo/labelPhase"));
                 Host.Wait(3);
                 int remain = AccountManager.Instance.GetRemainTime;
@@ -123,8 +106,6 @@ namespace Tests
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 Assert.NotEqual("Main phase", game.Text("PlayerUserInfo/labelPhase"));
                 PassTurnFromAttack();
-                Assert.Equal(6, AccountCardInfoManager.Instance.GetlistUserCard.Count);
-                PassTurn();
                 Assert.Equal(7, AccountCardInfoManager.Instance.GetlistUserCard.Count);
                 Assert.Equal("22", game.Text("PlayerUserInfo/labelDeckCount"));
                 Assert.DoesNotContain("210007", Hand());
@@ -179,14 +160,6 @@ namespace Tests
             }
         }
 
-        /// <summary>Drags the shown hand card holding this card key (found by its CardInfo: a reused slot keeps its first name) onto a slot.</summary>
-        static void Play(int cardKey, string slot)
-        {
-            UIObjectHandCardSlot card = Host.Find("CreateInGameCard/customGrid").GetComponentsInChildren<UIObjectHandCardSlot>().First(s => s.GetCardInfo.CardKey == cardKey);
-            card.gameObject.name = "play" + cardKey;
-            Host.Drag("customGrid/play" + cardKey, slot);
-        }
-
         static bool Power(int slot, int power)
         {
             return Host.WaitUntil(() => Game.listSlotPlayer[slot].GetCardInfo != null && Game.listSlotPlayer[slot].GetCardInfo.Power == power && Game.GetqueueUpdateGameCount == 0 && !Game.IsupdateEvent, 10);
@@ -197,24 +170,24 @@ namespace Tests
         {
             using (var game = ToMain(server, "Caster", redraw: true))
             {
-                // Redrawn hand: Kiln Brute (3500) .. Tempered Blade; draws: Lantern Shield, Sudden Spark, Heat Haze, Rally Cry.
+                // Redrawn hand: Smoke Rider, Forge Adept (4500), Pyre Keeper (5000), Tempered Blade, Lantern Shield,
+                // Sudden Spark; draws: Heat Haze, Rally Cry. The second turn's recovery discards Smoke Rider.
                 PassTurn();
-                Play(210006, "SlotPlayer1");
-                Assert.True(Power(1, 3500));
+                PassTurn();
+                Play(210008, "SlotPlayer1");
+                Assert.True(Power(1, 4500));
                 PassTurn();
                 Play(210010, "SlotPlayer1");
-                Assert.True(Power(1, 4500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                Assert.True(Power(1, 5500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 Play(210012, "SlotPlayer1");
-                Assert.True(Power(1, 5500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power + string.Join("; ", Host.Exceptions.Select(e => e.ToString())));
+                Assert.True(Power(1, 6500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power + string.Join("; ", Host.Exceptions.Select(e => e.ToString())));
                 PassTurnFromAttack();
-                // Smoke Rider (4000) makes room in the five hand slots for the focus card drawn next turn.
-                Play(210007, "SlotPlayer2");
-                Assert.True(Power(2, 4000));
-                PassTurn();
-                Play(300001, "SlotPlayer1");
-                Assert.True(Power(1, 6500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                Play(210009, "SlotPlayer2");
                 Assert.True(Power(2, 5000));
+                Play(300001, "SlotPlayer1");
+                Assert.True(Power(1, 7500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                Assert.True(Power(2, 6000));
             }
         }
 
@@ -223,21 +196,20 @@ namespace Tests
         {
             using (var game = ToMain(server, "Shield", redraw: true))
             {
+                // Forge Adept (4500) on the third turn faces the rival's creature summoned that round, untapped on the fourth.
                 PassTurn();
-                Play(210006, "SlotPlayer2");
-                Assert.True(Power(2, 3500));
                 PassTurn();
-                // The sixth card (Lantern Shield) shows on the hand's first page again.
-                Host.Click("panelIngame/btnHandCardChange");
-                Host.Step(2);
-                Play(210011, "SlotPlayer2");
-                Assert.True(Power(2, 5500), "power " + Game.listSlotPlayer[2].GetCardInfo.Power);
-                Assert.NotEqual(DragCardDropSlot.EquipSlotSubState.Tap, Game.listSlotRival[2].CurrentSlotSubState);
-                Host.Click("SlotPlayer2/btnSlot");
+                Play(210008, "SlotPlayer3");
+                Assert.True(Power(3, 4500));
+                PassTurn();
+                Play(210011, "SlotPlayer3");
+                Assert.True(Power(3, 6500), "power " + Game.listSlotPlayer[3].GetCardInfo.Power);
+                Assert.NotEqual(DragCardDropSlot.EquipSlotSubState.Tap, Game.listSlotRival[3].CurrentSlotSubState);
+                Host.Click("SlotPlayer3/btnSlot");
                 Assert.True(game.Shows("PanelPopupDetail(Clone)/btnSkill", 10));
                 Host.Click("PanelPopupDetail(Clone)/btnSkill");
                 Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupDetail(Clone)") == null, 10));
-                Assert.True(Host.WaitUntil(() => Game.listSlotRival[2].CurrentSlotSubState == DragCardDropSlot.EquipSlotSubState.Tap, 10), "state " + Game.listSlotRival[2].CurrentSlotSubState);
+                Assert.True(Host.WaitUntil(() => Game.listSlotRival[3].CurrentSlotSubState == DragCardDropSlot.EquipSlotSubState.Tap, 10), "state " + Game.listSlotRival[3].CurrentSlotSubState);
             }
         }
 

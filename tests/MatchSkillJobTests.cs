@@ -17,19 +17,6 @@ namespace Tests
             server.Dispose();
         }
 
-        /// <summary>Passes the player's turn and the rival's (the rival summons), back to the player's main phase.</summary>
-        static void PassRound()
-        {
-            EndTurn(CommonDefine.InGameStateType.PlayAttack);
-            EndTurn(CommonDefine.InGameStateType.PlayMain);
-        }
-
-        static void Summon(string handCard, int slot)
-        {
-            Host.Drag("customGrid/" + handCard, "SlotPlayer" + slot);
-            Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[slot].GetCardInfo != null && Game.GetqueueUpdateGameCount == 0 && !Game.IsupdateEvent, 10));
-        }
-
         [Fact]
         public void QuickChatShowsTheLeadersLineInTheSpeechBubble()
         {
@@ -50,7 +37,7 @@ namespace Tests
         {
             using (var game = ToMain(server, "Viewer"))
             {
-                Summon("210001", 1);
+                Summon(210001, 1);
                 Host.Click("SlotPlayer1/btnSlot");
                 Assert.True(game.Shows("PanelPopupDetail(Clone)", 10));
                 UIObjectDefaultCard view = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupDetail>("PanelPopupDetail").listSingleDefaultCard[1];
@@ -67,7 +54,7 @@ namespace Tests
         {
             using (var game = ToMain(server, "Leader"))
             {
-                PassRound();
+                PassTurn();
                 Assert.NotNull(Game.listSlotRival[1].GetCardInfo);
                 Host.Click("PlayerUserInfo/btnLeader");
                 Assert.True(game.Shows("PanelPopupLeader(Clone)/btnLeaderTap", 10));
@@ -84,18 +71,12 @@ namespace Tests
         {
             using (var game = ToMain(server, "Hoarder"))
             {
-                PassRound();
-                // The rival's creature attacks on its second turn: the player lets it through.
-                EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                EndTurn(CommonDefine.InGameStateType.PlayDefend);
-                EndTurn(CommonDefine.InGameStateType.PlayMain);
+                // Six opening cards and the second turn's draw make seven.
+                PassTurn();
                 Assert.Equal(7, AccountCardInfoManager.Instance.GetlistUserCard.Count);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 Host.Click("panelIngame/btnTurn");
-                Assert.True(game.Shows("PanelPopupCardGrave(Clone)/scrollview/wrapContent/0/btnSlot", 20));
-                Host.Click("PanelPopupCardGrave(Clone)/scrollview/wrapContent/0/btnSlot");
-                Assert.True(game.Shows("PanelPopupCommon(Clone)/btnOk", 10));
-                Host.Click("PanelPopupCommon(Clone)/btnOk");
+                DiscardFirstCard();
                 Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupCardGrave(Clone)") == null, 10));
                 Assert.Equal(6, AccountCardInfoManager.Instance.GetlistUserCard.Count);
                 // The rival's turn follows and the player's next main phase comes back.
@@ -108,23 +89,16 @@ namespace Tests
         {
             using (var game = ToMain(server, "Tapper", redraw: true))
             {
-                // Three rounds bring the soul to 3 for Forge Adept (tap, discard 1: +1000 to a creature of yours).
-                PassRound();
-                EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                EndTurn(CommonDefine.InGameStateType.PlayDefend);
-                EndTurn(CommonDefine.InGameStateType.PlayMain);
-                Summon("210008", 1);
-                EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                EndTurn(CommonDefine.InGameStateType.PlayDefend);
-                EndTurn(CommonDefine.InGameStateType.PlayMain);
+                // Two turns bring the soul to 3 for Forge Adept (tap, discard 1: +1000 to a creature of yours), which taps on the next.
+                PassTurn();
+                PassTurn();
+                Summon(210008, 1);
+                PassTurn();
                 int hand = AccountCardInfoManager.Instance.GetlistUserCard.Count;
                 Host.Click("SlotPlayer1/btnSlot");
                 Assert.True(game.Shows("PanelPopupDetail(Clone)/btnTap", 10));
                 Host.Click("PanelPopupDetail(Clone)/btnTap");
-                Assert.True(game.Shows("PanelPopupCardGrave(Clone)/scrollview/wrapContent/0/btnSlot", 10));
-                Host.Click("PanelPopupCardGrave(Clone)/scrollview/wrapContent/0/btnSlot");
-                Assert.True(game.Shows("PanelPopupCommon(Clone)/btnOk", 10));
-                Host.Click("PanelPopupCommon(Clone)/btnOk");
+                DiscardFirstCard();
                 Assert.True(game.Shows("PanelPopupTriggerChoice(Clone)/btnPlayerSlot1", 10), string.Join("; ", Host.Exceptions.Select(e => e.Message)));
                 Host.Click("PanelPopupTriggerChoice(Clone)/btnPlayerSlot1");
                 Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[1].GetCardInfo.Power == 5500, 10), "power " + Game.listSlotPlayer[1].GetCardInfo.Power + string.Join("; ", Host.Exceptions.Select(e => e.Message)));

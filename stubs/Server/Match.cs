@@ -72,7 +72,7 @@ public enum Phase { Mulligan, Main, Attack, Defend, Battle, Recovery, End }
 
 public class Match
 {
-    public const int HandStart = 5;
+    public const int HandStart = 6;
     public const int HandMax = 6;
     public readonly int Number;
     public readonly Session Session;
