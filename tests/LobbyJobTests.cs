@@ -113,8 +113,6 @@ namespace Tests
         {
             using (var game = EnterLobby(server, "Picker"))
             {
-                Localization.dictionary["RodellaName"] = "Isel";
-                Localization.dictionary["KodisiaName"] = "Lumo";
                 RegisterLeader(1, 100001);
                 RegisterLeader(2, 100002);
                 BuildRodellaDeck(100);
@@ -122,7 +120,7 @@ namespace Tests
                 Assert.True(Host.WaitUntil(() => game.Text(Lobby + "panelLeaderData/labelLeaderName") == "Isel", 5));
                 Assert.Equal("Rodella", game.Text(Lobby + "gridSlot/UIObjectDeckSlot/labelDeckName"));
                 Click(Lobby + "btnQuick");
-                Assert.True(Host.WaitUntil(() => Host.Screen().Contains("QuickStartDeckFailed"), 5));
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(Localization.Get("QuickStartDeckFailed")), 5));
 
                 Click(Lobby + "btnLeaderNext");
                 Assert.Equal("Lumo", game.Text(Lobby + "panelLeaderData/labelLeaderName"));
@@ -165,9 +163,9 @@ namespace Tests
                 Click(LeaderEdit + "btnLeaderAdd");
                 Host.Wait(2.1f);
                 Host.Send("PanelPopupNFC(Clone)", "CallLeaderNFCData", Code(2, 100001));
-                Assert.True(Host.WaitUntil(() => Host.Screen().Contains("\"NFC_LEADER\""), 5));
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains("\"" + Localization.Get("NFC_LEADER") + "\""), 5));
                 Host.Send("PanelPopupNFC(Clone)", "CallLeaderNFCData", Code(3, 210001));
-                Assert.True(Host.WaitUntil(() => Host.Screen().Contains("NFC_LEADER_Fail"), 5));
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(Localization.Get("NFC_LEADER_Fail")), 5));
                 Assert.Single(AccountManager.Instance.UserLeaderCardList);
             }
         }
@@ -344,7 +342,7 @@ namespace Tests
             {
                 Host.Back();
                 Assert.True(game.Shows(MsgBoxOk, 5));
-                Assert.Contains("BackButton_data", Host.Screen());
+                Assert.Contains(Localization.Get("BackButton_data"), Host.Screen());
                 Host.Click(MsgBoxOk);
                 Assert.True(Host.QuitRequested);
             }
@@ -355,7 +353,6 @@ namespace Tests
         {
             using (var game = EnterLobby(server, "Talker"))
             {
-                Localization.dictionary["ChatGlobalName"] = "{0}: {1}";
                 Click(Lobby + "btnChat");
                 const string chat = Lobby + "panelChat/";
                 Assert.NotNull(Host.Find(chat + "objChat"));

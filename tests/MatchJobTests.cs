@@ -77,7 +77,7 @@ namespace Tests
                 Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/btnQuick"));
                 Host.Click("PanelPopupQuickRoom(Clone)/btnQuick");
                 Host.Wait(0.5f);
-                Assert.Contains("\"QuickStart\"", Host.Screen());
+                Assert.Contains("\"" + Localization.Get("QuickStart") + "\"", Host.Screen());
                 Assert.Null(Host.Find("PanelPopupSearching(Clone)"));
             }
         }

@@ -77,7 +77,7 @@ namespace Tests
             using (var game = new GamePlayer(server))
             {
                 game.SignInAsGuest("Taken");
-                Assert.True(Host.WaitUntil(() => Host.Screen().Contains("NickNameSame"), 10));
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(Localization.Get("NickNameSame")), 10));
 
                 game.CreateNick("dirtbag");
                 Assert.True(Host.WaitUntil(() => Host.Screen().Contains("비속어입니다."), 10));

@@ -75,7 +75,7 @@ namespace TcgClient
 
         public void AsyncProxyAppUpdate(string minClientVersion)
         {
-            m_reports.Add(() => MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox(string.Format("{0} {1}", Localization.Get("version"), minClientVersion)));
+            m_reports.Add(() => MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox(Localization.Get("version", minClientVersion)));
         }
 
         public void AsyncProxyCheckTime(DateTime startTime, DateTime endTime, string content)

@@ -59,6 +59,12 @@ namespace UnityEngine
 
     public class Texture : Object { }
 
+    /// <summary>A text file from the game's Resources folder.</summary>
+    public class TextAsset : Object
+    {
+        public string text { get; internal set; }
+    }
+
     public class Texture2D : Texture { }
 
     public class Material : Object

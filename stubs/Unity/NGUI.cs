@@ -3,6 +3,7 @@
 // RealTime and BetterList; nothing is drawn (headless, for running the game's code without Unity).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>Receives NGUI's messages (OnClick, OnPress, OnDrag ...) on its object and forwards them to the delegates.</summary>
@@ -286,13 +287,22 @@ public class ActiveAnimation : MonoBehaviour
     }
 }
 
-/// <summary>Texts by key; a key with no entry gives the key itself. The table starts empty.</summary>
+/// <summary>Texts by key, from the game's Resources text "Localization"; a key with no entry gives the key itself.</summary>
 public static class Localization
 {
     public static Dictionary<string, string> dictionary = new Dictionary<string, string>();
 
+    /// <summary>The table is the Resources text "Localization": a header line, then KEY,text lines; a key with no entry returns the key.</summary>
     public static string Get(string key)
     {
+        if (dictionary.Count == 0 && Resources.Load("Localization") is TextAsset table)
+        {
+            foreach (string line in table.text.Split('\n').Skip(1))
+            {
+                int comma = line.IndexOf(',');
+                if (comma > 0) dictionary[line.Substring(0, comma)] = line.Substring(comma + 1).TrimEnd('\r');
+            }
+        }
         return key != null && dictionary.TryGetValue(key, out string v) ? v : key;
     }
     public static string Get(string key, params object[] parameters)

@@ -188,8 +188,9 @@ namespace UnityEngine
 
         /// <summary>
         /// "UI/Prefab/Name" gives a blank prefab: a GameObject named Name holding the component class named Name
-        /// (or the one PrefabComponents names), its empty serialized fields filled. Other paths give a blank asset
-        /// of the asked type, or null.
+        /// (or the one PrefabComponents names), its empty serialized fields filled. A text file of the game's
+        /// Resources folder (copied beside the program) gives a TextAsset. Other paths give a blank asset of the
+        /// asked type, or null.
         /// </summary>
         public static Object Load(string path, Type systemTypeInstance)
         {
@@ -206,6 +207,11 @@ namespace UnityEngine
                     Engine.Add(go, t, Engine.FillDepth);
                     made = go;
                 }
+            }
+            else if ((systemTypeInstance == null || systemTypeInstance == typeof(TextAsset))
+                     && System.IO.File.Exists(System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt")))
+            {
+                made = new TextAsset { name = name, text = System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt")) };
             }
             else if (systemTypeInstance != null && typeof(Object).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract
                      && !typeof(Component).IsAssignableFrom(systemTypeInstance) && systemTypeInstance != typeof(GameObject) && systemTypeInstance != typeof(Object))
