@@ -38,6 +38,9 @@ public class Card
     public string Type;
     public int Cost;
     public int Power;
+    // The skill costs, read by the skill commands from the BT_Card rows (Stats).
+    public int TapCost;
+    public int SkillCost;
     public bool Tapped;
     public bool Sick;
     public int EquippedWith; // the number of the equip card on this creature, 0 for none
@@ -122,7 +125,7 @@ public class Match
     }
 
     /// <summary>
-    /// BT_Card rows as cards (Number 0): type, cost and power by card key.
+    /// BT_Card rows as cards (Number 0): type, cost, power and skill costs by card key.
     /// </summary>
     public static Dictionary<int, Card> Stats(DataTables tables)
     {
@@ -130,7 +133,7 @@ public class Match
         TableFile file = tables.Find("BT_Card");
         if (file != null)
             foreach (XElement e in XDocument.Parse(file.Text).Root.Elements("BaseCard"))
-                stats[(int)e.Attribute("CardKey")] = new Card { Key = (int)e.Attribute("CardKey"), Type = (string)e.Attribute("CardType"), Cost = (int?)e.Attribute("Cost") ?? 0, Power = (int?)e.Attribute("Power") ?? 0 };
+                stats[(int)e.Attribute("CardKey")] = new Card { Key = (int)e.Attribute("CardKey"), Type = (string)e.Attribute("CardType"), Cost = (int?)e.Attribute("Cost") ?? 0, Power = (int?)e.Attribute("Power") ?? 0, TapCost = (int?)e.Attribute("TapCost") ?? 0, SkillCost = (int?)e.Attribute("SkillCost") ?? 0 };
         return stats;
     }
 

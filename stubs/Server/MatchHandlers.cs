@@ -77,7 +77,7 @@ public partial class GameServer
         {
             CardData leader = account.Cards.Find(c => c.CodeKey == req.LeaderCodeKey);
             DeckData deck;
-            if (leader == null || !tables.Cards.TryGetValue(leader.CardKey, out CardRow row) || row.CardType != "Leader" || !account.Decks.TryGetValue(req.DeckSlot, out deck))
+            if (leader == null || !IsLeader(leader.CardKey) || !account.Decks.TryGetValue(req.DeckSlot, out deck))
             {
                 request.Fail(UserErrorType.Error_RoomQuick, "no such leader or deck");
                 return;

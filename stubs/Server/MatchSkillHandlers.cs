@@ -56,19 +56,17 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// BT_SKill rows by card key, with the card's tap and skill costs from BT_Card.
+    /// BT_SKill rows by card key, with the card's tap and skill costs from the BT_Card rows
+    /// (cardStats, read by AddMatchHandlers).
     /// </summary>
     Dictionary<int, SkillRow> SkillRows()
     {
-        var costs = new Dictionary<int, (int, int)>();
-        foreach (XElement e in XDocument.Parse(tables.Find("BT_Card").Text).Root.Elements("BaseCard"))
-            costs[(int)e.Attribute("CardKey")] = ((int?)e.Attribute("TapCost") ?? 0, (int?)e.Attribute("SkillCost") ?? 0);
         var rows = new Dictionary<int, SkillRow>();
         foreach (XElement e in XDocument.Parse(tables.Find("BT_SKill").Text).Root.Elements("BaseSKill"))
         {
             int key = (int)e.Attribute("CardKey");
-            costs.TryGetValue(key, out var cost);
-            rows[key] = new SkillRow { Goods = (int)e.Attribute("Goods"), Count = (int)e.Attribute("Count"), UsePhase = (int)e.Attribute("UsePhase"), Scope = (int)e.Attribute("Scope"), Team = (int)e.Attribute("Team"), Target = (int)e.Attribute("Target"), TapCost = cost.Item1, SkillCost = cost.Item2 };
+            cardStats.TryGetValue(key, out Card card);
+            rows[key] = new SkillRow { Goods = (int)e.Attribute("Goods"), Count = (int)e.Attribute("Count"), UsePhase = (int)e.Attribute("UsePhase"), Scope = (int)e.Attribute("Scope"), Team = (int)e.Attribute("Team"), Target = (int)e.Attribute("Target"), TapCost = card?.TapCost ?? 0, SkillCost = card?.SkillCost ?? 0 };
         }
         return rows;
     }
