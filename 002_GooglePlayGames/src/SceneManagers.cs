@@ -48,25 +48,22 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                 break;
 
             case Scene.Mainmenu:
-                PanelPopupQuickRoom lobby = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupQuickRoom>("PanelPopupQuickRoom");
+                PopupUI popups = MonoSingleton<PopupUI>.Instance;
+                PanelPopupQuickRoom lobby = popups.GetPanel<PanelPopupQuickRoom>("PanelPopupQuickRoom");
                 for (int i = 0; i < LobbyDeckSlotCount; i++)
                 {
                     lobby.listDeckSlot.Add(AddObject("UIObjectDeckSlot", lobby.gridSlot.gameObject).GetComponent<UIObjectDeckSlot>());
                 }
-                PopupUI popups = MonoSingleton<PopupUI>.Instance;
-                // The failed cards' rows scroll: the wrap content sits in the clipped scroll view.
                 PanelPopupCardFailld failed = popups.GetPanel<PanelPopupCardFailld>("PanelPopupCardFailld");
-                failed.scrollview.gameObject.AddComponent<UIPanel>();
-                failed.wrapContent.transform.SetParent(failed.scrollview.transform, false);
+                AddScrollRows(failed.scrollview, failed.wrapContent, 5);
                 // The lobby's popups take their slots from their grids' children, placed here:
-                // a slot per leader (one a clan), per deck card, per saved deck, per inventory
-                // page place and per shown failed card.
+                // a slot per leader (one a clan), per deck card, per saved deck and per inventory
+                // page place.
                 foreach (var (slot, grid, count) in new[] {
                     ("PanelLeaderEditSlot", popups.GetPanel<PanelPopupLeaderEdit>("PanelPopupLeaderEdit").gridLeaderSlot.gameObject, 3),
                     ("UIObjectTempDeckSlot", popups.GetPanel<PanelPopupTempDeck>("PanelPopupTempDeck").gridSlot.gameObject, CommonDefine.CurrentCardMaxCount),
                     ("UIObjectBookSlot", popups.GetPanel<PanelPopupBookEdit>("PanelPopupBookEdit").gridBookSlot.gameObject, LobbyDeckSlotCount),
-                    ("UIObjectInvenSlot", popups.GetPanel<PanelPopupInven>("PanelPopupInven").gridSlot.gameObject, 8),
-                    ("UIObjectCardGrave", failed.wrapContent.gameObject, 5) })
+                    ("UIObjectInvenSlot", popups.GetPanel<PanelPopupInven>("PanelPopupInven").gridSlot.gameObject, 8) })
                 {
                     for (int i = 0; i < count; i++)
                     {
@@ -117,12 +114,7 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                     leader.listSprite.Add(chat.AddComponent<UISprite>());
                 }
                 PanelPopupCardGrave grave = inGamePopups.GetPanel<PanelPopupCardGrave>("PanelPopupCardGrave");
-                grave.scrollview.gameObject.AddComponent<UIPanel>();
-                grave.wrapContent.transform.SetParent(grave.scrollview.transform, false);
-                for (int i = 0; i < GraveRowCount; i++)
-                {
-                    AddObject("UIObjectCardGrave", grave.wrapContent.gameObject);
-                }
+                AddScrollRows(grave.scrollview, grave.wrapContent, GraveRowCount);
                 AddObject("EffectManager", null);
                 break;
         }
@@ -133,6 +125,19 @@ public class SceneManagers : MonoSingleton<SceneManagers>
     const int SlotCount = 6;
     // Rows of the match's pick list: a hand of up to 10 cards shows at once.
     const int GraveRowCount = 10;
+
+    /// <summary>
+    /// A pick list's card rows scroll: its wrap content sits in the clipped scroll view.
+    /// </summary>
+    static void AddScrollRows(UIScrollView scrollview, CustomUIWrapContent wrapContent, int rows)
+    {
+        scrollview.gameObject.AddComponent<UIPanel>();
+        wrapContent.transform.SetParent(scrollview.transform, false);
+        for (int i = 0; i < rows; i++)
+        {
+            AddObject("UIObjectCardGrave", wrapContent.gameObject);
+        }
+    }
 
     static GameObject AddObject(string name, GameObject parent)
     {
