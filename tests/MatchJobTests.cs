@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using AlphaCommon;
 using UnityEngine;
 using Xunit;
@@ -18,11 +16,6 @@ namespace Tests
         public void Dispose()
         {
             server.Dispose();
-        }
-
-        static string Code(int index, int cardKey, int cardType)
-        {
-            return Convert.ToBase64String(Encoding.UTF8.GetBytes("001" + "001" + "01" + index.ToString("D8") + Guid.NewGuid().ToString() + cardKey.ToString("D6") + cardType.ToString("D2")));
         }
 
         /// <summary>The card keys the hand shows (a reused hand slot keeps its first card's name).</summary>
