@@ -75,6 +75,23 @@ namespace Tests
         }
 
         [Fact]
+        public void EverySocketOpenedInARowSendsItsHandshake()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var web = new SmurfWebClient(new FakeClient(), new TestProxy(), new TestStub());
+            // A connect that finishes at once on loopback (a few in a hundred) must not stall the open.
+            for (int i = 0; i < 300; i++)
+            {
+                web.Open("ws://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/", 5000, 30000, 10);
+                using var peer = listener.AcceptSocket();
+                Assert.True(peer.Poll(3000000, SelectMode.SelectRead) && peer.Available > 0, "open " + i + " sent no handshake");
+            }
+            web.Close();
+            listener.Stop();
+        }
+
+        [Fact]
         public void ProxyClientPatchesDataThenAsksAgainAndConnects()
         {
             int port = FreePort();

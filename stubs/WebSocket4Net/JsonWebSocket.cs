@@ -1,6 +1,9 @@
 // Stands in for the variant WebSocket4Net.JsonWebSocket the client was built against (the NuGet package's JsonWebSocket lacks these members); written from its callers in 003 and 002.
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using SuperSocket.ClientEngine;
 
 namespace WebSocket4Net
 {
@@ -30,7 +33,25 @@ namespace WebSocket4Net
 
         public void Open()
         {
+            m_WebSocket.Proxy = new DirectConnector();
             m_WebSocket.Open();
+        }
+
+        /// <summary>
+        /// The package's own connect (SuperSocket.ClientEngine 0.9) waits for a completion event that
+        /// never comes when the connect finishes at once, as it can on loopback, so the handshake is
+        /// never sent. This connects the socket itself and hands it on as a proxy would.
+        /// </summary>
+        class DirectConnector : IProxyConnector
+        {
+            public event EventHandler<ProxyEventArgs> Completed;
+
+            public void Connect(EndPoint remoteEndPoint)
+            {
+                var socket = new Socket(SocketType.Stream, ProtocolType.Tcp);
+                socket.ConnectAsync(remoteEndPoint).ContinueWith(t =>
+                    Completed(this, t.IsFaulted ? new ProxyEventArgs(t.Exception.InnerException) : new ProxyEventArgs(socket)));
+            }
         }
 
         public void Close()
