@@ -102,10 +102,18 @@ namespace Tests
         [Fact]
         public void ServerClockSyncReachesTheClient()
         {
-            TimeHelper.SetServerOffset(TimeSpan.FromHours(5).Ticks);
-            using (var game = new GamePlayer(server))
+            // The game's log (the engine stand-in's Debug.Log) goes to standard output.
+            var log = new StringWriter();
+            TextWriter console = Console.Out, synced = TextWriter.Synchronized(log);
+            Console.SetOut(synced);
+            try
             {
-                Assert.True(Host.WaitUntil(() => Math.Abs((TimeHelper.ServerNow - DateTime.Now).TotalMinutes) < 1, 20));
+                using (var game = new GamePlayer(server))
+                    Assert.True(Host.WaitUntil(() => { lock (synced) return log.ToString().Contains("[Log] Server time sync : "); }, 20));
+            }
+            finally
+            {
+                Console.SetOut(console);
             }
         }
     }

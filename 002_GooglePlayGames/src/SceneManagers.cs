@@ -9,8 +9,6 @@ public class SceneManagers : MonoSingleton<SceneManagers>
 {
     public enum Scene { Title, Mainmenu, Game }
 
-    public Scene CurrentScene { get; private set; }
-
     protected override void OnAwake()
     {
         DontDestroyOnLoad(gameObject);
@@ -18,7 +16,6 @@ public class SceneManagers : MonoSingleton<SceneManagers>
 
     public void ChangeScene(Scene scene)
     {
-        CurrentScene = scene;
         SceneManager.UnloadCurrentScene();
         BuildScene(scene);
     }

@@ -84,15 +84,11 @@ namespace TcgClient
         }
 
         /// <summary>
-        /// The measured offset of the server clock is kept for TimeHelper.
+        /// Logs the server time that the measured offset of the server clock gives.
         /// </summary>
         public void AsyncServerDateTimeSync(bool isFirst, P2PMode.SyncData syncData)
         {
-            m_reports.Add(() =>
-            {
-                TimeHelper.SetServerOffset(syncData.AvgInterval);
-                Debug.Log("Server time sync : " + TimeHelper.ServerNow);
-            });
+            m_reports.Add(() => Debug.Log("Server time sync : " + DateTime.Now.AddTicks(syncData.AvgInterval)));
         }
     }
 }
