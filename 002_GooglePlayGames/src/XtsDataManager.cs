@@ -3,8 +3,8 @@ using Common;
 using UnityEngine;
 
 /// <summary>
-/// The game's tables, read from the folder the data patch writes (ResourceManager's target folder,
-/// or persistentDataPath before one is chosen). Kept across scene changes.
+/// The game's tables, read from the folder the data patch writes (ResourceManager's target folder).
+/// Kept across scene changes.
 /// </summary>
 public class XtsDataManager : MonoSingleton<XtsDataManager>
 {
@@ -20,22 +20,13 @@ public class XtsDataManager : MonoSingleton<XtsDataManager>
     /// </summary>
     public void Initialize()
     {
-        string path = ResourceManager.GetTargetDirectory();
-        m_dataManager = new DataManager(string.IsNullOrEmpty(path) ? Application.persistentDataPath : path);
+        m_dataManager = new DataManager(ResourceManager.GetTargetDirectory());
         m_dataManager.LoadDatas();
     }
 
-    /// <summary>
-    /// The tables; read on first use if Initialize has not run yet.
-    /// </summary>
     public DataManager BaseDataManager
     {
-        get
-        {
-            if (m_dataManager == null)
-                Initialize();
-            return m_dataManager;
-        }
+        get { return m_dataManager; }
     }
 
     public List<BaseCard> listBaseCard()

@@ -50,7 +50,7 @@ namespace SelleRia.Client
 
         static Dictionary<string, object> _Parse(string json)
         {
-            return (Dictionary<string, object>)MiniJSON.Json.Deserialize(json ?? "{}") ?? new Dictionary<string, object>();
+            return (Dictionary<string, object>)MiniJSON.Json.Deserialize(json) ?? new Dictionary<string, object>();
         }
     }
 }

@@ -3,12 +3,10 @@ using System;
 namespace SelleRia.Client
 {
     /// <summary>
-    /// The transport's log: lines go to Logger (Console.WriteLine unless set; null silences it).
+    /// The transport's log, on standard output.
     /// </summary>
     public static class SmurfDebug
     {
-        public static Action<string> Logger = Console.WriteLine;
-
         public static void DebugFormat(string format, params object[] args)
         {
             _Write(string.Format(format, args));
@@ -29,9 +27,7 @@ namespace SelleRia.Client
 
         static void _Write(string text)
         {
-            var logger = Logger;
-            if (logger != null)
-                logger(text);
+            Console.WriteLine(text);
         }
     }
 }

@@ -41,7 +41,9 @@ namespace SelleRia.Common
             {
                 aes.GenerateIV();
                 byte[] plain = Encoding.UTF8.GetBytes(text);
-                byte[] cipher = aes.EncryptCbc(plain, aes.IV);
+                byte[] cipher;
+                using (ICryptoTransform encryptor = aes.CreateEncryptor())
+                    cipher = encryptor.TransformFinalBlock(plain, 0, plain.Length);
                 byte[] result = new byte[aes.IV.Length + cipher.Length];
                 Buffer.BlockCopy(aes.IV, 0, result, 0, aes.IV.Length);
                 Buffer.BlockCopy(cipher, 0, result, aes.IV.Length, cipher.Length);
@@ -56,16 +58,17 @@ namespace SelleRia.Common
             {
                 byte[] iv = new byte[16];
                 Buffer.BlockCopy(data, 0, iv, 0, iv.Length);
-                byte[] cipher = new byte[data.Length - iv.Length];
-                Buffer.BlockCopy(data, iv.Length, cipher, 0, cipher.Length);
-                return Encoding.UTF8.GetString(aes.DecryptCbc(cipher, iv));
+                aes.IV = iv;
+                using (ICryptoTransform decryptor = aes.CreateDecryptor())
+                    return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, iv.Length, data.Length - iv.Length));
             }
         }
 
         static Aes _CreateAes(string key)
         {
             Aes aes = Aes.Create();
-            aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(key ?? ""));
+            using (SHA256 sha = SHA256.Create())
+                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(key));
             return aes;
         }
     }
