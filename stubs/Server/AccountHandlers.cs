@@ -13,7 +13,6 @@ public partial class GameServer
         On<PlatformLoginRequest>("PlatformLogin", PlatformLogin);
         OnUser<UserCreateRequest>("UserCreate", UserCreate);
         OnUser<LoginExRequest>("LoginEx", LoginEx);
-        On<LoginRequest>("Login", Login);
     }
 
     /// <summary>
@@ -78,7 +77,7 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// What LoginEx and Login answer. Leaders: the code keys of the leader cards held, joined
+    /// What LoginEx answers. Leaders: the code keys of the leader cards held, joined
     /// by commas (the client itself finds leaders among Cards).
     /// </summary>
     LoginExNotify Profile(Account account, Session session)
@@ -99,22 +98,6 @@ public partial class GameServer
     void LoginEx(Request request, Account account, LoginExRequest req)
     {
         request.Reply(Profile(account, request.Session));
-    }
-
-    /// <summary>
-    /// ID/password sign-in (the client never calls it): ID is an account's LoginID.
-    /// </summary>
-    void Login(Request request, LoginRequest req)
-    {
-        Account account = accounts.Find(a => a.LoginID == req.ID);
-        if (account == null)
-        {
-            request.Fail(UserErrorType.Error_PlatformLogin_UserLogin, "no such account");
-            return;
-        }
-        request.Session.Account = account;
-        LoginExNotify p = Profile(account, request.Session);
-        request.Reply(new LoginNotify { UID = p.UID, Nick = p.Nick, Leaders = p.Leaders, Cards = p.Cards, Decks = p.Decks, Record = p.Record });
     }
 
     bool IsLeader(int cardKey)
