@@ -60,10 +60,9 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> comps = new List<Component>();
-        internal bool selfActive = true, keep, asset, fillNew, dying;
+        internal bool selfActive = true, keep, asset, dying;
         readonly Transform trans;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -72,14 +71,9 @@ namespace UnityEngine
             comps.Add(trans);
             Engine.roots.Add(this);
         }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         public Transform transform { get { return trans; } }
         public GameObject gameObject { get { return this; } }
-        public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public bool activeSelf { get { return selfActive; } }
         public bool activeInHierarchy
@@ -87,7 +81,6 @@ namespace UnityEngine
             get { return !destroyed && !dying && selfActive && (trans.parentT == null || trans.parentT.go.activeInHierarchy); }
         }
         internal bool IsAsset { get { return Engine.Root(this).asset; } }
-        internal bool Live { get { return activeInHierarchy && !IsAsset; } }
 
         public void SetActive(bool value)
         {
@@ -97,7 +90,7 @@ namespace UnityEngine
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-        public Component AddComponent(Type componentType) { return Engine.Add(this, componentType, fillNew ? Engine.FillDepth : -1); }
+        public Component AddComponent(Type componentType) { return Engine.Add(this, componentType, -1); }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type type)
@@ -105,7 +98,6 @@ namespace UnityEngine
             foreach (Component c in comps) if (type.IsInstanceOfType(c) && !c.dying) return c;
             return null;
         }
-        public T[] GetComponents<T>() { return Collect<T>(false, false, true); }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive)
         {
@@ -140,19 +132,10 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        /// <summary>Finds an active object by name, or by a path "a/b/c" (each name the parent of the next).</summary>
-        public static GameObject Find(string name)
-        {
-            string[] parts = name.Split('/');
-            foreach (GameObject g in Engine.LiveObjects(false)) if (Engine.MatchPath(g, parts)) return g;
-            return null;
         }
     }
 
@@ -164,19 +147,12 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go == null ? null : go.transform; } }
         public override string name { get { return go == null ? "" : go.name; } set { if (go != null) go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-        public void SendMessage(string methodName) { go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component
@@ -187,7 +163,6 @@ namespace UnityEngine
             get { return en; }
             set { if (en == value) return; en = value; if (go != null) Engine.Reconcile(this); }
         }
-        public bool isActiveAndEnabled { get { return onEnabled; } }
     }
 
     public class Transform : Component
@@ -220,7 +195,6 @@ namespace UnityEngine
         }
 
         public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (ReferenceEquals(p, parentT)) return;
@@ -240,16 +214,6 @@ namespace UnityEngine
 
         public int childCount { get { return kids.Count; } }
         public Transform GetChild(int index) { return kids[index]; }
-        public Transform Find(string n)
-        {
-            Transform t = this;
-            foreach (string part in n.Split('/'))
-            {
-                t = t.kids.Find(k => k.go.name == part);
-                if (t == null) return null;
-            }
-            return t;
-        }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }

@@ -175,7 +175,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Transform parent, Dictionary<object, object> map)
         {
-            var g = new GameObject(src.name) { tag = src.tag, layer = src.layer };
+            var g = new GameObject(src.name) { layer = src.layer };
             g.selfActive = src.selfActive;
             map[src] = g;
             Transform st = src.transform, t = g.transform;

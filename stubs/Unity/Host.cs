@@ -229,17 +229,6 @@ namespace UnityEngine
             foreach (Transform k in g.transform.kids.ToArray()) Dump(k.go, depth + 1, sb);
         }
 
-        // ---------------- filling ----------------
-        /// <summary>Fills the component's empty serialized reference fields with blank objects now (see Resources.Load).</summary>
-        public static void Fill(Component c) { Engine.Fill(c, Engine.FillDepth); }
-
-        /// <summary>Adds a component whose empty serialized fields are filled before its Awake runs.</summary>
-        public static T AddFilled<T>(GameObject go) where T : Component { return (T)AddFilled(go, typeof(T)); }
-        public static Component AddFilled(GameObject go, Type type) { return Engine.Add(go, type, Engine.FillDepth); }
-
-        /// <summary>Marks the object so that every later AddComponent on it fills the new component before Awake.</summary>
-        public static void MarkFill(GameObject go, bool on = true) { go.fillNew = on; }
-
         // ---------------- reset ----------------
         /// <summary>
         /// Destroys every object (OnDisable/OnDestroy run) and clears the engine's statics: time, input, coroutines,
