@@ -16,7 +16,6 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser : IUserProfile
     {
         void Authenticate(Action<bool> callback);
-        bool authenticated { get; }
     }
 }
 
@@ -30,7 +29,7 @@ namespace UnityEngine
 
 namespace GooglePlayGames
 {
-    /// <summary>Sign-in stand-in. Authenticate answers on the next frame: true (and localUser set) when GPGS_ACCOUNT names an account.</summary>
+    /// <summary>Sign-in stand-in. Social.localUser's Authenticate answers on the next frame: true (and the user set) when GPGS_ACCOUNT names an account.</summary>
     public class PlayGamesPlatform
     {
         internal static readonly LocalUser user = new LocalUser();
@@ -38,9 +37,6 @@ namespace GooglePlayGames
 
         public static PlayGamesPlatform Instance { get { return instance ?? (instance = new PlayGamesPlatform()); } }
         public static PlayGamesPlatform Activate() { Debug.Log("[GPGS] Activate"); return Instance; }
-        public ILocalUser localUser { get { return user; } }
-        public void Authenticate(Action<bool> callback) { user.Authenticate(callback); }
-        public bool IsAuthenticated() { return user.authenticated; }
         public void SignOut() { Debug.Log("[GPGS] SignOut"); user.SignOut(); }
         internal static void Reset() { user.SignOut(); }
 
@@ -49,7 +45,6 @@ namespace GooglePlayGames
             string account;
             public string id { get { return account ?? ""; } }
             public string userName { get { return account ?? ""; } }
-            public bool authenticated { get { return account != null; } }
             public void SignOut() { account = null; }
             public void Authenticate(Action<bool> callback)
             {

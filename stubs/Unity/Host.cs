@@ -121,7 +121,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Presses (true) or releases (false) on the object: mouse button 0 held, UICamera.lastHit on it, and
-        /// NGUI's OnPress(bool) message (and UIEventListener.onPress) on it.
+        /// NGUI's OnPress(bool) message on it.
         /// </summary>
         public static void Press(string path, bool pressed)
         {
@@ -183,14 +183,11 @@ namespace UnityEngine
             UICamera.currentTouch = t;
             UICamera.lastHit = new RaycastHit(col);
             UICamera.lastWorldPosition = p;
-            Input.mousePosition = p;
         }
 
         static void SetButton(bool down)
         {
-            if (down == Input.mouseHeld) return;
             Input.mouseHeld = down;
-            if (down) Input.pressFrame = Time.frameCount + 1; else Input.releaseFrame = Time.frameCount + 1;
         }
 
         /// <summary>Sends a message by method name with a string argument to the object; false when nothing received it.</summary>

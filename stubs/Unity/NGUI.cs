@@ -10,21 +10,10 @@ using UnityEngine;
 public class UIEventListener : MonoBehaviour
 {
     public delegate void VoidDelegate(GameObject go);
-    public delegate void BoolDelegate(GameObject go, bool state);
-    public delegate void VectorDelegate(GameObject go, Vector2 delta);
-    public delegate void ObjectDelegate(GameObject go, GameObject obj);
 
-    public VoidDelegate onClick, onDragStart, onDragEnd;
-    public BoolDelegate onPress;
-    public VectorDelegate onDrag;
-    public ObjectDelegate onDrop;
+    public VoidDelegate onClick;
 
     void OnClick() { onClick?.Invoke(gameObject); }
-    void OnPress(bool isPressed) { onPress?.Invoke(gameObject, isPressed); }
-    void OnDragStart() { onDragStart?.Invoke(gameObject); }
-    void OnDrag(Vector2 delta) { onDrag?.Invoke(gameObject, delta); }
-    void OnDragEnd() { onDragEnd?.Invoke(gameObject); }
-    void OnDrop(GameObject go) { onDrop?.Invoke(gameObject, go); }
 
     public static UIEventListener Get(GameObject go)
     {
@@ -53,14 +42,12 @@ public class UIWidget : UIRect
     Texture mTex;
     Shader mShader;
     Vector4 mBorder;
-    public int depth;
     public int width = 100;
     public int height = 100;
     public OnRenderCallback onRender;
     [NonSerialized] public UIDrawCall drawCall;
 
     public Color color { get { return mColor; } set { mColor = value; } }
-    public float alpha { get { return mColor.a; } set { mColor.a = value; } }
     public virtual Material material { get { return mMat; } set { mMat = value; } }
     public virtual Texture mainTexture { get { return mTex; } set { mTex = value; } }
     public virtual Shader shader { get { return mShader; } set { mShader = value; } }
@@ -320,13 +307,4 @@ public static class RealTime
 
 public class BetterList<T>
 {
-    public T[] buffer = new T[8];
-    public int size;
-    public T this[int i] { get { return buffer[i]; } set { buffer[i] = value; } }
-    public void Add(T item)
-    {
-        if (size == buffer.Length) Array.Resize(ref buffer, size * 2);
-        buffer[size++] = item;
-    }
-    public void Clear() { size = 0; }
 }

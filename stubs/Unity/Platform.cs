@@ -56,13 +56,11 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        /// <summary>Environment setting UNITY_DEVICE_ID, else a stable id derived from the data folder.</summary>
+        /// <summary>A stable id derived from the data folder.</summary>
         public static string deviceUniqueIdentifier
         {
             get
             {
-                string id = Environment.GetEnvironmentVariable("UNITY_DEVICE_ID");
-                if (!string.IsNullOrEmpty(id)) return id;
                 uint h = 2166136261;
                 foreach (char c in Application.persistentDataPath) h = (h ^ c) * 16777619;
                 return "device-" + h.ToString("x8");
@@ -111,22 +109,17 @@ namespace UnityEngine
         }
         static void Set(string key, char type, string value) { lock (typeof(PlayerPrefs)) { Values[key] = type + value; Save(); } }
 
-        public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v); }
         public static void SetInt(string key, int value) { Set(key, 'i', value.ToString()); }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue)
         {
             string v = Get(key, 'f');
             return v == null ? defaultValue : float.Parse(v, System.Globalization.CultureInfo.InvariantCulture);
         }
         public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
-        public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
         public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
-        public static bool HasKey(string key) { lock (typeof(PlayerPrefs)) return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { lock (typeof(PlayerPrefs)) { Values.Remove(key); Save(); } }
-        public static void DeleteAll() { lock (typeof(PlayerPrefs)) { Values.Clear(); Save(); } }
         public static void Save()
         {
             lock (typeof(PlayerPrefs))
@@ -145,7 +138,6 @@ namespace UnityEngine
         public static void Log(object message) { Write("[Log] ", message); }
         public static void LogWarning(object message) { Write("[Warning] ", message); }
         public static void LogError(object message) { Write("[Error] ", message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogException(Exception exception)
         {
             lock (Host.Exceptions) Host.Exceptions.Add(exception);
@@ -157,18 +149,14 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static int backFrame = -1, pressFrame = -1, releaseFrame = -1;
+        internal static int backFrame = -1;
         internal static bool mouseHeld;
         /// <summary>True for KeyCode.Escape during the frame after Host.Back().</summary>
         public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && backFrame == Time.frameCount; }
-        public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
         /// <summary>Button 0 is held between Host.Press(path, true) and Host.Press(path, false).</summary>
         public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && pressFrame == Time.frameCount; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && releaseFrame == Time.frameCount; }
         public static int touchCount { get { return mouseHeld ? 1 : 0; } }
-        public static Vector3 mousePosition { get; internal set; }
-        internal static void Reset() { backFrame = pressFrame = releaseFrame = -1; mouseHeld = false; mousePosition = Vector3.zero; }
+        internal static void Reset() { backFrame = -1; mouseHeld = false; }
     }
 
     public static class Resources
@@ -255,7 +243,6 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            this.url = url;
             if (url.StartsWith("file://"))
             {
                 string p = url.Substring(7);
@@ -279,12 +266,8 @@ namespace UnityEngine
             }
         }
 
-        public string url { get; }
-        public bool isDone { get { return done; } }
-        public float progress { get { return done ? 1f : 0f; } }
         public string error { get { return done ? err : null; } }
         public byte[] bytes { get { return done ? data : new byte[0]; } }
-        public string text { get { return done ? Encoding.UTF8.GetString(data) : ""; } }
         public override bool keepWaiting { get { return !done; } }
         public void Dispose() { }
     }
