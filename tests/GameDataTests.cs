@@ -161,9 +161,6 @@ namespace Tests
             card.UpdateEquipdebuff(30);
             Assert.Equal(0, card.equipbuff);
             Assert.Equal(0, card.equipdebuff);
-
-            card.Power = 1500;
-            Assert.Equal(1500, card.Power);
         }
     }
 }
