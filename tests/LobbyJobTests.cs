@@ -220,12 +220,10 @@ namespace Tests
             using (var game = EnterLobby(server, "Failer"))
             {
                 BuildRodellaDeck(100);
-                // Slot 1 from the deck list: its first card is deck 0's first card.
+                // Slot 1 from the deck list, the second of the same-named slots: its first card is
+                // deck 0's first card.
                 Click(Lobby + "btnBookEdit");
-                Host.Step(2);
-                var slots = Host.Find("PanelPopupBookEdit(Clone)/gridBookSlot").GetComponentsInChildren<UIObjectBookSlot>();
-                // The second of the same-named slots: NGUI's click message straight to it.
-                slots[1].btnSlot.SendMessage("OnClick");
+                Click("PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot[2]/btnSlot");
                 Click("PanelPopupDeckSelect(Clone)/btnRodellra");
                 Assert.True(Host.WaitUntil(() => Host.Find(TempDeck) != null, 10));
                 Scan(100, Rodella[0]);

@@ -47,14 +47,24 @@ namespace UnityEngine
 
         internal static bool MatchPath(GameObject g, string[] parts)
         {
-            if (g.name != parts[parts.Length - 1]) return false;
+            if (!MatchName(g, parts[parts.Length - 1])) return false;
             Transform t = g.transform;
             for (int i = parts.Length - 2; i >= 0; i--)
             {
                 t = t.parentT;
-                if (t == null || t.go.name != parts[i]) return false;
+                if (t == null || !MatchName(t.go, parts[i])) return false;
             }
             return true;
+        }
+
+        /// <summary>A name, or "name[n]": the n-th (from 1) active object of that name under the same parent.</summary>
+        static bool MatchName(GameObject g, string part)
+        {
+            int open = part.EndsWith("]") ? part.LastIndexOf('[') : -1;
+            if (g.name == part || open < 0 || g.name != part.Substring(0, open)) return g.name == part;
+            List<GameObject> same = (g.transform.parentT != null ? g.transform.parentT.kids.Select(k => k.go) : roots)
+                .Where(s => s.name == g.name && s.activeInHierarchy).ToList();
+            return part.Substring(open + 1, part.Length - open - 2) == (same.IndexOf(g) + 1).ToString();
         }
 
         // ---------- lifecycle ----------
