@@ -220,21 +220,21 @@ namespace Tests
             using (var game = EnterLobby(server, "Failer"))
             {
                 BuildRodellaDeck(100);
-                // Slot 1 from the deck list, the second of the same-named slots: its first card is
-                // deck 0's first card.
+                // Slot 1 from the deck list, the second of the same-named slots.
                 Click(Lobby + "btnBookEdit");
                 Click("PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot[2]/btnSlot");
                 Click("PanelPopupDeckSelect(Clone)/btnRodellra");
                 Assert.True(Host.WaitUntil(() => Host.Find(TempDeck) != null, 10));
-                Scan(100, Rodella[0]);
-                for (int i = 1; i < 29; i++)
-                    Scan(200 + i, Rodella[i / 2]);
+                // The 1st and 3rd cards are deck 0's.
+                for (int i = 0; i < 29; i++)
+                    Scan(i == 0 || i == 2 ? 100 + i : 200 + i, Rodella[i / 2]);
                 Click(TempDeck + "/btnClose");
                 Click(MsgBoxOk);
                 Assert.True(game.Shows("PanelPopupCardFailld(Clone)/labelData", 10));
-                Assert.Equal(28, GetDeck(1).listCodeKey.Count);
-                Assert.Equal(MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(Rodella[0]).CardName,
-                    game.Text("PanelPopupCardFailld(Clone)/scrollview/wrapContent/0/labelName"));
+                Assert.Equal(27, GetDeck(1).listCodeKey.Count);
+                for (int row = 0; row < 2; row++)
+                    Assert.Equal(MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(Rodella[row]).CardName,
+                        game.Text("PanelPopupCardFailld(Clone)/scrollview/wrapContent/" + row + "/labelName"));
                 Click("PanelPopupCardFailld(Clone)/btnClose");
                 Assert.True(Gone(TempDeck));
             }

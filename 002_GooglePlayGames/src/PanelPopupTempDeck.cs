@@ -329,11 +329,11 @@ public class PanelPopupTempDeck : UIPopupPanel
                 List<CardInfo> list = new List<CardInfo>();
                 for (int i = 0; i < notify.UseCodeKey.Count; i++)
                 {
-                    // Compares the i-th returned key only with the i-th slot, so a card is listed
-                    // only when its position matches.
-                    if (this.uiObjectTeamSlot[i].GetNfcKey.Equals(notify.UseCodeKey[i]))
+                    // Each returned key is listed with the card of the slot that holds it.
+                    UIObjectTempDeckSlot slot = this.uiObjectTeamSlot.Find((UIObjectTempDeckSlot r) => r.GetNfcKey.Equals(notify.UseCodeKey[i]));
+                    if (slot != null)
                     {
-                        list.Add(this.uiObjectTeamSlot[i].GetCardInfo);
+                        list.Add(slot.GetCardInfo);
                     }
                 }
                 panel.SetData(list, notify.UseCodeKey.Count);
