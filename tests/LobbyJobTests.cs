@@ -245,6 +245,9 @@ namespace Tests
         {
             using (var game = EnterLobby(server, "Lister"))
             {
+                // The list once shown empty, then a deck saved in its first slot.
+                Click(Lobby + "btnBookEdit");
+                Click("PanelPopupBookEdit(Clone)/btnClose");
                 BuildRodellaDeck(100);
                 Click(Lobby + "btnBookEdit");
                 const string slot = "PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot/";

@@ -52,6 +52,7 @@ public class UIObjectBookSlot : MonoBehaviour
 
         m_slotNumber = slotNumber;
 
+        labelBookName.gameObject.SetActive(true);
         spriteClan.gameObject.SetActive(true);
         btnRemove.SetActive(true);
         spriteClan.spriteName = CommonDefine.ClanAlpaName[(int)(cardInfo.ClanType)];
