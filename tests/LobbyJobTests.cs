@@ -131,6 +131,10 @@ namespace Tests
 
                 Click(Lobby + "gridSlot/UIObjectDeckSlot/btnSlot");
                 Assert.NotNull(Host.Find(Lobby + "gridSlot/UIObjectDeckSlot/objCheck"));
+                // Isel's deck is not Lumo's.
+                Click(Lobby + "btnLeaderNext");
+                Click(Lobby + "btnQuick");
+                Assert.Null(Host.Find("PanelPopupSearching(Clone)"));
             }
         }
 
@@ -141,6 +145,7 @@ namespace Tests
             {
                 RegisterLeader(1, 100003);
                 Assert.Equal(100003, AccountManager.Instance.UserLeaderCardList.Single().CardKey);
+                Assert.True(Host.WaitUntil(() => Host.Find(Lobby + "panelLeaderData/objLeader") != null, 5));
 
                 Click(Lobby + "btnLeaderEdit");
                 Click(LeaderEdit + "gridLeaderSlot/PanelLeaderEditSlot/btnSlot");
@@ -150,6 +155,11 @@ namespace Tests
                 Assert.Null(slot.GetLeaderCardInfo);
                 Assert.False(slot.textureImageLeader.gameObject.activeSelf);
                 Assert.Empty(AccountManager.Instance.UserCardlist);
+                // No leader left: the quick match asks for one.
+                Click(LeaderEdit + "btnClose");
+                Assert.True(Host.WaitUntil(() => Host.Find(Lobby + "panelLeaderData/objLeaderNone") != null, 5));
+                Click(Lobby + "btnQuick");
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(Localization.Get("QuickStart")), 5));
             }
         }
 

@@ -100,8 +100,10 @@ public class PanelPopupQuickRoom : UIPopupPanel {
         if (AccountManager.Instance.UserLeaderCardList.Count > 0 && m_currentNumberLeader < AccountManager.Instance.UserLeaderCardList.Count) {
             var card = AccountManager.Instance.UserLeaderCardList[m_currentNumberLeader];
 
-            // m_selectLeader keeps its previous value when no leader is shown, since it is only
-            // set in this branch.
+            // Another leader shown drops the deck chosen for the last one.
+            if (m_selectLeader != card.CardCode) {
+                PlayGameDeckSelect(-1);
+            }
             m_selectLeader = card.CardCode;
             m_currentLeader = AccountManager.Instance.GetUserNFCCardInfo(card.CardCode);
             panelLeaderData.SetData(card.CardCode);
@@ -126,6 +128,8 @@ public class PanelPopupQuickRoom : UIPopupPanel {
                 objNoneDeck.SetActive(true);
             }
         } else {
+            m_selectLeader = 0;
+            m_selectDeck = -1;
             objNoneDeck.SetActive(false);
             for (int i = 0; i < listDeckSlot.Count; i++) {
                 listDeckSlot[i].SetData(null);
