@@ -292,6 +292,15 @@ namespace Tests
                 Assert.Equal(first, game.Text(inven + "gridSlot/UIObjectInvenSlot/labelName"));
                 Host.Click(inven + "btnClose");
                 Assert.True(Gone(inven + "btnClose"));
+
+                // The deck deleted, no card is left to show.
+                Click(Lobby + "btnBookEdit");
+                Click("PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot/btnRemove");
+                Assert.True(Host.WaitUntil(() => AccountManager.Instance.UserCardlist.Count == 0, 10));
+                Click("PanelPopupBookEdit(Clone)/btnClose");
+                Click(Lobby + "btnInvenNfc");
+                Assert.True(game.Shows(inven + "btnClose", 5));
+                Assert.Equal("", game.Text(inven + "gridSlot/UIObjectInvenSlot/labelName"));
             }
         }
 

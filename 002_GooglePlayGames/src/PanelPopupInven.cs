@@ -89,6 +89,7 @@ public class PanelPopupInven : UIPopupPanel {
 			for ( int i = 0; i < maxCount; i++ )
 			{
 				m_uiobjectInvenSlot.Add( transList[i].GetComponent<UIObjectInvenSlot>() );
+				m_uiobjectInvenSlot[i].SetData(null);
 			}
 		}
 	}
