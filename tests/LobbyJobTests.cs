@@ -373,9 +373,15 @@ namespace Tests
         {
             using (var game = EnterLobby(server, "Talker"))
             {
-                Click(Lobby + "btnChat");
                 const string chat = Lobby + "panelChat/";
+                Assert.Null(Host.Find(chat + "objChat"));
+                Click(Lobby + "btnChat");
                 Assert.NotNull(Host.Find(chat + "objChat"));
+                // A draft is dropped on closing.
+                game.Type(chat + "labelChat", "draft");
+                Host.Click(chat + "btnClose");
+                Click(Lobby + "btnChat");
+                Assert.Equal("", game.Text(chat + "labelChat"));
                 game.Type(chat + "labelChat", "hello all");
                 Host.Click(chat + "btnChatMessage");
                 Assert.Equal("", game.Text(chat + "labelChat"));

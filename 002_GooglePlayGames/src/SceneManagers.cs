@@ -54,6 +54,11 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                 {
                     lobby.listDeckSlot.Add(AddObject("UIObjectDeckSlot", lobby.gridSlot.gameObject).GetComponent<UIObjectDeckSlot>());
                 }
+                // The lobby's chat window and the chat's typing label are the chat panel's own.
+                Destroy(lobby.objChat);
+                lobby.objChat = lobby.panelChat.objChat;
+                Destroy(lobby.panelChat.chatInput.labelInput.gameObject);
+                lobby.panelChat.chatInput.labelInput = lobby.panelChat.labelChat;
                 PanelPopupCardFailld failed = popups.GetPanel<PanelPopupCardFailld>("PanelPopupCardFailld");
                 AddScrollRows(failed.scrollview, failed.wrapContent, 5);
                 // The lobby's popups take their slots from their grids' children, placed here:
