@@ -46,6 +46,7 @@ public class PanelInagmeOption : UIPopupPanel {
         {
             // Saves 0 and then reloads it, so the slider shows what was stored.
             LocalData.Instance.SaveFloat(LocalData.DataType.BgmVolume, 0f);
+            SoundManager.Instance.RefreshBGM();
             sliderBgm.value = LocalData.Instance.LoadFloat(LocalData.DataType.BgmVolume);
         }
         else if (go == btnEffect)

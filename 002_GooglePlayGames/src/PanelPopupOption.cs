@@ -55,6 +55,7 @@ public class PanelPopupOption : UIPopupPanel {
             return;
         } else if (go == btnBgm) {
             MonoSingleton<LocalData>.Instance.SaveFloat(LocalData.DataType.BgmVolume, 0);
+            MonoSingleton<SoundManager>.Instance.RefreshBGM();
             sliderBgm.value = MonoSingleton<LocalData>.Instance.LoadFloat(LocalData.DataType.BgmVolume);
         } else if (go == btnEffect) {
             MonoSingleton<LocalData>.Instance.SaveFloat(LocalData.DataType.effectVolume, 0);
