@@ -131,6 +131,10 @@ namespace Tests
 
                 Click(Lobby + "gridSlot/UIObjectDeckSlot/btnSlot");
                 Assert.NotNull(Host.Find(Lobby + "gridSlot/UIObjectDeckSlot/objCheck"));
+                // Isel's deck is not Lumo's.
+                Click(Lobby + "btnLeaderNext");
+                Click(Lobby + "btnQuick");
+                Assert.Null(Host.Find("PanelPopupSearching(Clone)"));
             }
         }
 
@@ -141,6 +145,7 @@ namespace Tests
             {
                 RegisterLeader(1, 100003);
                 Assert.Equal(100003, AccountManager.Instance.UserLeaderCardList.Single().CardKey);
+                Assert.True(Host.WaitUntil(() => Host.Find(Lobby + "panelLeaderData/objLeader") != null, 5));
 
                 Click(Lobby + "btnLeaderEdit");
                 Click(LeaderEdit + "gridLeaderSlot/PanelLeaderEditSlot/btnSlot");
@@ -150,6 +155,11 @@ namespace Tests
                 Assert.Null(slot.GetLeaderCardInfo);
                 Assert.False(slot.textureImageLeader.gameObject.activeSelf);
                 Assert.Empty(AccountManager.Instance.UserCardlist);
+                // No leader left: the quick match asks for one.
+                Click(LeaderEdit + "btnClose");
+                Assert.True(Host.WaitUntil(() => Host.Find(Lobby + "panelLeaderData/objLeaderNone") != null, 5));
+                Click(Lobby + "btnQuick");
+                Assert.True(Host.WaitUntil(() => Host.Screen().Contains(Localization.Get("QuickStart")), 5));
             }
         }
 
@@ -220,23 +230,21 @@ namespace Tests
             using (var game = EnterLobby(server, "Failer"))
             {
                 BuildRodellaDeck(100);
-                // Slot 1 from the deck list: its first card is deck 0's first card.
+                // Slot 1 from the deck list, the second of the same-named slots.
                 Click(Lobby + "btnBookEdit");
-                Host.Step(2);
-                var slots = Host.Find("PanelPopupBookEdit(Clone)/gridBookSlot").GetComponentsInChildren<UIObjectBookSlot>();
-                // The second of the same-named slots: NGUI's click message straight to it.
-                slots[1].btnSlot.SendMessage("OnClick");
+                Click("PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot[2]/btnSlot");
                 Click("PanelPopupDeckSelect(Clone)/btnRodellra");
                 Assert.True(Host.WaitUntil(() => Host.Find(TempDeck) != null, 10));
-                Scan(100, Rodella[0]);
-                for (int i = 1; i < 29; i++)
-                    Scan(200 + i, Rodella[i / 2]);
+                // The 1st and 3rd cards are deck 0's.
+                for (int i = 0; i < 29; i++)
+                    Scan(i == 0 || i == 2 ? 100 + i : 200 + i, Rodella[i / 2]);
                 Click(TempDeck + "/btnClose");
                 Click(MsgBoxOk);
                 Assert.True(game.Shows("PanelPopupCardFailld(Clone)/labelData", 10));
-                Assert.Equal(28, GetDeck(1).listCodeKey.Count);
-                Assert.Equal(MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(Rodella[0]).CardName,
-                    game.Text("PanelPopupCardFailld(Clone)/scrollview/wrapContent/0/labelName"));
+                Assert.Equal(27, GetDeck(1).listCodeKey.Count);
+                for (int row = 0; row < 2; row++)
+                    Assert.Equal(MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(Rodella[row]).CardName,
+                        game.Text("PanelPopupCardFailld(Clone)/scrollview/wrapContent/" + row + "/labelName"));
                 Click("PanelPopupCardFailld(Clone)/btnClose");
                 Assert.True(Gone(TempDeck));
             }
@@ -247,6 +255,9 @@ namespace Tests
         {
             using (var game = EnterLobby(server, "Lister"))
             {
+                // The list once shown empty, then a deck saved in its first slot.
+                Click(Lobby + "btnBookEdit");
+                Click("PanelPopupBookEdit(Clone)/btnClose");
                 BuildRodellaDeck(100);
                 Click(Lobby + "btnBookEdit");
                 const string slot = "PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot/";
@@ -281,6 +292,15 @@ namespace Tests
                 Assert.Equal(first, game.Text(inven + "gridSlot/UIObjectInvenSlot/labelName"));
                 Host.Click(inven + "btnClose");
                 Assert.True(Gone(inven + "btnClose"));
+
+                // The deck deleted, no card is left to show.
+                Click(Lobby + "btnBookEdit");
+                Click("PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot/btnRemove");
+                Assert.True(Host.WaitUntil(() => AccountManager.Instance.UserCardlist.Count == 0, 10));
+                Click("PanelPopupBookEdit(Clone)/btnClose");
+                Click(Lobby + "btnInvenNfc");
+                Assert.True(game.Shows(inven + "btnClose", 5));
+                Assert.Equal("", game.Text(inven + "gridSlot/UIObjectInvenSlot/labelName"));
             }
         }
 
@@ -353,9 +373,15 @@ namespace Tests
         {
             using (var game = EnterLobby(server, "Talker"))
             {
-                Click(Lobby + "btnChat");
                 const string chat = Lobby + "panelChat/";
+                Assert.Null(Host.Find(chat + "objChat"));
+                Click(Lobby + "btnChat");
                 Assert.NotNull(Host.Find(chat + "objChat"));
+                // A draft is dropped on closing.
+                game.Type(chat + "labelChat", "draft");
+                Host.Click(chat + "btnClose");
+                Click(Lobby + "btnChat");
+                Assert.Equal("", game.Text(chat + "labelChat"));
                 game.Type(chat + "labelChat", "hello all");
                 Host.Click(chat + "btnChatMessage");
                 Assert.Equal("", game.Text(chat + "labelChat"));
