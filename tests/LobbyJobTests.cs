@@ -305,19 +305,16 @@ namespace Tests
         }
 
         [Fact]
-        public void Job12_CardBookPanelOpensFromTheClanPicker()
+        public void Job12_CardBookOpensASavedDeckInTheEditor()
         {
             using (var game = EnterLobby(server, "Reader"))
             {
-                // Nothing in the game asks the picker for the card book (DeckType.BookEdit); the
-                // picker is opened here the way it would be.
-                var picker = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupDeckSelect>("PanelPopupDeckSelect");
-                picker.SetData(PanelPopupDeckSelect.DeckType.BookEdit, 0);
-                UIPopupPanelManager.PlayPopup(picker);
-                Click("PanelPopupDeckSelect(Clone)/btnArma");
-                Assert.True(game.Shows("PanelPopupBookEditDetail(Clone)/btnClose", 5));
-                Host.Click("PanelPopupBookEditDetail(Clone)/btnClose");
-                Assert.True(Gone("PanelPopupBookEditDetail(Clone)/btnClose"));
+                BuildRodellaDeck(100);
+                Click(Lobby + "btnBookEdit");
+                Click("PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot/btnSlot");
+                Assert.True(Host.WaitUntil(() => Host.Find(TempDeck) != null, 10));
+                Assert.Null(Host.Find("PanelPopupBookEdit(Clone)"));
+                Assert.Equal(29, FilledSlots());
             }
         }
 
