@@ -78,8 +78,13 @@ namespace Tests
         [Fact]
         public void Job17_MulliganRedrawsTheHand()
         {
-            using (var game = ToMain(server, "Redraw", redraw: true))
+            using (var game = QuickPlay(server, "Redraw"))
             {
+                // The opening hand shows before keep or redraw is chosen.
+                Assert.True(Host.WaitUntil(() => game.Text("PanelPopupMulligan(Clone)/objMulligan/UIObjectDefaultCard/labelName") == "Ember Scout", 30));
+                Assert.Equal(6, Host.Find("PanelPopupMulligan(Clone)/objMulligan").GetComponentsInChildren<UIObjectDefaultCard>().Length);
+                Host.Click("PanelPopupMulligan(Clone)/btnMulligan");
+                Assert.True(InPhase(CommonDefine.InGameStateType.PlayMain));
                 Assert.Equal(new[] { "210007", "210008", "210009", "210010", "210011", "210012" }, Hand());
                 Assert.Equal(6, AccountCardInfoManager.Instance.GetlistUserCard.Count);
             }

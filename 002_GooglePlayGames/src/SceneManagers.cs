@@ -96,8 +96,8 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                 UIObjectHandCardSlot handCard = inGame.panelIngame.CreateInGameCard.uiobjCardSlot;
                 handCard.gameObject.AddComponent<DragCardIEquipSlot>().m_targetSlot = handCard;
                 // The match's popups take their lists from here: the target buttons by slot
-                // (0 = the leader), the detail's card views by slot, the six quick chats, and
-                // the pick list's rows in its clipped scroll view.
+                // (0 = the leader), the detail's card views by slot, the mulligan's views of the
+                // opening hand, the six quick chats, and the pick list's rows in its clipped scroll view.
                 PopupUI inGamePopups = MonoSingleton<PopupUI>.Instance;
                 PanelPopupTriggerChoice choice = inGamePopups.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
                 choice.listPlayer.AddRange(new[] { choice.btnLeaderPlayer, choice.btnPlayerSlot1, choice.btnPlayerSlot2, choice.btnPlayerSlot3, choice.btnPlayerSlot4, choice.btnPlayerSlot5 });
@@ -106,6 +106,11 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                 for (int i = 0; i < SlotCount; i++)
                 {
                     detail.listSingleDefaultCard.Add(AddObject("UIObjectDefaultCard", detail.gameObject).GetComponent<UIObjectDefaultCard>());
+                }
+                PanelPopupMulligan mulligan = inGamePopups.GetPanel<PanelPopupMulligan>("PanelPopupMulligan");
+                for (int i = 0; i < CommonDefine.DefaultCardCount; i++)
+                {
+                    mulligan.listFirtstDefaultCard.Add(AddObject("UIObjectDefaultCard", mulligan.objMulligan).GetComponent<UIObjectDefaultCard>());
                 }
                 PanelPopupLeader leader = inGamePopups.GetPanel<PanelPopupLeader>("PanelPopupLeader");
                 foreach (GameObject chat in new[] { leader.btnChat1, leader.btnChat2, leader.btnChat3, leader.btnChat4, leader.btnChat5, leader.btnChat6 })
