@@ -110,6 +110,7 @@ namespace Tests
                 Host.Click("panelIngame/btnHandCardChange");
                 Host.Step(2);
                 Assert.Equal(new[] { "210007" }, Hand());
+                Assert.Equal("2", game.Text("handCardChange/labelCurrentPage"));
             }
         }
 

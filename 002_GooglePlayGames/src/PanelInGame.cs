@@ -3093,6 +3093,7 @@ public class PanelInGame : MonoBehaviour
 			m_currentDeckPage = 0;
 			MonoSingleton<InGameManager>.Instance.ChangeHandCard(m_currentDeckPage * 6);
 		}
+		handCardChange.labelCurrentPage.text = (m_currentDeckPage + 1).ToString();
 		
 		MonoSingleton<InGameManager>.Instance.customGrid.Reposition();
 		MonoSingleton<InGameManager>.Instance.HandCardActive();
