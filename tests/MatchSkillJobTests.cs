@@ -28,6 +28,7 @@ namespace Tests
                 Assert.Equal(line, game.Text("PanelPopupLeader(Clone)/btnChat2"));
                 Host.Click("PanelPopupLeader(Clone)/btnChat2");
                 Assert.True(Host.WaitUntil(() => Game.panelIngame.PlayerUserInfo.labelQuickChat.text == line, 10));
+                Assert.Equal(line, game.Text("PlayerUserInfo/labelQuickChat"));
                 Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupLeader(Clone)/btnChat2") == null, 10));
             }
         }

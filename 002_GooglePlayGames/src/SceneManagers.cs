@@ -92,6 +92,11 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                         }
                     }
                 }
+                // A leader's quick chat bubble shows as its chat animation plays.
+                foreach (PanelInGameInfo info in new[] { inGame.panelIngame.PlayerUserInfo, inGame.panelIngame.RivalUserInfo })
+                {
+                    info.aniChat = info.labelQuickChat.gameObject.AddComponent<Animation>();
+                }
                 // The hand card's prefab carries the drag that plays it.
                 UIObjectHandCardSlot handCard = inGame.panelIngame.CreateInGameCard.uiobjCardSlot;
                 handCard.gameObject.AddComponent<DragCardIEquipSlot>().m_targetSlot = handCard;

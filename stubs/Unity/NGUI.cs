@@ -243,8 +243,8 @@ public static class NGUITools
 }
 
 /// <summary>
-/// Plays nothing: an animation started with Play finishes on the next frame, then calls onFinished and sends
-/// callWhenFinished to eventReceiver.
+/// Plays nothing: an animation started with Play shows its object (a blank clip), finishes on the next frame,
+/// then calls onFinished and sends callWhenFinished to eventReceiver.
 /// </summary>
 public class ActiveAnimation : MonoBehaviour
 {
@@ -264,6 +264,7 @@ public class ActiveAnimation : MonoBehaviour
     public static ActiveAnimation Play<TDirection>(Animation anim, string clipName, TDirection playDirection) where TDirection : struct, Enum
     {
         if (anim == null) return null;
+        anim.gameObject.SetActive(true);
         ActiveAnimation aa = anim.GetComponent<ActiveAnimation>() ?? anim.gameObject.AddComponent<ActiveAnimation>();
         aa.finishFrame = Time.frameCount + 1;
         if (!running.Contains(aa)) running.Add(aa);
