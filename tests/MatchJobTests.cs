@@ -234,7 +234,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job29_TheRivalLeaderFallsTheResultShowsAndTheLobbyComesBack()
+        public void Job29_30_TheRivalLeaderFallsTheLobbyComesBackAndAGiveUpKeepsItsScore()
         {
             using (var game = ToMain(server, "Winner"))
             {
@@ -268,18 +268,21 @@ namespace Tests
                 Assert.NotNull(Host.Find("PanelPopupResult(Clone)/objWin"));
                 Host.Click("PanelPopupResult(Clone)/btnTouch");
                 Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName", 30));
-            }
-        }
-
-        [Fact]
-        public void GiveUpLeavesForTheLobby()
-        {
-            using (var game = ToMain(server, "Quitter"))
-            {
+                Assert.Equal("10", game.Text("PanelPopupQuickRoom(Clone)/labelTierScore"));
+                // Job 30: the next match is given up; the lobby and the next sign-in show the same score.
+                Host.Click("PanelPopupQuickRoom(Clone)/btnQuickPlay");
+                Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnCancel", 30));
+                Host.Click("PanelPopupMulligan(Clone)/btnCancel");
+                Assert.True(InPhase(CommonDefine.InGameStateType.PlayMain));
                 Host.Click("panelIngame/btnOption");
                 Assert.True(game.Shows("PanelInagmeOption(Clone)/btnGiveUp", 10));
                 Host.Click("PanelInagmeOption(Clone)/btnGiveUp");
                 Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName", 30));
+                Assert.Equal("10", game.Text("PanelPopupQuickRoom(Clone)/labelTierScore"));
+                game.Start();
+                game.SignInAsGuest();
+                Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName"));
+                Assert.Equal("10", game.Text("PanelPopupQuickRoom(Clone)/labelTierScore"));
             }
         }
     }

@@ -113,13 +113,12 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// Giving up: the match is lost and the player goes back to the lobby's chat channel.
+    /// Giving up: the match ends and the player goes back to the lobby's chat channel. No record
+    /// changes, since the leave's answer and message carry none for the client to show.
     /// </summary>
     void RoomLeave(Request request, Match match, RoomLeaveRequest req)
     {
         match.Phase = Phase.End;
-        foreach (Side s in new[] { match.Player, match.Rival })
-            if (s.Account != null) { s.Account.Record.LoseCount++; s.Account.Record.Score = Math.Max(0, s.Account.Record.Score - 10); }
         matches.Remove(request.Session);
         ChatChannelData channel = ChannelData(request.Session.Channel);
         request.Reply(new RoomLeaveNotify { Channel = channel });
