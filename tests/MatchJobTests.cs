@@ -78,8 +78,13 @@ namespace Tests
         [Fact]
         public void Job17_MulliganRedrawsTheHand()
         {
-            using (var game = ToMain(server, "Redraw", redraw: true))
+            using (var game = QuickPlay(server, "Redraw"))
             {
+                // The opening hand shows before keep or redraw is chosen.
+                Assert.True(Host.WaitUntil(() => game.Text("PanelPopupMulligan(Clone)/objMulligan/UIObjectDefaultCard/labelName") == "Ember Scout", 30));
+                Assert.Equal(6, Host.Find("PanelPopupMulligan(Clone)/objMulligan").GetComponentsInChildren<UIObjectDefaultCard>().Length);
+                Host.Click("PanelPopupMulligan(Clone)/btnMulligan");
+                Assert.True(InPhase(CommonDefine.InGameStateType.PlayMain));
                 Assert.Equal(new[] { "210007", "210008", "210009", "210010", "210011", "210012" }, Hand());
                 Assert.Equal(6, AccountCardInfoManager.Instance.GetlistUserCard.Count);
             }
@@ -105,6 +110,7 @@ namespace Tests
                 Host.Click("panelIngame/btnHandCardChange");
                 Host.Step(2);
                 Assert.Equal(new[] { "210007" }, Hand());
+                Assert.Equal("2", game.Text("handCardChange/labelCurrentPage"));
             }
         }
 
@@ -228,7 +234,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job29_TheRivalLeaderFallsTheResultShowsAndTheLobbyComesBack()
+        public void Job29_30_TheRivalLeaderFallsTheLobbyComesBackAndAGiveUpKeepsItsScore()
         {
             using (var game = ToMain(server, "Winner"))
             {
@@ -262,18 +268,21 @@ namespace Tests
                 Assert.NotNull(Host.Find("PanelPopupResult(Clone)/objWin"));
                 Host.Click("PanelPopupResult(Clone)/btnTouch");
                 Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName", 30));
-            }
-        }
-
-        [Fact]
-        public void GiveUpLeavesForTheLobby()
-        {
-            using (var game = ToMain(server, "Quitter"))
-            {
+                Assert.Equal("10", game.Text("PanelPopupQuickRoom(Clone)/labelTierScore"));
+                // Job 30: the next match is given up; the lobby and the next sign-in show the same score.
+                Host.Click("PanelPopupQuickRoom(Clone)/btnQuickPlay");
+                Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnCancel", 30));
+                Host.Click("PanelPopupMulligan(Clone)/btnCancel");
+                Assert.True(InPhase(CommonDefine.InGameStateType.PlayMain));
                 Host.Click("panelIngame/btnOption");
                 Assert.True(game.Shows("PanelInagmeOption(Clone)/btnGiveUp", 10));
                 Host.Click("PanelInagmeOption(Clone)/btnGiveUp");
                 Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName", 30));
+                Assert.Equal("10", game.Text("PanelPopupQuickRoom(Clone)/labelTierScore"));
+                game.Start();
+                game.SignInAsGuest();
+                Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName"));
+                Assert.Equal("10", game.Text("PanelPopupQuickRoom(Clone)/labelTierScore"));
             }
         }
     }
