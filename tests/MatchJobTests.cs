@@ -139,17 +139,24 @@ namespace Tests
         }
 
         [Fact]
-        public void Job23_UndefendedAttacksHitTheLeaders()
+        public void Job23_UndefendedAttacksHitTheLeaderAndDefendedOnesFight()
         {
             using (var game = ToMain(server, "Striker"))
             {
                 SummonAndPass();
+                Summon(210002, 2);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 Host.Drag("SlotPlayer1", "SlotRival1");
                 Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
-                PassTurnFromAttack();
+                Host.Click("panelIngame/btnTurn");
+                Assert.True(InPhase(CommonDefine.InGameStateType.PlayDefend));
+                // Ashen Pikeman (1500), summoned this turn, defends against the rival's Ember Scout (1000).
+                Host.Drag("SlotPlayer2", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
+                EndTurn(CommonDefine.InGameStateType.PlayMain);
                 Assert.Equal("1900", game.Text("RivalUserInfo/labelHp"));
-                Assert.Equal("1900", game.Text("PlayerUserInfo/labelHp"));
+                Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
+                Assert.Null(Game.listSlotRival[1].GetCardInfo);
             }
         }
 

@@ -202,7 +202,7 @@ public class Match
         side.Attackers.Clear();
         Other(side).Defends.Clear();
         foreach (Card c in side.Slots.Where(c => c != null))
-            c.Tapped = c.Sick = false;
+            c.Tapped = false;
         var events = new List<PlayEvent> { new CustomEventSoulAdd { EventTeam = team, AddSoul = side.Soul, Soul = side.Soul }.ToBaseCast() };
         if (Player.Turns + Rival.Turns > 1 && side.Deck.Count > 0)
             events.Add(Draw(side));
@@ -249,7 +249,8 @@ public class Match
 
     /// <summary>
     /// Each attacker fights the creature that defends it (the lower power is destroyed, both on a
-    /// tie) or hits the other leader for 100. A leader at 0 ends the match; else recovery follows.
+    /// tie) or hits the other leader for 100. A leader at 0 ends the match; else recovery follows,
+    /// in which the side's creatures summoned this turn lose Sick (CreatureUnSommonSequela).
     /// </summary>
     void Battle()
     {
@@ -296,7 +297,14 @@ public class Match
         }
         Phase = Phase.Recovery;
         Side red = SideOf(ePlayTeamType.Red), blue = SideOf(ePlayTeamType.Blue);
-        Send("StartPlayRecoveryMessage", new StartPlayRecoveryOneWayMessage { Team = Turn, Events = new List<PlayEvent>(), RedHandCardCount = red.Hand.Count, BlueHandCardCount = blue.Hand.Count });
+        var events = new List<PlayEvent>();
+        for (int slot = 1; slot < attack.Slots.Length; slot++)
+            if (attack.Slots[slot] != null && attack.Slots[slot].Sick)
+            {
+                attack.Slots[slot].Sick = false;
+                events.Add(new CustomEventCreatureUnSommonSequela { CreatureTeam = attack.Team, CreatureNumber = slot }.ToBaseCast());
+            }
+        Send("StartPlayRecoveryMessage", new StartPlayRecoveryOneWayMessage { Team = Turn, Events = events, RedHandCardCount = red.Hand.Count, BlueHandCardCount = blue.Hand.Count });
         if (attack == Rival)
         {
             while (Rival.Hand.Count > HandMax)
