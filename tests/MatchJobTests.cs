@@ -157,6 +157,7 @@ namespace Tests
                 Assert.Equal("1900", game.Text("RivalUserInfo/labelHp"));
                 Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
                 Assert.Null(Game.listSlotRival[1].GetCardInfo);
+                Assert.Equal("500", game.Text("SlotPlayer1/uiobjectCreature/labelPower"));
             }
         }
 

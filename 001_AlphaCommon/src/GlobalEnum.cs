@@ -219,7 +219,7 @@ namespace AlphaCommon
         //패배
         Leader = 2,
 
-        Magic = 3
+        Magic = Creature
     }
 
     /// <summary>

@@ -248,8 +248,9 @@ public class Match
     }
 
     /// <summary>
-    /// Each attacker fights the creature that defends it (the lower power is destroyed, both on a
-    /// tie) or hits the other leader for 100. A leader at 0 ends the match; else recovery follows,
+    /// Each attacker fights the creature that defends it (each takes the other's power as damage,
+    /// the powers left are reported and one left at 0 is destroyed, both on a tie) or hits the
+    /// other leader for 100. A leader at 0 ends the match; else recovery follows,
     /// in which the side's creatures summoned this turn lose Sick (CreatureUnSommonSequela).
     /// </summary>
     void Battle()
@@ -268,7 +269,8 @@ public class Match
             {
                 info.BattleType = eBattleType.Creature;
                 info.DefendNumber = slot;
-                info.DefendPower = d.Power;
+                info.AttackPower = Math.Max(0, a.Power - d.Power);
+                info.DefendPower = Math.Max(0, d.Power - a.Power);
                 info.AttackDamage = d.Power;
                 info.DefendDamage = a.Power;
                 if (a.Power <= d.Power)
