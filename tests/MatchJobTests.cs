@@ -135,6 +135,7 @@ namespace Tests
                 Assert.Null(Game.listSlotPlayer[1].GetCardInfo);
                 Assert.Null(Game.listSlotRival[1].GetCardInfo);
                 Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
+                Assert.Equal("1", game.Text("PlayerUserInfo/labelGrave"));
             }
         }
 

@@ -21,7 +21,7 @@
 //   it never defends and discards down to 6).
 // - Event helpers build the PlayEvent lists the client plays: Summon (a CardUse takes the card
 //   out of the client's hand list), SoulSub, Draw, ToGrave,
-//   Destroy, LeaderSub (each returns the PlayEvent).
+//   Destroy (with the CardToGrave that carries the grave count), LeaderSub (each returns the PlayEvent).
 // - match.Finish(winner) sends StartEndMessage with both records and ends the match.
 using System;
 using System.Collections.Generic;
@@ -409,6 +409,7 @@ public class Match
         return new List<PlayEvent>
         {
             new CustomEventCreatureDestroy { CreatureTeam = side.Team, CreatureNumber = slot, CardNumber = c.Number }.ToBaseCast(),
+            new CustomEventCardToGrave { CardTeam = side.Team, CardNumber = c.Number, CardKey = c.Key, GraveCount = side.Grave.Count }.ToBaseCast(),
         };
     }
 
