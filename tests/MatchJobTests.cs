@@ -182,14 +182,16 @@ namespace Tests
                 Play(210010, "SlotPlayer1");
                 Assert.True(Power(1, 5500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                Play(210012, "SlotPlayer1");
-                Assert.True(Power(1, 6500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power + string.Join("; ", Host.Exceptions.Select(e => e.ToString())));
+                // Sudden Spark: +1000 to any creature, the rival's Ember Scout (1000) too.
+                Play(210012, "SlotRival1");
+                Assert.True(Host.WaitUntil(() => Game.listSlotRival[1].GetCardInfo?.Power == 2000, 10), string.Join("; ", Host.Exceptions.Select(e => e.ToString())));
                 PassTurnFromAttack();
                 Play(210009, "SlotPlayer2");
                 Assert.True(Power(2, 5000));
+                // Rally Cry: +500 to each of the player's creatures.
                 Play(300001, "SlotPlayer1");
-                Assert.True(Power(1, 7500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
-                Assert.True(Power(2, 6000));
+                Assert.True(Power(1, 6000), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                Assert.True(Power(2, 5500));
             }
         }
 

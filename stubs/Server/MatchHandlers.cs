@@ -246,16 +246,16 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// A focus or instant card: it weakens a rival creature by 1000 (destroyed at 0) or
-    /// strengthens one of the player's by 1000; team-wide focus cards (target number 0) hit every
-    /// creature of the target team.
+    /// A focus or instant card: its BT_SKill row's Power (+ raises, - lowers; destroyed at 0)
+    /// changes the target creature, or with Scope 3 every creature of the target team.
     /// </summary>
     void PlaySpell(Request request, Match match, Phase phase, string type, int cardNumber, PlayCardData target, Func<ChoiceData, List<PlayCardEffect>, BaseNotify> reply)
     {
         Card card = Playable(match, phase, type, cardNumber);
-        Side side = target == null ? null : match.SideOf(target.Team);
+        SkillRow skill = card == null ? null : skills.GetValueOrDefault(card.Key);
+        Side side = target == null || skill == null ? null : match.SideOf(target.Team);
         List<int> slots = side == null ? new List<int>()
-            : target.Number == 0 ? Enumerable.Range(1, 5).Where(i => side.Slots[i] != null).ToList()
+            : skill.Scope == 3 ? Enumerable.Range(1, 5).Where(i => side.Slots[i] != null).ToList()
             : new[] { SlotOf(match, target) }.Where(i => i > 0).ToList();
         if (card == null || slots.Count == 0)
         {
@@ -265,7 +265,7 @@ public partial class GameServer
         var events = new List<PlayEvent> { match.Pay(match.Player, card), match.ToGrave(match.Player, card) };
         var effects = new List<PlayCardEffect>();
         foreach (int slot in slots)
-            effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = ChangePower(match, side, slot, side == match.Player ? 1000 : -1000) });
+            effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = ChangePower(match, side, slot, skill.Power) });
         effects[0].Events.InsertRange(0, events);
         request.Reply(reply(new ChoiceData(), effects));
     }

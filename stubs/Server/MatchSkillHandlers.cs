@@ -1,10 +1,11 @@
 // A plain stand-in for the game's server: the in-match skills, choices and quick chat of the
 // player's side (see Match.cs for the match API). Skills come from BT_SKill rows (Goods: what pays,
-// Count, UsePhase, Team: 1 own, 2 rival, 3 any) and cost the card's TapCost (leader and creature
-// taps) or SkillCost (equip skills) from BT_Card, as the client shows them:
-// - a tap skill whose Team is the rival deals 1000 damage to the chosen creature, one whose Team is
-//   the player's gives +1000; Goods 3 (discard) throws the picked hand card and leaves the target
-//   to a trigger choice (a TriggerGroup the player answers with PlayMainTriggerChoice);
+// Count, UsePhase, Team: 1 own, 2 rival, 3 any, Power: the power change) and cost the card's
+// TapCost (leader and creature taps) or SkillCost (equip skills) from BT_Card, as the client shows
+// them:
+// - a tap skill changes the chosen creature's power by its row's Power (+ raises, - lowers);
+//   Goods 3 (discard) throws the picked hand card and leaves the target to a trigger choice (a
+//   TriggerGroup the player answers with PlayMainTriggerChoice);
 // - an equip skill taps the creature facing the equipped one;
 // - a pending choice (PlayMainChoice / PlayAttackChoice / PlayDefendChoice) applies its power change
 //   to the chosen target.
@@ -19,7 +20,7 @@ namespace StubServer;
 
 public class SkillRow
 {
-    public int Goods, Count, UsePhase, Scope, Team, Target, TapCost, SkillCost;
+    public int Goods, Count, UsePhase, Scope, Team, Target, Power, TapCost, SkillCost;
 }
 
 /// <summary>
@@ -66,7 +67,7 @@ public partial class GameServer
         {
             int key = (int)e.Attribute("CardKey");
             cardStats.TryGetValue(key, out Card card);
-            rows[key] = new SkillRow { Goods = (int)e.Attribute("Goods"), Count = (int)e.Attribute("Count"), UsePhase = (int)e.Attribute("UsePhase"), Scope = (int)e.Attribute("Scope"), Team = (int)e.Attribute("Team"), Target = (int)e.Attribute("Target"), TapCost = card?.TapCost ?? 0, SkillCost = card?.SkillCost ?? 0 };
+            rows[key] = new SkillRow { Goods = (int)e.Attribute("Goods"), Count = (int)e.Attribute("Count"), UsePhase = (int)e.Attribute("UsePhase"), Scope = (int)e.Attribute("Scope"), Team = (int)e.Attribute("Team"), Target = (int)e.Attribute("Target"), Power = (int?)e.Attribute("Power") ?? 0, TapCost = card?.TapCost ?? 0, SkillCost = card?.SkillCost ?? 0 };
         }
         return rows;
     }
@@ -113,11 +114,10 @@ public partial class GameServer
         return new CustomEventSoulSub { EventTeam = side.Team, SubSoul = cost, Soul = side.Soul }.ToBaseCast();
     }
 
-    // One target's result: the power change, +1000 on the player's own creature and -1000 on the rival's.
-    PlayCardEffect Hit(Match match, int slot, Side side, List<PlayEvent> before)
+    // One target's result: the power change (a skill row's Power).
+    PlayCardEffect Hit(Match match, int slot, Side side, int change, List<PlayEvent> before)
     {
         Card c = side.Slots[slot];
-        int change = side == match.Player ? 1000 : -1000;
         var events = new List<PlayEvent>(before);
         var target = new PlayCardData(side.Team, c.Number);
         events.AddRange(ChangePower(match, side, slot, change));
@@ -140,7 +140,7 @@ public partial class GameServer
         }
         leaderTapped.Add(match);
         var before = new List<PlayEvent> { PaySoul(me, skill.TapCost), new CustomEventLeaderTap { LeaderTeam = me.Team, IsTap = true }.ToBaseCast() };
-        request.Reply(new PlayMainLeaderSkillNotify { Choice = new ChoiceData(), Effects = new List<PlayCardEffect> { Hit(match, slot, match.SideOf(req.Target.Team), before) } });
+        request.Reply(new PlayMainLeaderSkillNotify { Choice = new ChoiceData(), Effects = new List<PlayCardEffect> { Hit(match, slot, match.SideOf(req.Target.Team), skill.Power, before) } });
     }
 
     /// <summary>
@@ -167,15 +167,15 @@ public partial class GameServer
         var before = new List<PlayEvent> { PaySoul(me, skill.TapCost), new CustomEventCreatureTap { CreatureTeam = me.Team, CreatureNumber = from }.ToBaseCast() };
         if (thrown == null)
         {
-            request.Reply(new PlayCreatureSkillNotify { Choice = new ChoiceData(), Effects = new List<PlayCardEffect> { Hit(match, slot, match.SideOf(req.Target.Team), before) } });
+            request.Reply(new PlayCreatureSkillNotify { Choice = new ChoiceData(), Effects = new List<PlayCardEffect> { Hit(match, slot, match.SideOf(req.Target.Team), skill.Power, before) } });
             return;
         }
         before.Add(match.ToGrave(me, thrown));
         var targets = Enumerable.Range(1, 5).Select(i => me.Slots[i]).Where(c => c != null).Select(c => new PlayCardData(me.Team, c.Number)).ToList();
-        pendingChoices[match] = new PendingChoice { Source = creature, Targets = targets, Change = 1000 };
+        pendingChoices[match] = new PendingChoice { Source = creature, Targets = targets, Change = skill.Power };
         var source = new PlayCardData(me.Team, creature.Number);
         var group = new TriggerGroupData { TriggerGroupNumber = 1, ChoiceTeam = me.Team, ChoiceTriggerNumber = 1, ChoiceTargets = targets };
-        group.Triggers.Add(new TriggerData { TriggerNumber = 1, TriggerCard = source, TargetCard = source, Effects = new List<EffectData> { new EffectData(eEffectType.PowerUp, 1000) } });
+        group.Triggers.Add(new TriggerData { TriggerNumber = 1, TriggerCard = source, TargetCard = source, Effects = new List<EffectData> { new EffectData(eEffectType.PowerUp, skill.Power) } });
         request.Reply(new PlayCreatureSkillNotify { Choice = new ChoiceData(), Effects = new List<PlayCardEffect> { new PlayCardEffect { Target = source, Effects = new List<EffectData>(), Events = before } }, TriggerGroups = new List<TriggerGroupData> { group } });
     }
 
@@ -216,7 +216,7 @@ public partial class GameServer
             return;
         }
         pendingChoices.Remove(match);
-        request.Reply(reply(new List<PlayCardEffect> { Hit(match, slot, match.SideOf(target.Team), new List<PlayEvent>()) }));
+        request.Reply(reply(new List<PlayCardEffect> { Hit(match, slot, match.SideOf(target.Team), pending.Change, new List<PlayEvent>()) }));
     }
 
     // A trigger choice's answer as a result group: the chosen card and its events.
