@@ -6,7 +6,7 @@
 //   (request, match, body) => ...) registers a command that needs one (refused otherwise).
 // - match.Player / match.Rival are the two Sides; match.SideOf(team) and match.Other(side) find
 //   them. A Side holds Team, Nick, LeaderKey, Power (leader HP, 2000: the
-//   table's 20 in the client's units of 100), Soul, RemainSecond, Deck, Hand,
+//   table's 20 in the client's units of 100), Soul, RemainSecond, LeaderTapped, Deck, Hand,
 //   Slots[0..5] (slot 0 = the leader, 1-5 creatures, null = empty), Grave, Attackers (slot
 //   numbers) and Defends (attacking slot -> the defender, which moves into that slot number).
 //   Card: Number (unique in the match), Key, Type ("Solider", "Equip", "Instant", "Focus",
@@ -58,6 +58,7 @@ public class Side
     public int RemainSecond = 300;
     public int Turns;
     public bool Mulliganed;
+    public bool LeaderTapped; // the leader's skill is used, once a turn
     public List<Card> Deck = new List<Card>();
     public List<Card> Hand = new List<Card>();
     public Card[] Slots = new Card[6];
@@ -190,8 +191,8 @@ public class Match
     // ---- phases ----
 
     /// <summary>
-    /// Soul phase: soul = the side's turn count (at most 10), creatures untap, one card drawn
-    /// (none on the very first turn of the match); then the main phase.
+    /// Soul phase: soul = the side's turn count (at most 10), creatures and leader untap, one card
+    /// drawn (none on the very first turn of the match); then the main phase.
     /// </summary>
     void BeginTurn(ePlayTeamType team)
     {
@@ -200,6 +201,7 @@ public class Match
         side.Turns++;
         side.Soul = Math.Min(side.Turns, 10);
         side.Attackers.Clear();
+        side.LeaderTapped = false;
         Other(side).Defends.Clear();
         foreach (Card c in side.Slots.Where(c => c != null))
             c.Tapped = false;

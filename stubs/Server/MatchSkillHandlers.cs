@@ -37,7 +37,6 @@ public partial class GameServer
 {
     Dictionary<int, SkillRow> skills;
     readonly Dictionary<Match, PendingChoice> pendingChoices = new Dictionary<Match, PendingChoice>();
-    readonly HashSet<Match> leaderTapped = new HashSet<Match>();
 
     void AddMatchSkillHandlers()
     {
@@ -131,14 +130,14 @@ public partial class GameServer
     {
         Side me = match.Player;
         skills.TryGetValue(me.LeaderKey, out SkillRow skill);
-        string refused = leaderTapped.Contains(match) && match.Turn == me.Team ? "the leader is tapped" : CannotUse(match, skill, skill?.TapCost ?? 0);
+        string refused = me.LeaderTapped ? "the leader is tapped" : CannotUse(match, skill, skill?.TapCost ?? 0);
         int slot = refused == null ? SkillTarget(match, skill, req.Target) : -1;
         if (slot < 0)
         {
             request.Fail(UserErrorType.Error_Play_State, refused ?? "no such target");
             return;
         }
-        leaderTapped.Add(match);
+        me.LeaderTapped = true;
         var before = new List<PlayEvent> { PaySoul(me, skill.TapCost), new CustomEventLeaderTap { LeaderTeam = me.Team, IsTap = true }.ToBaseCast() };
         request.Reply(new PlayMainLeaderSkillNotify { Choice = new ChoiceData(), Effects = new List<PlayCardEffect> { Hit(match, slot, match.SideOf(req.Target.Team), skill.Power, before) } });
     }
