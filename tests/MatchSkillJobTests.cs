@@ -17,6 +17,13 @@ namespace Tests
             server.Dispose();
         }
 
+        /// <summary>Waits for the choice popup a reply opens (the game waits on it) and picks that button.</summary>
+        static void Choose(string button)
+        {
+            Assert.True(Host.WaitUntil(() => Game.IsupdateEvent && Host.Find("PanelPopupTriggerChoice(Clone)/" + button) != null, 10), "no choice " + string.Join("; ", Host.Exceptions.Select(e => e.Message)));
+            Host.Click("PanelPopupTriggerChoice(Clone)/" + button);
+        }
+
         [Fact]
         public void QuickChatShowsTheLeadersLineInTheSpeechBubble()
         {
@@ -61,7 +68,8 @@ namespace Tests
                 Host.Click("PanelPopupLeader(Clone)/btnLeaderTap");
                 Assert.True(game.Shows("PanelPopupTriggerChoice(Clone)/btnRivalSlot1", 10));
                 Host.Click("PanelPopupTriggerChoice(Clone)/btnRivalSlot1");
-                // Ember Scout (1000) takes 1000 and is destroyed; the skill costs the leader's TapCost (2).
+                // The skill asks for a choice. Ember Scout (1000) takes 1000 and is destroyed; the skill costs the leader's TapCost (2).
+                Choose("btnRivalSlot1");
                 Assert.True(Host.WaitUntil(() => Game.listSlotRival[1].GetCardInfo == null, 10), string.Join("; ", Host.Exceptions.Select(e => e.Message)));
                 Assert.True(Host.WaitUntil(() => game.Text("PlayerUserInfo/labelSoul") == "0", 10), "soul " + game.Text("PlayerUserInfo/labelSoul"));
                 // Next turn the leader taps again, on the Ashen Pikeman (1500) the rival summoned into slot 1.
@@ -71,6 +79,7 @@ namespace Tests
                 Host.Click("PanelPopupLeader(Clone)/btnLeaderTap");
                 Assert.True(game.Shows("PanelPopupTriggerChoice(Clone)/btnRivalSlot1", 10));
                 Host.Click("PanelPopupTriggerChoice(Clone)/btnRivalSlot1");
+                Choose("btnRivalSlot1");
                 Assert.True(Host.WaitUntil(() => Game.listSlotRival[1].GetCardInfo?.Power == 500, 10));
             }
         }
@@ -113,6 +122,12 @@ namespace Tests
                 Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[1].GetCardInfo.Power == 5500, 10), "power " + Game.listSlotPlayer[1].GetCardInfo.Power + string.Join("; ", Host.Exceptions.Select(e => e.Message)));
                 Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupTriggerChoice(Clone)/btnPlayerSlot1") == null, 10));
                 Assert.True(Host.WaitUntil(() => AccountCardInfoManager.Instance.GetlistUserCard.Count == hand - 1, 10), "hand " + AccountCardInfoManager.Instance.GetlistUserCard.Count);
+                // Heat Haze (-1000) asks for a choice: the chosen Ashen Pikeman (1500) takes it, not the Ember Scout it is played on.
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                Play(210013, "SlotRival1");
+                Choose("btnRivalSlot2");
+                Assert.True(Host.WaitUntil(() => Game.listSlotRival[2].GetCardInfo?.Power == 500, 10));
+                Assert.Equal(1000, Game.listSlotRival[1].GetCardInfo.Power);
             }
         }
     }

@@ -247,7 +247,8 @@ public partial class GameServer
 
     /// <summary>
     /// A focus or instant card: its BT_SKill row's Power (+ raises, - lowers; destroyed at 0)
-    /// changes the target creature, or with Scope 3 every creature of the target team.
+    /// changes the target creature, or with Scope 3 every creature of the target team; a row that
+    /// asks for a choice (Count above 0) changes the creature chosen instead.
     /// </summary>
     void PlaySpell(Request request, Match match, Phase phase, string type, int cardNumber, PlayCardData target, Func<ChoiceData, List<PlayCardEffect>, BaseNotify> reply)
     {
@@ -264,10 +265,13 @@ public partial class GameServer
         }
         var events = new List<PlayEvent> { match.Pay(match.Player, card), match.ToGrave(match.Player, card) };
         var effects = new List<PlayCardEffect>();
-        foreach (int slot in slots)
-            effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = ChangePower(match, side, slot, skill.Power) });
+        if (skill.Count > 0)
+            effects.Add(new PlayCardEffect { Target = target, Effects = new List<EffectData>(), Events = new List<PlayEvent>() });
+        else
+            foreach (int slot in slots)
+                effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = ChangePower(match, side, slot, skill.Power) });
         effects[0].Events.InsertRange(0, events);
-        request.Reply(reply(new ChoiceData(), effects));
+        request.Reply(reply(Ask(match, skill, new PlayCardData(match.Player.Team, card.Number)), effects));
     }
 
     static List<PlayEvent> ChangePower(Match match, Side side, int slot, int change)

@@ -5,7 +5,8 @@
 // them:
 // - a tap skill changes the chosen creature's power by its row's Power (+ raises, - lowers);
 //   Goods 3 (discard) throws the picked hand card and leaves the target to a trigger choice (a
-//   TriggerGroup the player answers with PlayMainTriggerChoice);
+//   TriggerGroup the player answers with PlayMainTriggerChoice); any other row with Count above 0
+//   (leader, creature, focus and instant skills) asks for a choice (Ask);
 // - an equip skill taps the creature facing the equipped one;
 // - a pending choice (PlayMainChoice / PlayAttackChoice / PlayDefendChoice) applies its power change
 //   to the chosen target.
@@ -113,6 +114,26 @@ public partial class GameServer
         return new CustomEventSoulSub { EventTeam = side.Team, SubSoul = cost, Soul = side.Soul }.ToBaseCast();
     }
 
+    /// <summary>
+    /// A row with Count above 0 asks for a choice among the creatures its Team allows; its Power
+    /// waits for the chosen one (Choose). Other rows get an empty choice.
+    /// </summary>
+    ChoiceData Ask(Match match, SkillRow skill, PlayCardData source)
+    {
+        if (skill.Count == 0)
+            return new ChoiceData();
+        var targets = new[] { match.Player, match.Rival }.Where(s => skill.Team == 3 || (skill.Team == 1) == (s == match.Player))
+            .SelectMany(s => s.Slots.Skip(1).Where(c => c != null).Select(c => new PlayCardData(s.Team, c.Number))).ToList();
+        pendingChoices[match] = new PendingChoice { Targets = targets, Change = skill.Power };
+        return new ChoiceData { ChoiceCard = source, ChoiceTeam = match.Player.Team, ChoiceTargets = targets };
+    }
+
+    // The request's target takes the skill's change, or only the events before when the row asks for a choice.
+    PlayCardEffect Result(Match match, SkillRow skill, int slot, PlayCardData target, List<PlayEvent> before)
+    {
+        return skill.Count > 0 ? new PlayCardEffect { Target = target, Effects = new List<EffectData>(), Events = before } : Hit(match, slot, match.SideOf(target.Team), skill.Power, before);
+    }
+
     // One target's result: the power change (a skill row's Power).
     PlayCardEffect Hit(Match match, int slot, Side side, int change, List<PlayEvent> before)
     {
@@ -139,7 +160,7 @@ public partial class GameServer
         }
         me.LeaderTapped = true;
         var before = new List<PlayEvent> { PaySoul(me, skill.TapCost), new CustomEventLeaderTap { LeaderTeam = me.Team, IsTap = true }.ToBaseCast() };
-        request.Reply(new PlayMainLeaderSkillNotify { Choice = new ChoiceData(), Effects = new List<PlayCardEffect> { Hit(match, slot, match.SideOf(req.Target.Team), skill.Power, before) } });
+        request.Reply(new PlayMainLeaderSkillNotify { Choice = Ask(match, skill, new PlayCardData(me.Team, 0)), Effects = new List<PlayCardEffect> { Result(match, skill, slot, req.Target, before) } });
     }
 
     /// <summary>
@@ -166,7 +187,7 @@ public partial class GameServer
         var before = new List<PlayEvent> { PaySoul(me, skill.TapCost), new CustomEventCreatureTap { CreatureTeam = me.Team, CreatureNumber = from }.ToBaseCast() };
         if (thrown == null)
         {
-            request.Reply(new PlayCreatureSkillNotify { Choice = new ChoiceData(), Effects = new List<PlayCardEffect> { Hit(match, slot, match.SideOf(req.Target.Team), skill.Power, before) } });
+            request.Reply(new PlayCreatureSkillNotify { Choice = Ask(match, skill, new PlayCardData(me.Team, creature.Number)), Effects = new List<PlayCardEffect> { Result(match, skill, slot, req.Target, before) } });
             return;
         }
         before.Add(match.ToGrave(me, thrown));
