@@ -1,11 +1,13 @@
 // A plain stand-in for the game's server: the data tables it hands out by data patch (the XML files
-// of the game's Data folder), and the card rows it checks NFC codes against.
+// of the game's Data folder), the card rows it checks NFC codes against, the BT_Handle values and
+// the BT_QuickChat rows.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml;
+using System.Xml.Linq;
 
 namespace StubServer;
 
@@ -33,6 +35,8 @@ public class DataTables
     /// </summary>
     public readonly List<TableFile> Files = new List<TableFile>();
     public readonly Dictionary<int, CardRow> Cards = new Dictionary<int, CardRow>();
+    public readonly Dictionary<string, int> Handles = new Dictionary<string, int>();
+    public readonly HashSet<(int GroupKey, int Number)> QuickChats = new HashSet<(int GroupKey, int Number)>();
 
     /// <summary>
     /// One version for the whole folder: the newest file time in seconds since 2020, so
@@ -68,6 +72,14 @@ public class DataTables
                 }
             }
         }
+        TableFile handle = Find("BT_Handle");
+        if (handle != null)
+            foreach (XElement e in XDocument.Parse(handle.Text).Root.Elements("BaseHandle"))
+                Handles[(string)e.Attribute("HandleKey")] = (int)e.Attribute("value");
+        TableFile chat = Find("BT_QuickChat");
+        if (chat != null)
+            foreach (XElement e in XDocument.Parse(chat.Text).Root.Elements("BaseQuickChat"))
+                QuickChats.Add(((int)e.Attribute("GroupKey"), (int)e.Attribute("Number")));
     }
 
     public TableFile Find(string name)

@@ -11,8 +11,8 @@ namespace StubServer;
 
 public partial class GameServer
 {
-    const int DeckSize = 29;
-    const int MaxCopies = 2;
+    int DeckSize { get { return tables.Handles["DeckCardCount"]; } }
+    int MaxCopies { get { return tables.Handles["DeckCardCopyMax"]; } }
     const int MaxDeckSlot = 99;
     static readonly string[] ClanNames = { "None", "Rodella", "Codysia", "Arma", "Etc" };
 

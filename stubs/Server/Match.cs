@@ -5,8 +5,8 @@
 // - GameServer.MatchOf(request.Session) is the session's match, or null; OnMatch<T>(command,
 //   (request, match, body) => ...) registers a command that needs one (refused otherwise).
 // - match.Player / match.Rival are the two Sides; match.SideOf(team) and match.Other(side) find
-//   them. A Side holds Team, Nick, LeaderKey, Power (leader HP, 2000: the
-//   table's 20 in the client's units of 100), Soul, RemainSecond, LeaderTapped, Deck, Hand,
+//   them. A Side holds Team, Nick, LeaderKey, Power (leader HP, BT_Handle's LeaderHp), Soul,
+//   RemainSecond (from TurnSecond), LeaderTapped, Deck, Hand,
 //   Slots[0..5] (slot 0 = the leader, 1-5 creatures, null = empty), Grave, Attackers (slot
 //   numbers) and Defends (attacking slot -> the defender, which moves into that slot number).
 //   Card: Number (unique in the match), Key, Type ("Solider", "Equip", "Instant", "Focus",
@@ -18,7 +18,7 @@
 //   Main -> Attack -> Defend (other team; closed at once when nothing attacks) -> Battle -> Recovery -> the next turn's Soul + Main.
 //   The server's side takes its turn by itself (RivalMain/RivalAttack: it summons the first
 //   creature it can afford into its first empty slot, then attacks with every ready creature;
-//   it never defends and discards down to 6).
+//   it never defends and discards down to BT_Handle's HandCardMax).
 // - Event helpers build the PlayEvent lists the client plays: Summon (a CardUse takes the card
 //   out of the client's hand list), SoulSub, Draw, ToGrave,
 //   Destroy (with the CardToGrave that carries the grave count), LeaderSub (each returns the PlayEvent).
@@ -53,9 +53,9 @@ public class Side
     public long UID;
     public Account Account;
     public int LeaderKey;
-    public int Power = 2000;
+    public int Power;
     public int Soul;
-    public int RemainSecond = 300;
+    public int RemainSecond;
     public int Turns;
     public bool Mulliganed;
     public bool LeaderTapped; // the leader's skill is used, once a turn
@@ -76,8 +76,7 @@ public enum Phase { Mulligan, Main, Attack, Defend, Battle, Recovery, End }
 
 public class Match
 {
-    public const int HandStart = 6;
-    public const int HandMax = 6;
+    public readonly int HandStart, HandMax;
     public readonly int Number;
     public readonly Session Session;
     public readonly Side Player, Rival;
@@ -85,12 +84,22 @@ public class Match
     public ePlayTeamType Turn = ePlayTeamType.Red;
     int nextCardNumber = 1;
 
-    public Match(int number, Session session, Side player, Side rival)
+    /// <summary>
+    /// Hand sizes, leader HP and turn seconds come from the BT_Handle values the server serves.
+    /// </summary>
+    public Match(int number, Session session, Side player, Side rival, Dictionary<string, int> handles)
     {
         Number = number;
         Session = session;
         Player = player;
         Rival = rival;
+        HandStart = handles["StartHandCount"];
+        HandMax = handles["HandCardMax"];
+        foreach (Side s in new[] { player, rival })
+        {
+            s.Power = handles["LeaderHp"];
+            s.RemainSecond = handles["TurnSecond"];
+        }
     }
 
     public Side SideOf(ePlayTeamType team) { return team == Player.Team ? Player : Rival; }
@@ -113,15 +122,15 @@ public class Match
     }
 
     /// <summary>
-    /// A deck from card keys, in order, numbered for this match; card stats from BT_Card.
+    /// A deck from card keys, in order, numbered for this match; card stats from BT_Card (every key
+    /// has a row: RoomQuick refuses others).
     /// </summary>
     public void FillDeck(Side side, IEnumerable<int> keys, Dictionary<int, Card> stats)
     {
         foreach (int key in keys)
         {
-            Card s;
-            stats.TryGetValue(key, out s);
-            side.Deck.Add(new Card { Number = nextCardNumber++, Key = key, Type = s?.Type ?? "Solider", Cost = s?.Cost ?? 1, Power = s?.Power ?? 1000 });
+            Card s = stats[key];
+            side.Deck.Add(new Card { Number = nextCardNumber++, Key = key, Type = s.Type, Cost = s.Cost, Power = s.Power });
         }
     }
 

@@ -65,7 +65,8 @@ public partial class GameServer
 
     /// <summary>
     /// Leader 0 plays with the temporary deck (the leader's clan cards in table order); otherwise
-    /// the account's leader card and the deck in the slot must exist.
+    /// the account's leader card and the deck in the slot must exist. A card key without a BT_Card
+    /// row is refused.
     /// </summary>
     void RoomQuick(Request request, Account account, RoomQuickRequest req)
     {
@@ -85,9 +86,15 @@ public partial class GameServer
             leaderKey = leader.CardKey;
             deckKeys = deck.Cards.Select(k => account.Cards.Find(c => c.CodeKey == k)).Where(c => c != null).Select(c => c.CardKey).ToList();
         }
+        int unknown = deckKeys.Concat(TempDeck(TempLeader)).FirstOrDefault(k => !cardStats.ContainsKey(k));
+        if (unknown != 0)
+        {
+            request.Fail(UserErrorType.Error_RoomQuick, "unknown card " + unknown);
+            return;
+        }
         var player = new Side { Team = ePlayTeamType.Red, Nick = account.Nick, UID = account.UID, Account = account, LeaderKey = leaderKey };
         var rival = new Side { Team = ePlayTeamType.Blue, Nick = "Server", UID = 0, LeaderKey = TempLeader };
-        var match = new Match(++matchCount, request.Session, player, rival);
+        var match = new Match(++matchCount, request.Session, player, rival, tables.Handles);
         match.FillDeck(player, deckKeys, cardStats);
         match.FillDeck(rival, TempDeck(TempLeader), cardStats);
         matches[request.Session] = match;

@@ -73,11 +73,12 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// Quick chat numbers 1-6 go to both sides as PlayChatMessage with the sender's team.
+    /// Quick chat numbers that BT_QuickChat gives the sender's leader go to both sides as
+    /// PlayChatMessage with the sender's team.
     /// </summary>
     void PlayChat(Request request, Match match, PlayChatRequest req)
     {
-        if (req.ChatType < 1 || req.ChatType > 6)
+        if (!tables.QuickChats.Contains((match.Player.LeaderKey, req.ChatType)))
         {
             request.Fail(UserErrorType.Error_Play_State, "no such quick chat");
             return;
