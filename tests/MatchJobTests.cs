@@ -141,21 +141,30 @@ namespace Tests
                 Assert.Null(Game.listSlotPlayer[1].GetCardInfo);
                 Assert.Null(Game.listSlotRival[1].GetCardInfo);
                 Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
+                Assert.Equal("1", game.Text("PlayerUserInfo/labelGrave"));
             }
         }
 
         [Fact]
-        public void Job23_UndefendedAttacksHitTheLeaders()
+        public void Job23_UndefendedAttacksHitTheLeaderAndDefendedOnesFight()
         {
             using (var game = ToMain(server, "Striker"))
             {
                 SummonAndPass();
+                Summon(210002, 2);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 Host.Drag("SlotPlayer1", "SlotRival1");
                 Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
-                PassTurnFromAttack();
+                Host.Click("panelIngame/btnTurn");
+                Assert.True(InPhase(CommonDefine.InGameStateType.PlayDefend));
+                // Ashen Pikeman (1500), summoned this turn, defends against the rival's Ember Scout (1000).
+                Host.Drag("SlotPlayer2", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
+                EndTurn(CommonDefine.InGameStateType.PlayMain);
                 Assert.Equal("1900", game.Text("RivalUserInfo/labelHp"));
-                Assert.Equal("1900", game.Text("PlayerUserInfo/labelHp"));
+                Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
+                Assert.Null(Game.listSlotRival[1].GetCardInfo);
+                Assert.Equal("500", game.Text("SlotPlayer1/uiobjectCreature/labelPower"));
             }
         }
 
@@ -179,14 +188,16 @@ namespace Tests
                 Play(210010, "SlotPlayer1");
                 Assert.True(Power(1, 5500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                Play(210012, "SlotPlayer1");
-                Assert.True(Power(1, 6500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power + string.Join("; ", Host.Exceptions.Select(e => e.ToString())));
+                // Sudden Spark: +1000 to any creature, the rival's Ember Scout (1000) too.
+                Play(210012, "SlotRival1");
+                Assert.True(Host.WaitUntil(() => Game.listSlotRival[1].GetCardInfo?.Power == 2000, 10), string.Join("; ", Host.Exceptions.Select(e => e.ToString())));
                 PassTurnFromAttack();
                 Play(210009, "SlotPlayer2");
                 Assert.True(Power(2, 5000));
+                // Rally Cry: +500 to each of the player's creatures.
                 Play(300001, "SlotPlayer1");
-                Assert.True(Power(1, 7500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
-                Assert.True(Power(2, 6000));
+                Assert.True(Power(1, 6000), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                Assert.True(Power(2, 5500));
             }
         }
 

@@ -5,8 +5,8 @@
 // - GameServer.MatchOf(request.Session) is the session's match, or null; OnMatch<T>(command,
 //   (request, match, body) => ...) registers a command that needs one (refused otherwise).
 // - match.Player / match.Rival are the two Sides; match.SideOf(team) and match.Other(side) find
-//   them. A Side holds Team, Nick, LeaderKey, Power (leader HP, 2000: the
-//   table's 20 in the client's units of 100), Soul, RemainSecond, Deck, Hand,
+//   them. A Side holds Team, Nick, LeaderKey, Power (leader HP, BT_Handle's LeaderHp), Soul,
+//   RemainSecond (from TurnSecond), LeaderTapped, Deck, Hand,
 //   Slots[0..5] (slot 0 = the leader, 1-5 creatures, null = empty), Grave, Attackers (slot
 //   numbers) and Defends (attacking slot -> the defender, which moves into that slot number).
 //   Card: Number (unique in the match), Key, Type ("Solider", "Equip", "Instant", "Focus",
@@ -18,10 +18,10 @@
 //   Main -> Attack -> Defend (other team; closed at once when nothing attacks) -> Battle -> Recovery -> the next turn's Soul + Main.
 //   The server's side takes its turn by itself (RivalMain/RivalAttack: it summons the first
 //   creature it can afford into its first empty slot, then attacks with every ready creature;
-//   it never defends and discards down to 6).
+//   it never defends and discards down to BT_Handle's HandCardMax).
 // - Event helpers build the PlayEvent lists the client plays: Summon (a CardUse takes the card
 //   out of the client's hand list), SoulSub, Draw, ToGrave,
-//   Destroy, LeaderSub (each returns the PlayEvent).
+//   Destroy (with the CardToGrave that carries the grave count), LeaderSub (each returns the PlayEvent).
 // - match.Finish(winner) sends StartEndMessage with both records and ends the match.
 using System;
 using System.Collections.Generic;
@@ -53,11 +53,12 @@ public class Side
     public long UID;
     public Account Account;
     public int LeaderKey;
-    public int Power = 2000;
+    public int Power;
     public int Soul;
-    public int RemainSecond = 300;
+    public int RemainSecond;
     public int Turns;
     public bool Mulliganed;
+    public bool LeaderTapped; // the leader's skill is used, once a turn
     public List<Card> Deck = new List<Card>();
     public List<Card> Hand = new List<Card>();
     public Card[] Slots = new Card[6];
@@ -75,8 +76,7 @@ public enum Phase { Mulligan, Main, Attack, Defend, Battle, Recovery, End }
 
 public class Match
 {
-    public const int HandStart = 6;
-    public const int HandMax = 6;
+    public readonly int HandStart, HandMax;
     public readonly int Number;
     public readonly Session Session;
     public readonly Side Player, Rival;
@@ -84,12 +84,22 @@ public class Match
     public ePlayTeamType Turn = ePlayTeamType.Red;
     int nextCardNumber = 1;
 
-    public Match(int number, Session session, Side player, Side rival)
+    /// <summary>
+    /// Hand sizes, leader HP and turn seconds come from the BT_Handle values the server serves.
+    /// </summary>
+    public Match(int number, Session session, Side player, Side rival, Dictionary<string, int> handles)
     {
         Number = number;
         Session = session;
         Player = player;
         Rival = rival;
+        HandStart = handles["StartHandCount"];
+        HandMax = handles["HandCardMax"];
+        foreach (Side s in new[] { player, rival })
+        {
+            s.Power = handles["LeaderHp"];
+            s.RemainSecond = handles["TurnSecond"];
+        }
     }
 
     public Side SideOf(ePlayTeamType team) { return team == Player.Team ? Player : Rival; }
@@ -112,15 +122,15 @@ public class Match
     }
 
     /// <summary>
-    /// A deck from card keys, in order, numbered for this match; card stats from BT_Card.
+    /// A deck from card keys, in order, numbered for this match; card stats from BT_Card (every key
+    /// has a row: RoomQuick refuses others).
     /// </summary>
     public void FillDeck(Side side, IEnumerable<int> keys, Dictionary<int, Card> stats)
     {
         foreach (int key in keys)
         {
-            Card s;
-            stats.TryGetValue(key, out s);
-            side.Deck.Add(new Card { Number = nextCardNumber++, Key = key, Type = s?.Type ?? "Solider", Cost = s?.Cost ?? 1, Power = s?.Power ?? 1000 });
+            Card s = stats[key];
+            side.Deck.Add(new Card { Number = nextCardNumber++, Key = key, Type = s.Type, Cost = s.Cost, Power = s.Power });
         }
     }
 
@@ -190,8 +200,8 @@ public class Match
     // ---- phases ----
 
     /// <summary>
-    /// Soul phase: soul = the side's turn count (at most 10), creatures untap, one card drawn
-    /// (none on the very first turn of the match); then the main phase.
+    /// Soul phase: soul = the side's turn count (at most 10), creatures and leader untap, one card
+    /// drawn (none on the very first turn of the match); then the main phase.
     /// </summary>
     void BeginTurn(ePlayTeamType team)
     {
@@ -200,9 +210,10 @@ public class Match
         side.Turns++;
         side.Soul = Math.Min(side.Turns, 10);
         side.Attackers.Clear();
+        side.LeaderTapped = false;
         Other(side).Defends.Clear();
         foreach (Card c in side.Slots.Where(c => c != null))
-            c.Tapped = c.Sick = false;
+            c.Tapped = false;
         var events = new List<PlayEvent> { new CustomEventSoulAdd { EventTeam = team, AddSoul = side.Soul, Soul = side.Soul }.ToBaseCast() };
         if (Player.Turns + Rival.Turns > 1 && side.Deck.Count > 0)
             events.Add(Draw(side));
@@ -248,8 +259,10 @@ public class Match
     }
 
     /// <summary>
-    /// Each attacker fights the creature that defends it (the lower power is destroyed, both on a
-    /// tie) or hits the other leader for 100. A leader at 0 ends the match; else recovery follows.
+    /// Each attacker fights the creature that defends it (each takes the other's power as damage,
+    /// the powers left are reported and one left at 0 is destroyed, both on a tie) or hits the
+    /// other leader for 100. A leader at 0 ends the match; else recovery follows,
+    /// in which the side's creatures summoned this turn lose Sick (CreatureUnSommonSequela).
     /// </summary>
     void Battle()
     {
@@ -267,7 +280,8 @@ public class Match
             {
                 info.BattleType = eBattleType.Creature;
                 info.DefendNumber = slot;
-                info.DefendPower = d.Power;
+                info.AttackPower = Math.Max(0, a.Power - d.Power);
+                info.DefendPower = Math.Max(0, d.Power - a.Power);
                 info.AttackDamage = d.Power;
                 info.DefendDamage = a.Power;
                 if (a.Power <= d.Power)
@@ -296,7 +310,14 @@ public class Match
         }
         Phase = Phase.Recovery;
         Side red = SideOf(ePlayTeamType.Red), blue = SideOf(ePlayTeamType.Blue);
-        Send("StartPlayRecoveryMessage", new StartPlayRecoveryOneWayMessage { Team = Turn, Events = new List<PlayEvent>(), RedHandCardCount = red.Hand.Count, BlueHandCardCount = blue.Hand.Count });
+        var events = new List<PlayEvent>();
+        for (int slot = 1; slot < attack.Slots.Length; slot++)
+            if (attack.Slots[slot] != null && attack.Slots[slot].Sick)
+            {
+                attack.Slots[slot].Sick = false;
+                events.Add(new CustomEventCreatureUnSommonSequela { CreatureTeam = attack.Team, CreatureNumber = slot }.ToBaseCast());
+            }
+        Send("StartPlayRecoveryMessage", new StartPlayRecoveryOneWayMessage { Team = Turn, Events = events, RedHandCardCount = red.Hand.Count, BlueHandCardCount = blue.Hand.Count });
         if (attack == Rival)
         {
             while (Rival.Hand.Count > HandMax)
@@ -399,6 +420,7 @@ public class Match
         return new List<PlayEvent>
         {
             new CustomEventCreatureDestroy { CreatureTeam = side.Team, CreatureNumber = slot, CardNumber = c.Number }.ToBaseCast(),
+            new CustomEventCardToGrave { CardTeam = side.Team, CardNumber = c.Number, CardKey = c.Key, GraveCount = side.Grave.Count }.ToBaseCast(),
         };
     }
 

@@ -65,7 +65,8 @@ public partial class GameServer
 
     /// <summary>
     /// Leader 0 plays with the temporary deck (the leader's clan cards in table order); otherwise
-    /// the account's leader card and the deck in the slot must exist.
+    /// the account's leader card and the deck in the slot must exist. A card key without a BT_Card
+    /// row is refused.
     /// </summary>
     void RoomQuick(Request request, Account account, RoomQuickRequest req)
     {
@@ -85,9 +86,15 @@ public partial class GameServer
             leaderKey = leader.CardKey;
             deckKeys = deck.Cards.Select(k => account.Cards.Find(c => c.CodeKey == k)).Where(c => c != null).Select(c => c.CardKey).ToList();
         }
+        int unknown = deckKeys.Concat(TempDeck(TempLeader)).FirstOrDefault(k => !cardStats.ContainsKey(k));
+        if (unknown != 0)
+        {
+            request.Fail(UserErrorType.Error_RoomQuick, "unknown card " + unknown);
+            return;
+        }
         var player = new Side { Team = ePlayTeamType.Red, Nick = account.Nick, UID = account.UID, Account = account, LeaderKey = leaderKey };
         var rival = new Side { Team = ePlayTeamType.Blue, Nick = "Server", UID = 0, LeaderKey = TempLeader };
-        var match = new Match(++matchCount, request.Session, player, rival);
+        var match = new Match(++matchCount, request.Session, player, rival, tables.Handles);
         match.FillDeck(player, deckKeys, cardStats);
         match.FillDeck(rival, TempDeck(TempLeader), cardStats);
         matches[request.Session] = match;
@@ -245,16 +252,17 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// A focus or instant card: it weakens a rival creature by 1000 (destroyed at 0) or
-    /// strengthens one of the player's by 1000; team-wide focus cards (target number 0) hit every
-    /// creature of the target team.
+    /// A focus or instant card: its BT_SKill row's Power (+ raises, - lowers; destroyed at 0)
+    /// changes the target creature, or with Scope 3 every creature of the target team; a row that
+    /// asks for a choice (Count above 0) changes the creature chosen instead.
     /// </summary>
     void PlaySpell(Request request, Match match, Phase phase, string type, int cardNumber, PlayCardData target, Func<ChoiceData, List<PlayCardEffect>, BaseNotify> reply)
     {
         Card card = Playable(match, phase, type, cardNumber);
-        Side side = target == null ? null : match.SideOf(target.Team);
+        SkillRow skill = card == null ? null : skills.GetValueOrDefault(card.Key);
+        Side side = target == null || skill == null ? null : match.SideOf(target.Team);
         List<int> slots = side == null ? new List<int>()
-            : target.Number == 0 ? Enumerable.Range(1, 5).Where(i => side.Slots[i] != null).ToList()
+            : skill.Scope == 3 ? Enumerable.Range(1, 5).Where(i => side.Slots[i] != null).ToList()
             : new[] { SlotOf(match, target) }.Where(i => i > 0).ToList();
         if (card == null || slots.Count == 0)
         {
@@ -263,10 +271,13 @@ public partial class GameServer
         }
         var events = new List<PlayEvent> { match.Pay(match.Player, card), match.ToGrave(match.Player, card) };
         var effects = new List<PlayCardEffect>();
-        foreach (int slot in slots)
-            effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = ChangePower(match, side, slot, side == match.Player ? 1000 : -1000) });
+        if (skill.Count > 0)
+            effects.Add(new PlayCardEffect { Target = target, Effects = new List<EffectData>(), Events = new List<PlayEvent>() });
+        else
+            foreach (int slot in slots)
+                effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = ChangePower(match, side, slot, skill.Power) });
         effects[0].Events.InsertRange(0, events);
-        request.Reply(reply(new ChoiceData(), effects));
+        request.Reply(reply(Ask(match, skill, new PlayCardData(match.Player.Team, card.Number)), effects));
     }
 
     static List<PlayEvent> ChangePower(Match match, Side side, int slot, int change)
