@@ -21,15 +21,14 @@ namespace StubServer;
 
 public class SkillRow
 {
-    public int Goods, Count, UsePhase, Scope, Team, Target, Power, TapCost, SkillCost;
+    public int Goods, Count, UsePhase, Scope, Team, Power, TapCost, SkillCost;
 }
 
 /// <summary>
-/// A choice the player still owes: the source card, who may be chosen and the power change.
+/// A choice the player still owes: who may be chosen and the power change.
 /// </summary>
 public class PendingChoice
 {
-    public Card Source;
     public List<PlayCardData> Targets;
     public int Change;
 }
@@ -67,7 +66,7 @@ public partial class GameServer
         {
             int key = (int)e.Attribute("CardKey");
             cardStats.TryGetValue(key, out Card card);
-            rows[key] = new SkillRow { Goods = (int)e.Attribute("Goods"), Count = (int)e.Attribute("Count"), UsePhase = (int)e.Attribute("UsePhase"), Scope = (int)e.Attribute("Scope"), Team = (int)e.Attribute("Team"), Target = (int)e.Attribute("Target"), Power = (int?)e.Attribute("Power") ?? 0, TapCost = card?.TapCost ?? 0, SkillCost = card?.SkillCost ?? 0 };
+            rows[key] = new SkillRow { Goods = (int)e.Attribute("Goods"), Count = (int)e.Attribute("Count"), UsePhase = (int)e.Attribute("UsePhase"), Scope = (int)e.Attribute("Scope"), Team = (int)e.Attribute("Team"), Power = (int?)e.Attribute("Power") ?? 0, TapCost = card?.TapCost ?? 0, SkillCost = card?.SkillCost ?? 0 };
         }
         return rows;
     }
@@ -193,7 +192,7 @@ public partial class GameServer
         }
         before.Add(match.ToGrave(me, thrown));
         var targets = Enumerable.Range(1, 5).Select(i => me.Slots[i]).Where(c => c != null).Select(c => new PlayCardData(me.Team, c.Number)).ToList();
-        pendingChoices[match] = new PendingChoice { Source = creature, Targets = targets, Change = skill.Power };
+        pendingChoices[match] = new PendingChoice { Targets = targets, Change = skill.Power };
         var source = new PlayCardData(me.Team, creature.Number);
         var group = new TriggerGroupData { TriggerGroupNumber = 1, ChoiceTeam = me.Team, ChoiceTriggerNumber = 1, ChoiceTargets = targets };
         group.Triggers.Add(new TriggerData { TriggerNumber = 1, TriggerCard = source, TargetCard = source, Effects = new List<EffectData> { new EffectData(eEffectType.PowerUp, skill.Power) } });
