@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -110,6 +111,12 @@ namespace Tests
             Assert.True(Shows("PanelPopupLogIn(Clone)/btnOk"));
             Type("PanelPopupLogIn(Clone)/labelID", nick);
             Host.Click("PanelPopupLogIn(Clone)/btnOk");
+        }
+
+        /// <summary>The music that plays (SoundManager's looping source).</summary>
+        public static AudioSource Music()
+        {
+            return UnityEngine.Object.FindObjectsOfType<AudioSource>().First(s => s.isPlaying && s.loop);
         }
 
         public void Dispose()

@@ -396,17 +396,16 @@ namespace Tests
             using (var game = new GamePlayer(server))
             {
                 Assert.True(game.Shows("PanelPopupSelectType(Clone)/btnGuest", 60));
-                AudioSource bgm = AudioSource.lastPlayedSource;
-                Assert.Same(UnityEngine.Object.FindObjectOfType<Title>().bgmAudio, bgm.lastPlayedClip);
-                Assert.True(bgm.loop);
-                Assert.Equal(1f, bgm.lastPlayedVolume);
+                AudioSource bgm = GamePlayer.Music();
+                Assert.Same(UnityEngine.Object.FindObjectOfType<Title>().bgmAudio, bgm.clip);
+                Assert.Equal(1f, bgm.volume);
 
                 game.SignInAsGuest("Listener");
                 Click(Lobby + "btnOption");
                 Click("PanelPopupOption(Clone)/btnBgm");
                 game.Start();
                 Assert.True(game.Shows("PanelPopupSelectType(Clone)/btnGuest"));
-                Assert.Equal(0f, AudioSource.lastPlayedSource.lastPlayedVolume);
+                Assert.Equal(0f, GamePlayer.Music().volume);
             }
         }
     }

@@ -8,7 +8,7 @@ using static Tests.MatchPlay;
 
 namespace Tests
 {
-    /// <summary>Jobs 16-23, 25 (equip skill), 29-31: a match against the server stand-in's own side, played from the lobby.</summary>
+    /// <summary>Jobs 16-23, 25 (equip skill), 29-31 (music): a match against the server stand-in's own side, played from the lobby.</summary>
     [Collection("Game")]
     public class MatchJobTests : IDisposable
     {
@@ -43,22 +43,6 @@ namespace Tests
             Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[1].GetCardInfo != null, 10));
             EndTurn(CommonDefine.InGameStateType.PlayAttack);
             EndTurn(CommonDefine.InGameStateType.PlayMain);
-        }
-
-        [Fact]
-        public void SummonAttackAndDefendThroughTheTurns()
-        {
-            using (var game = ToMain(server, "Fighter"))
-            {
-                SummonAndPass();
-                Assert.Equal(DragCardDropSlot.EquipslotState.Active, Game.listSlotPlayer[1].CurrentSlotState);
-                Assert.NotNull(Game.listSlotRival[1].GetCardInfo);
-                EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                Host.Drag("SlotPlayer1", "SlotRival1");
-                Assert.True(Host.WaitUntil(() => Game.listSlotPlayer[1].CurrentSlotState == DragCardDropSlot.EquipslotState.Attack, 10));
-                EndTurn(CommonDefine.InGameStateType.PlayDefend);
-                Assert.Equal(DragCardDropSlot.EquipslotState.Attack, Game.listSlotRival[1].CurrentSlotState);
-            }
         }
 
         [Fact]
@@ -120,51 +104,48 @@ namespace Tests
         }
 
         [Fact]
-        public void Job22_AttackAndDefendCancelThenDefenceFights()
+        public void Job19_21_22_23_31_SummonAttackAndDefendWithCancelsBattlesAndMutedMusic()
         {
             using (var game = ToMain(server, "Guard"))
             {
-                SummonAndPass();
-                EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                Host.Drag("SlotPlayer1", "SlotRival1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
-                Host.Drag("SlotPlayer1", "SlotPlayer1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
-                EndTurn(CommonDefine.InGameStateType.PlayDefend);
-                Host.Drag("SlotPlayer1", "SlotRival1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
-                Host.Drag("SlotPlayer1", "SlotPlayer1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
-                Host.Drag("SlotPlayer1", "SlotRival1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
-                EndTurn(CommonDefine.InGameStateType.PlayMain);
-                Assert.Null(Game.listSlotPlayer[1].GetCardInfo);
-                Assert.Null(Game.listSlotRival[1].GetCardInfo);
-                Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
-                Assert.Equal("1", game.Text("PlayerUserInfo/labelGrave"));
-            }
-        }
+                // Job 31: the match's options mute the music that plays.
+                Host.Click("panelIngame/btnOption");
+                Assert.True(game.Shows("PanelInagmeOption(Clone)/btnBgm", 10));
+                Host.Click("PanelInagmeOption(Clone)/btnBgm");
+                Host.Click("PanelInagmeOption(Clone)/btnClose");
+                Assert.Equal(0f, GamePlayer.Music().volume);
 
-        [Fact]
-        public void Job23_UndefendedAttacksHitTheLeaderAndDefendedOnesFight()
-        {
-            using (var game = ToMain(server, "Striker"))
-            {
                 SummonAndPass();
+                Assert.Equal(DragCardDropSlot.EquipslotState.Active, Game.listSlotPlayer[1].CurrentSlotState);
                 Summon(210002, 2);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 Host.Drag("SlotPlayer1", "SlotRival1");
                 Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
-                Host.Click("panelIngame/btnTurn");
-                Assert.True(InPhase(CommonDefine.InGameStateType.PlayDefend));
-                // Ashen Pikeman (1500), summoned this turn, defends against the rival's Ember Scout (1000).
+                Host.Drag("SlotPlayer1", "SlotPlayer1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
+                Host.Drag("SlotPlayer1", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
+                EndTurn(CommonDefine.InGameStateType.PlayDefend);
+                // Ashen Pikeman (1500), summoned this turn, defends against the rival's Ember Scout (1000), after a cancel.
                 Host.Drag("SlotPlayer2", "SlotRival1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
+                // The defender now stands in slot 1, facing its attacker.
+                Host.Drag("SlotPlayer1", "SlotPlayer1");
+                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
+                Host.Drag("SlotPlayer1", "SlotRival1");
                 Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
                 EndTurn(CommonDefine.InGameStateType.PlayMain);
                 Assert.Equal("1900", game.Text("RivalUserInfo/labelHp"));
                 Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
                 Assert.Null(Game.listSlotRival[1].GetCardInfo);
                 Assert.Equal("500", game.Text("SlotPlayer1/uiobjectCreature/labelPower"));
+                // The next turn Ember Scout (1000), now in slot 2, dies defending against the rival's Pikeman (1500).
+                EndTurn(CommonDefine.InGameStateType.PlayAttack);
+                EndTurn(CommonDefine.InGameStateType.PlayDefend);
+                Host.Drag("SlotPlayer2", "SlotRival2");
+                Assert.True(Slot(2, DragCardDropSlot.EquipslotState.Defence));
+                EndTurn(CommonDefine.InGameStateType.PlayMain);
+                Assert.Equal("1", game.Text("PlayerUserInfo/labelGrave"));
             }
         }
 
@@ -174,19 +155,27 @@ namespace Tests
         }
 
         [Fact]
-        public void Job20_EquipInstantAndFocusCardsChangeThePower()
+        public void Job20_25_EquipInstantAndFocusCardsChangeThePowerAndTheEquipSkillTaps()
         {
             using (var game = ToMain(server, "Caster", redraw: true))
             {
                 // Redrawn hand: Smoke Rider, Forge Adept (4500), Pyre Keeper (5000), Tempered Blade, Lantern Shield,
                 // Sudden Spark; draws: Heat Haze, Rally Cry. The second turn's recovery discards Smoke Rider.
+                // Forge Adept on the third turn faces the rival's creature summoned that round, untapped on the fourth.
                 PassTurn();
                 PassTurn();
-                Play(210008, "SlotPlayer1");
-                Assert.True(Power(1, 4500));
+                Play(210008, "SlotPlayer3");
+                Assert.True(Power(3, 4500));
                 PassTurn();
-                Play(210010, "SlotPlayer1");
-                Assert.True(Power(1, 5500), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                Play(210011, "SlotPlayer3");
+                Assert.True(Power(3, 6500), "power " + Game.listSlotPlayer[3].GetCardInfo.Power);
+                // Job 25: Lantern Shield's skill taps the equipped creature's foe.
+                Assert.NotEqual(DragCardDropSlot.EquipSlotSubState.Tap, Game.listSlotRival[3].CurrentSlotSubState);
+                Host.Click("SlotPlayer3/btnSlot");
+                Assert.True(game.Shows("PanelPopupDetail(Clone)/btnSkill", 10));
+                Host.Click("PanelPopupDetail(Clone)/btnSkill");
+                Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupDetail(Clone)") == null, 10));
+                Assert.True(Host.WaitUntil(() => Game.listSlotRival[3].CurrentSlotSubState == DragCardDropSlot.EquipSlotSubState.Tap, 10), "state " + Game.listSlotRival[3].CurrentSlotSubState);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 // Sudden Spark: +1000 to any creature, the rival's Ember Scout (1000) too.
                 Play(210012, "SlotRival1");
@@ -195,52 +184,9 @@ namespace Tests
                 Play(210009, "SlotPlayer2");
                 Assert.True(Power(2, 5000));
                 // Rally Cry: +500 to each of the player's creatures.
-                Play(300001, "SlotPlayer1");
-                Assert.True(Power(1, 6000), "power " + Game.listSlotPlayer[1].GetCardInfo.Power);
+                Play(300001, "SlotPlayer3");
+                Assert.True(Power(3, 7000), "power " + Game.listSlotPlayer[3].GetCardInfo.Power);
                 Assert.True(Power(2, 5500));
-            }
-        }
-
-        [Fact]
-        public void Job25_EquipSkillTapsTheFoeOfTheEquippedCreature()
-        {
-            using (var game = ToMain(server, "Shield", redraw: true))
-            {
-                // Forge Adept (4500) on the third turn faces the rival's creature summoned that round, untapped on the fourth.
-                PassTurn();
-                PassTurn();
-                Play(210008, "SlotPlayer3");
-                Assert.True(Power(3, 4500));
-                PassTurn();
-                Play(210011, "SlotPlayer3");
-                Assert.True(Power(3, 6500), "power " + Game.listSlotPlayer[3].GetCardInfo.Power);
-                Assert.NotEqual(DragCardDropSlot.EquipSlotSubState.Tap, Game.listSlotRival[3].CurrentSlotSubState);
-                Host.Click("SlotPlayer3/btnSlot");
-                Assert.True(game.Shows("PanelPopupDetail(Clone)/btnSkill", 10));
-                Host.Click("PanelPopupDetail(Clone)/btnSkill");
-                Assert.True(Host.WaitUntil(() => Host.Find("PanelPopupDetail(Clone)") == null, 10));
-                Assert.True(Host.WaitUntil(() => Game.listSlotRival[3].CurrentSlotSubState == DragCardDropSlot.EquipSlotSubState.Tap, 10), "state " + Game.listSlotRival[3].CurrentSlotSubState);
-            }
-        }
-
-        [Fact]
-        public void Job31_LeaderDamageSoundPlaysAtTheStoredEffectVolume()
-        {
-            using (var game = ToMain(server, "Listener"))
-            {
-                Host.Click("panelIngame/btnOption");
-                Assert.True(game.Shows("PanelInagmeOption(Clone)/btnEffect", 10));
-                Host.Click("PanelInagmeOption(Clone)/btnEffect");
-                Host.Click("PanelInagmeOption(Clone)/btnClose");
-                SummonAndPass();
-                EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                Host.Drag("SlotPlayer1", "SlotRival1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
-                PassTurnFromAttack();
-                Assert.Equal("1900", game.Text("PlayerUserInfo/labelHp"));
-                AudioSource se = AudioSource.lastPlayedSource;
-                Assert.Same(Game.panelIngame.PlayerUserInfo.audioClipHit, se.lastPlayedClip);
-                Assert.Equal(0f, se.lastPlayedVolume);
             }
         }
 

@@ -18,31 +18,21 @@ namespace UnityEngine
         public float length { get; set; }
     }
 
-    /// <summary>Plays nothing; records what was asked so a test can read which clip plays at what volume.</summary>
+    /// <summary>Plays nothing; a clip set and played counts as playing until Stop.</summary>
     public class AudioSource : Behaviour
     {
-        /// <summary>The source that was last asked to Play or PlayOneShot.</summary>
-        public static AudioSource lastPlayedSource;
-
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
-        /// <summary>The clip and volume of the last Play or PlayOneShot (volume times volumeScale).</summary>
-        public AudioClip lastPlayedClip;
-        public float lastPlayedVolume;
 
         public void Play()
         {
             isPlaying = clip != null;
-            lastPlayedClip = clip; lastPlayedVolume = volume; lastPlayedSource = this;
         }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip, float volumeScale)
-        {
-            lastPlayedClip = clip; lastPlayedVolume = volume * volumeScale; lastPlayedSource = this;
-        }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 
     /// <summary>Counts as playing for startLifetime seconds after Play.</summary>

@@ -243,7 +243,6 @@ namespace UnityEngine
             UIRoot.list.Clear();
             UICamera.Reset();
             Localization.dictionary.Clear();
-            AudioSource.lastPlayedSource = null;
             Resources.Reset();
             PlayerPrefs.Reset();
             Application.Reset();
