@@ -25,7 +25,6 @@ namespace UnityEngine
         public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-        public static Object Instantiate(Object original) { return Engine.Instantiate(original); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original); }
         public static void Destroy(Object obj) { Engine.Destroy(obj, false); }
         public static void DestroyImmediate(Object obj) { Engine.Destroy(obj, true); }
