@@ -62,25 +62,25 @@ namespace Tests
         {
             using (var game = ToMain(server, "Leader"))
             {
+                void LeaderSkillOnRivalSlot1()
+                {
+                    Host.Click("PlayerUserInfo/btnLeader");
+                    Assert.True(game.Shows("PanelPopupLeader(Clone)/btnLeaderTap", 10));
+                    Host.Click("PanelPopupLeader(Clone)/btnLeaderTap");
+                    Assert.True(game.Shows("PanelPopupTriggerChoice(Clone)/btnRivalSlot1", 10));
+                    Host.Click("PanelPopupTriggerChoice(Clone)/btnRivalSlot1");
+                    Choose("btnRivalSlot1");
+                }
+
                 PassTurn();
                 Assert.NotNull(Game.listSlotRival[1].GetCardInfo);
-                Host.Click("PlayerUserInfo/btnLeader");
-                Assert.True(game.Shows("PanelPopupLeader(Clone)/btnLeaderTap", 10));
-                Host.Click("PanelPopupLeader(Clone)/btnLeaderTap");
-                Assert.True(game.Shows("PanelPopupTriggerChoice(Clone)/btnRivalSlot1", 10));
-                Host.Click("PanelPopupTriggerChoice(Clone)/btnRivalSlot1");
                 // The skill asks for a choice. Ember Scout (1000) takes 1000 and is destroyed; the skill costs the leader's TapCost (2).
-                Choose("btnRivalSlot1");
+                LeaderSkillOnRivalSlot1();
                 Assert.True(Host.WaitUntil(() => Game.listSlotRival[1].GetCardInfo == null, 10), string.Join("; ", Host.Exceptions.Select(e => e.Message)));
                 Assert.True(Host.WaitUntil(() => game.Text("PlayerUserInfo/labelSoul") == "0", 10), "soul " + game.Text("PlayerUserInfo/labelSoul"));
                 // Next turn the leader taps again, on the Ashen Pikeman (1500) the rival summoned into slot 1.
                 PassTurn();
-                Host.Click("PlayerUserInfo/btnLeader");
-                Assert.True(game.Shows("PanelPopupLeader(Clone)/btnLeaderTap", 10));
-                Host.Click("PanelPopupLeader(Clone)/btnLeaderTap");
-                Assert.True(game.Shows("PanelPopupTriggerChoice(Clone)/btnRivalSlot1", 10));
-                Host.Click("PanelPopupTriggerChoice(Clone)/btnRivalSlot1");
-                Choose("btnRivalSlot1");
+                LeaderSkillOnRivalSlot1();
                 Assert.True(Host.WaitUntil(() => Game.listSlotRival[1].GetCardInfo?.Power == 500, 10));
             }
         }
