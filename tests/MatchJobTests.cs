@@ -119,21 +119,10 @@ namespace Tests
                 Assert.Equal(DragCardDropSlot.EquipslotState.Active, Game.listSlotPlayer[1].CurrentSlotState);
                 Summon(210002, 2);
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
-                Host.Drag("SlotPlayer1", "SlotRival1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
-                Host.Drag("SlotPlayer1", "SlotPlayer1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
-                Host.Drag("SlotPlayer1", "SlotRival1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Attack));
+                SetCancelAndSetAgain("SlotPlayer1", DragCardDropSlot.EquipslotState.Attack);
                 EndTurn(CommonDefine.InGameStateType.PlayDefend);
                 // Ashen Pikeman (1500), summoned this turn, defends against the rival's Ember Scout (1000), after a cancel.
-                Host.Drag("SlotPlayer2", "SlotRival1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
-                // The defender now stands in slot 1, facing its attacker.
-                Host.Drag("SlotPlayer1", "SlotPlayer1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
-                Host.Drag("SlotPlayer1", "SlotRival1");
-                Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Defence));
+                SetCancelAndSetAgain("SlotPlayer2", DragCardDropSlot.EquipslotState.Defence);
                 EndTurn(CommonDefine.InGameStateType.PlayMain);
                 Assert.Equal("1900", game.Text("RivalUserInfo/labelHp"));
                 Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
@@ -147,6 +136,20 @@ namespace Tests
                 EndTurn(CommonDefine.InGameStateType.PlayMain);
                 Assert.Equal("1", game.Text("PlayerUserInfo/labelGrave"));
             }
+        }
+
+        /// <summary>
+        /// Drags a creature onto the rival's slot 1 (it then stands in slot 1, facing it), cancels by
+        /// dragging slot 1 onto itself, and sets it again.
+        /// </summary>
+        static void SetCancelAndSetAgain(string from, DragCardDropSlot.EquipslotState state)
+        {
+            Host.Drag(from, "SlotRival1");
+            Assert.True(Slot(1, state));
+            Host.Drag("SlotPlayer1", "SlotPlayer1");
+            Assert.True(Slot(1, DragCardDropSlot.EquipslotState.Active));
+            Host.Drag("SlotPlayer1", "SlotRival1");
+            Assert.True(Slot(1, state));
         }
 
         static bool Power(int slot, int power)
