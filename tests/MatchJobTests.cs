@@ -128,13 +128,16 @@ namespace Tests
                 Assert.Equal("2000", game.Text("PlayerUserInfo/labelHp"));
                 Assert.Null(Game.listSlotRival[1].GetCardInfo);
                 Assert.Equal("500", game.Text("SlotPlayer1/uiobjectCreature/labelPower"));
-                // The next turn Ember Scout (1000), now in slot 2, dies defending against the rival's Pikeman (1500).
+                // The next turn the damaged Pikeman (500 left), now in slot 2, keeps its power left and
+                // dies defending against the rival's Pikeman (1500), which keeps 1000.
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 EndTurn(CommonDefine.InGameStateType.PlayDefend);
-                Host.Drag("SlotPlayer2", "SlotRival2");
+                Host.Drag("SlotPlayer1", "SlotRival2");
                 Assert.True(Slot(2, DragCardDropSlot.EquipslotState.Defence));
+                Assert.Equal("500", game.Text("SlotPlayer2/uiobjectCreature/labelPower"));
                 EndTurn(CommonDefine.InGameStateType.PlayMain);
                 Assert.Equal("1", game.Text("PlayerUserInfo/labelGrave"));
+                Assert.Equal(1000, Game.listSlotRival[2].GetCardInfo.Power);
             }
         }
 

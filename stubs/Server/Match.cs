@@ -260,7 +260,7 @@ public class Match
 
     /// <summary>
     /// Each attacker fights the creature that defends it (each takes the other's power as damage,
-    /// the powers left are reported and one left at 0 is destroyed, both on a tie) or hits the
+    /// the powers left are reported and kept, and one left at 0 is destroyed, both on a tie) or hits the
     /// other leader for 100. A leader at 0 ends the match; else recovery follows,
     /// in which the side's creatures summoned this turn lose Sick (CreatureUnSommonSequela).
     /// </summary>
@@ -284,10 +284,18 @@ public class Match
                 info.DefendPower = Math.Max(0, d.Power - a.Power);
                 info.AttackDamage = d.Power;
                 info.DefendDamage = a.Power;
-                if (a.Power <= d.Power)
-                    info.Events.AddRange(Destroy(attack, slot));
-                if (d.Power <= a.Power)
-                    info.Events.AddRange(Destroy(defend, slot));
+                // One left at 0 is destroyed; a damaged survivor keeps the power left, and the
+                // client's stored power follows it.
+                foreach (var (side, card, left) in new[] { (attack, a, info.AttackPower), (defend, d, info.DefendPower) })
+                {
+                    if (left == 0)
+                        info.Events.AddRange(Destroy(side, slot));
+                    else if (left < card.Power)
+                    {
+                        info.Events.Add(new CustomEventCreaturePowerSub { CreatureTeam = side.Team, CreatureNumber = slot, Sub = card.Power - left, SubMax = card.Power - left, Power = left, PowerMax = left }.ToBaseCast());
+                        card.Power = left;
+                    }
+                }
             }
             else
             {
