@@ -400,9 +400,12 @@ namespace Tests
                 Assert.Same(UnityEngine.Object.FindObjectOfType<Title>().bgmAudio, bgm.clip);
                 Assert.Equal(1f, bgm.volume);
 
+                // The title's music goes on in the lobby, whose options mute it.
                 game.SignInAsGuest("Listener");
                 Click(Lobby + "btnOption");
+                Assert.Same(bgm, GamePlayer.Music());
                 Click("PanelPopupOption(Clone)/btnBgm");
+                Assert.Equal(0f, bgm.volume);
                 game.Start();
                 Assert.True(game.Shows("PanelPopupSelectType(Clone)/btnGuest"));
                 Assert.Equal(0f, GamePlayer.Music().volume);

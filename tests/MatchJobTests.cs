@@ -232,6 +232,8 @@ namespace Tests
                 Host.Click("PanelPopupResult(Clone)/btnTouch");
                 Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName", 30));
                 Assert.Equal("10", game.Text("PanelPopupQuickRoom(Clone)/labelTierScore"));
+                // Job 31: the lobby plays the out-of-game music.
+                Assert.Equal("audioOutGame", GamePlayer.Music().clip.name);
                 // Job 30: the next match is given up; the lobby and the next sign-in show the same score.
                 Host.Click("PanelPopupQuickRoom(Clone)/btnQuickPlay");
                 Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnCancel", 30));

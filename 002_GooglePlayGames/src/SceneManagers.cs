@@ -41,6 +41,13 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                     manager.AddComponent<DontDestroyOnLoad>();
                     manager.AddComponent<TWebSocketClientManager>();
                 }
+                // So does the sound manager, whose music goes on from scene to scene.
+                if (FindObjectOfType<SoundManager>() == null)
+                {
+                    GameObject sound = new GameObject("SoundManager");
+                    sound.AddComponent<DontDestroyOnLoad>();
+                    sound.AddComponent<SoundManager>();
+                }
                 AddObject("Title", root);
                 break;
 

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's media components and assets: Animation, AnimationClip, AudioSource, AudioClip,
-// ParticleSystem, Renderer, Material, Shader, Texture, Camera and colliders; inert, with audio recording what
-// last played (headless, for running the game's code without Unity).
+// ParticleSystem, Renderer, Material, Shader, Texture, Camera and colliders; inert, with an AudioSource
+// playing from Play until Stop (headless, for running the game's code without Unity).
 namespace UnityEngine
 {
     public class AnimationClip : Object

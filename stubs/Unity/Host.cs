@@ -203,12 +203,16 @@ namespace UnityEngine
         /// <summary>
         /// Every active object under the UIRoots, one line each, indented two spaces per depth: the name, then
         /// label="text", sprite=name, slider=value when the object has a UILabel, UISprite, UISlider/UIProgressBar.
+        /// Then what a user hears: a line for each looping AudioSource that plays, its clip and volume.
         /// </summary>
         public static string Screen()
         {
             var sb = new StringBuilder();
             foreach (UIRoot root in UIRoot.list.ToArray())
                 if (root != null && root.gameObject.activeInHierarchy) Dump(root.gameObject, 0, sb);
+            foreach (AudioSource music in Object.FindObjectsOfType<AudioSource>())
+                if (music.isPlaying && music.loop)
+                    sb.Append("music ").Append(music.clip.name).Append("  volume=").Append(music.volume.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)).Append('\n');
             return sb.ToString();
         }
 
