@@ -109,7 +109,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job7_PicksLeaderAndDeck()
+        public void Job7_16_PicksLeaderAndDeckAndDropsADeletedDeck()
         {
             using (var game = EnterLobby(server, "Picker"))
             {
@@ -133,6 +133,17 @@ namespace Tests
                 Assert.NotNull(Host.Find(Lobby + "gridSlot/UIObjectDeckSlot/objCheck"));
                 // Isel's deck is not Lumo's.
                 Click(Lobby + "btnLeaderNext");
+                Click(Lobby + "btnQuick");
+                Assert.Null(Host.Find("PanelPopupSearching(Clone)"));
+
+                // Job 16: a chosen deck deleted in the card book is chosen no more.
+                Click(Lobby + "btnLeaderPrev");
+                Click(Lobby + "gridSlot/UIObjectDeckSlot/btnSlot");
+                Click(Lobby + "btnBookEdit");
+                Click("PanelPopupBookEdit(Clone)/gridBookSlot/UIObjectBookSlot/btnRemove");
+                Assert.True(Host.WaitUntil(() => GetDeck(0) == null, 10));
+                Click("PanelPopupBookEdit(Clone)/btnClose");
+                Assert.True(Host.WaitUntil(() => Host.Find(Lobby + "objNoneDeck") != null, 5));
                 Click(Lobby + "btnQuick");
                 Assert.Null(Host.Find("PanelPopupSearching(Clone)"));
             }

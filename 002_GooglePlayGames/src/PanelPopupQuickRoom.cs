@@ -117,6 +117,10 @@ public class PanelPopupQuickRoom : UIPopupPanel {
             // are offered.
             if (AccountManager.Instance.TryGetListClan((int)m_currentLeader.ClanType,out userDeckList)) {
                 objNoneDeck.SetActive(false);
+                // A chosen deck that the clan's list no longer holds (deleted) is dropped.
+                if (!userDeckList.Exists(deck => deck.deckNumber == m_selectDeck)) {
+                    PlayGameDeckSelect(-1);
+                }
                 // Assumes the clan never has more decks than listDeckSlot holds; more would index
                 // past the slot list.
                 for (int i = 0; i < userDeckList.Count; i++){
@@ -126,6 +130,7 @@ public class PanelPopupQuickRoom : UIPopupPanel {
                 }
             } else {
                 objNoneDeck.SetActive(true);
+                PlayGameDeckSelect(-1);
             }
         } else {
             m_selectLeader = 0;
