@@ -21,7 +21,8 @@
 //   it never defends and discards down to BT_Handle's HandCardMax).
 // - Event helpers build the PlayEvent lists the client plays: Summon (a CardUse takes the card
 //   out of the client's hand list), SoulSub, Draw, ToGrave,
-//   Destroy (with the CardToGrave that carries the grave count), LeaderSub (each returns the PlayEvent).
+//   Destroy (with the CardToGrave that carries the grave count), LeaderSub (each returns the PlayEvent),
+//   ChangePower (a creature's power changed by a signed amount: PowerAdd or PowerSub, destroyed at 0).
 // - match.Finish(winner) sends StartEndMessage with both records and ends the match.
 using System;
 using System.Collections.Generic;
@@ -291,10 +292,7 @@ public class Match
                     if (left == 0)
                         info.Events.AddRange(Destroy(side, slot));
                     else if (left < card.Power)
-                    {
-                        info.Events.Add(new CustomEventCreaturePowerSub { CreatureTeam = side.Team, CreatureNumber = slot, Sub = card.Power - left, SubMax = card.Power - left, Power = left, PowerMax = left }.ToBaseCast());
-                        card.Power = left;
-                    }
+                        info.Events.AddRange(ChangePower(side, slot, left - card.Power));
                 }
             }
             else
@@ -430,6 +428,20 @@ public class Match
             new CustomEventCreatureDestroy { CreatureTeam = side.Team, CreatureNumber = slot, CardNumber = c.Number }.ToBaseCast(),
             new CustomEventCardToGrave { CardTeam = side.Team, CardNumber = c.Number, CardKey = c.Key, GraveCount = side.Grave.Count }.ToBaseCast(),
         };
+    }
+
+    public List<PlayEvent> ChangePower(Side side, int slot, int change)
+    {
+        Card c = side.Slots[slot];
+        c.Power = Math.Max(0, c.Power + change);
+        var events = new List<PlayEvent>();
+        if (change >= 0)
+            events.Add(new CustomEventCreaturePowerAdd { CreatureTeam = side.Team, CreatureNumber = slot, Add = change, AddMax = change, Power = c.Power, PowerMax = c.Power }.ToBaseCast());
+        else
+            events.Add(new CustomEventCreaturePowerSub { CreatureTeam = side.Team, CreatureNumber = slot, Sub = -change, SubMax = -change, Power = c.Power, PowerMax = c.Power }.ToBaseCast());
+        if (c.Power == 0)
+            events.AddRange(Destroy(side, slot));
+        return events;
     }
 
     // ---- the server's own side ----

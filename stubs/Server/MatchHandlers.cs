@@ -241,7 +241,7 @@ public partial class GameServer
         var events = new List<PlayEvent> { match.Pay(match.Player, card), match.ToGrave(match.Player, card) };
         // The attach sets the creature's equip number, by which the client finds the equip skill.
         events.Add(new CustomEventEquipAttach { EquipTeam = match.Player.Team, EquipNumber = card.Number, TargetTeam = side.Team, TargetNumber = side.Slots[slot].Number }.ToBaseCast());
-        events.AddRange(ChangePower(match, side, slot, change));
+        events.AddRange(match.ChangePower(side, slot, change));
         request.Reply(new PlayMainEquipNotify
         {
             Equip = new PlayCardData(match.Player.Team, card.Number),
@@ -275,23 +275,9 @@ public partial class GameServer
             effects.Add(new PlayCardEffect { Target = target, Effects = new List<EffectData>(), Events = new List<PlayEvent>() });
         else
             foreach (int slot in slots)
-                effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = ChangePower(match, side, slot, skill.Power) });
+                effects.Add(new PlayCardEffect { Target = new PlayCardData(side.Team, side.Slots[slot].Number), Effects = new List<EffectData>(), Events = match.ChangePower(side, slot, skill.Power) });
         effects[0].Events.InsertRange(0, events);
         request.Reply(reply(Ask(match, skill, new PlayCardData(match.Player.Team, card.Number)), effects));
-    }
-
-    static List<PlayEvent> ChangePower(Match match, Side side, int slot, int change)
-    {
-        Card c = side.Slots[slot];
-        c.Power = Math.Max(0, c.Power + change);
-        var events = new List<PlayEvent>();
-        if (change >= 0)
-            events.Add(new CustomEventCreaturePowerAdd { CreatureTeam = side.Team, CreatureNumber = slot, Add = change, AddMax = change, Power = c.Power, PowerMax = c.Power }.ToBaseCast());
-        else
-            events.Add(new CustomEventCreaturePowerSub { CreatureTeam = side.Team, CreatureNumber = slot, Sub = -change, SubMax = -change, Power = c.Power, PowerMax = c.Power }.ToBaseCast());
-        if (c.Power == 0)
-            events.AddRange(match.Destroy(side, slot));
-        return events;
     }
 
     void PlayAttackCreature(Request request, Match match, PlayAttackCreatureRequest req)

@@ -140,7 +140,7 @@ public partial class GameServer
         Card c = side.Slots[slot];
         var events = new List<PlayEvent>(before);
         var target = new PlayCardData(side.Team, c.Number);
-        events.AddRange(ChangePower(match, side, slot, change));
+        events.AddRange(match.ChangePower(side, slot, change));
         return new PlayCardEffect { Target = target, Effects = new List<EffectData> { new EffectData(change > 0 ? eEffectType.PowerUp : eEffectType.PowerDown, Math.Abs(change)) }, Events = events };
     }
 
