@@ -34,20 +34,10 @@ public class SceneManagers : MonoSingleton<SceneManagers>
         switch (scene)
         {
             case Scene.Title:
-                // The connection's manager outlives the scenes: the first title places it.
-                if (FindObjectOfType<TWebSocketClientManager>() == null)
-                {
-                    GameObject manager = new GameObject("TWebSocketClientManager");
-                    manager.AddComponent<DontDestroyOnLoad>();
-                    manager.AddComponent<TWebSocketClientManager>();
-                }
-                // So does the sound manager, whose music goes on from scene to scene.
-                if (FindObjectOfType<SoundManager>() == null)
-                {
-                    GameObject sound = new GameObject("SoundManager");
-                    sound.AddComponent<DontDestroyOnLoad>();
-                    sound.AddComponent<SoundManager>();
-                }
+                // The connection's manager and the sound manager (whose music goes on from scene
+                // to scene) outlive the scenes: the first title places them.
+                PlaceKept<TWebSocketClientManager>();
+                PlaceKept<SoundManager>();
                 AddObject("Title", root);
                 break;
 
@@ -136,6 +126,19 @@ public class SceneManagers : MonoSingleton<SceneManagers>
                 AddScrollRows(grave.scrollview, grave.wrapContent, GraveRowCount);
                 AddObject("EffectManager", null);
                 break;
+        }
+    }
+
+    /// <summary>
+    /// Places an object named after T, holding T, kept across scene changes, unless one is there.
+    /// </summary>
+    static void PlaceKept<T>() where T : Component
+    {
+        if (FindObjectOfType<T>() == null)
+        {
+            GameObject kept = new GameObject(typeof(T).Name);
+            kept.AddComponent<DontDestroyOnLoad>();
+            kept.AddComponent<T>();
         }
     }
 
