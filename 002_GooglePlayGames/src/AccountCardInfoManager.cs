@@ -1,5 +1,5 @@
 /*
- * Holds a card catalogue built once from XtsDataManager's base cards, plus match tables for the
+ * Holds a card catalogue built from XtsDataManager's base cards, plus match tables for the
  * local player and the opponent. Each side has a dictionary from in-match card number to CardInfo
  * for its deck, and a list for its hand. Cards must be registered with SetPlayerDeckGameCard or
  * SetGuestDeckGameCard before SetHandCard can put them in a hand, because hand additions look the
@@ -33,8 +33,8 @@ public class AccountCardInfoManager
     private static AccountCardInfoManager s_instance;
 
     /// <summary>
-    /// Filled only by the constructor, with CardInfo entries that carry no in-match card number;
-    /// GetCardInfoKey searches it by CardKey.
+    /// Filled by the constructor and again by Clear, with CardInfo entries that carry no in-match
+    /// card number; GetCardInfoKey searches it by CardKey.
     /// </summary>
     private List<CardInfo> m_totalCardInfolist = new List<CardInfo>();  // 카드종류 리스트.
     /// <summary>
@@ -57,8 +57,7 @@ public class AccountCardInfoManager
     {
         get
         {
-            // Created on first access; the constructor runs once, so whatever listBaseCard returns
-            // at that moment becomes the catalogue for this instance.
+            // Created on first access; the constructor fills the catalogue from listBaseCard.
             if (s_instance == null)
             {
                 s_instance = new AccountCardInfoManager();
@@ -107,6 +106,7 @@ public class AccountCardInfoManager
     public void Clear()
     {
         this.m_totalCardInfolist.Clear();
+        AddCradType();
         this.m_dicGuestCardInfo.Clear();
         this.m_listGuestCardInfo.Clear();
         this.m_dicPlayerCardInfo.Clear();
