@@ -68,7 +68,7 @@ public class CustomDragScrollView : MonoBehaviour
 
 		// mAutoFind marks the scroll view as coming from the hierarchy, so it is looked up again
 		// after re-parenting; an explicitly assigned different view is kept as is.
-		if (scrollView == null)
+		if (scrollView == null || (mAutoFind && sv != scrollView))
 		{
 			scrollView = sv;
 			mAutoFind = true;
