@@ -180,6 +180,8 @@ public class CustomUIWrapContent : MonoBehaviour
 		maxIndex = max_count - 1;
 		
 		mFirstTime = true;
+		mCenterIndex = -1;
+		mAddOffsetValue = 0f;
 		mChildren.Clear();
 		for (int i = 0, imax = mTrans.childCount; i < imax; ++i)
 		{
@@ -283,7 +285,7 @@ public class CustomUIWrapContent : MonoBehaviour
 
 	/// <summary>
 	/// Positions the pool so data_index sits at the middle child and returns that child. Throws if
-	/// the pool is empty, because of the modulo and indexing.
+	/// the pool is empty, because of the indexing.
 	/// </summary>
 	public GameObject SetCenter ( int data_index, bool reset = true )
 	{
@@ -292,9 +294,9 @@ public class CustomUIWrapContent : MonoBehaviour
 			Awaken(false);
 		}
 
-		// e.g. 5 children and data_index 7: copy_count = 2, index = 7 % 5 - 2 = 0.
+		// e.g. 5 children: copy_count = 2, index = -2, so child 2 sits at the centre.
 		int copy_count = (int)(mChildren.Count * 0.5f);
-		int index = data_index % mChildren.Count - copy_count;
+		int index = -copy_count;
 
 		// Re-centring on the same index without reset only re-wraps the items in place.
 		if ( reset == false &&
