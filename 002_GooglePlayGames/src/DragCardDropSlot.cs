@@ -108,7 +108,7 @@ public class DragCardDropSlot : DragCard {
 				// pointer 120.7 units away gives a height of 120.
 				spriteDefenceLine.height = (int)dist;
 
-				Vector3 dir = (vecLocal - LineLocalpos.position);
+				Vector3 dir = (vecLocal - LineLocalpos.localPosition);
 				float angle = Vector3.Angle(Vector3.up, dir);
 				// Vector3.Angle gives only 0 to 180 degrees, so the sign is taken from the cross
 				// product's z to tell left from right. A pointer to the right gives a negative z
