@@ -185,6 +185,11 @@ public class DragCardIEquipSlot : DragCard
                         m_surface = target;
                         m_targetSlot.gameObject.SetActive(false);
                         CardInfo userCardInfoNumber4 = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
+                        if (userCardInfoNumber4 == null)
+                        {
+                            Unequip();
+                            break;
+                        }
                         MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber4.effectActive);
                         PlayCardData data3 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, 0);
                         MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainFocucs(m_targetSlot.GetCardInfo.CardNumber, data3);
@@ -212,6 +217,11 @@ public class DragCardIEquipSlot : DragCard
                             m_surface = target;
                             m_targetSlot.gameObject.SetActive(false);
                             CardInfo userCardInfoNumber5 = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
+                            if (userCardInfoNumber5 == null)
+                            {
+                                Unequip();
+                                break;
+                            }
                             MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber5.effectActive);
                             // The target is named by the creature already on the slot, so that
                             // creature's card number travels with the request.
@@ -252,6 +262,11 @@ public class DragCardIEquipSlot : DragCard
                     m_targetSlot.gameObject.SetActive(false);
                     {
                         CardInfo userCardInfoNumber = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
+                        if (userCardInfoNumber == null)
+                        {
+                            Unequip();
+                            break;
+                        }
                         MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber.effectActive);
                         if (userCardInfoNumber != null)
                         {
@@ -295,11 +310,12 @@ public class DragCardIEquipSlot : DragCard
                     m_surface = target;
                     m_targetSlot.gameObject.SetActive(false);
                     CardInfo userCardInfoNumber2 = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
-                    MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber2.effectActive);
                     if (userCardInfoNumber2 == null)
                     {
+                        Unequip();
                         break;
                     }
+                    MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber2.effectActive);
                     // The instant request depends on the phase. In PlayMain, or any other phase,
                     // nothing is sent, so the card stays hidden on the slot without a failure
                     // callback.
