@@ -254,6 +254,15 @@ public class EffectManager : MonoSingleton<EffectManager>
         }
 
 
+        for (int i = length; i < m_listPowerUp.Count; i++)
+        {
+            m_listPowerDown[i].transform.parent = objPoolPowerDown.transform;
+            m_listPowerDown[i].SetActive(false);
+
+            m_listPowerUp[i].transform.parent = objPoolPowerUp.transform;
+            m_listPowerUp[i].SetActive(false);
+        }
+
         // shiledMagic may by now point at a pooled shield, not the original template, because
         // PlaySeteffect and UnSubEffect reassign it.
         shiledMagic.SetActive(false);
@@ -413,6 +422,7 @@ public class EffectManager : MonoSingleton<EffectManager>
             // Activation is delayed through a coroutine started by name, so
             // StopCoroutine("BattleDelayEffect") can cancel it. The par instance is shared, so a
             // second call inside the delay re-targets the same object.
+            StopCoroutine("BattleDelayEffect");
             StartCoroutine("BattleDelayEffect", par);
         } 
     }
@@ -522,6 +532,7 @@ public class EffectManager : MonoSingleton<EffectManager>
                         // shields are plain GameObjects that stay active until UnSubEffect or
                         // Clear hides them. With 10 pooled shields, an eleventh live shield finds
                         // nothing and is skipped.
+                        UnSubEffect(targetpos, EffectManager.effectType.Shiled);
                         shiledMagic = m_listShlied.Find(r => r.activeSelf == false);
                         if (shiledMagic != null)
                         {
@@ -533,9 +544,8 @@ public class EffectManager : MonoSingleton<EffectManager>
                             // dictionaries chosen by team.
                             if (targetpos.GetSlotTeam == AccountManager.Instance.UserTeam)
                             {
-                                // Only the first shield per slot is recorded. A second shield on
-                                // the same slot is still shown, but it is not in the dictionary,
-                                // so UnSubEffect for that slot will not return it to the pool.
+                                // Any earlier shield on the slot was returned to the pool above,
+                                // so the new shield is always recorded.
                                 if (!m_dicShiledPlayer.ContainsKey(targetpos.slotNumber))
                                 {
                                     m_dicShiledPlayer.Add(targetpos.slotNumber, shiledMagic);
@@ -782,12 +792,13 @@ public class EffectManager : MonoSingleton<EffectManager>
 
     public void LeaderAttackEffect(GameObject target, GameObject currentPos)
     {
-        // The target is held in a field, so a new call before arrival redirects any running
-        // LeaderAttack loop as well as starting another.
+        // The target is held in a field. A new call before arrival stops any running
+        // LeaderAttack loop and starts another.
         m_target = target;
         fireAttackLeft.gameObject.transform.position = currentPos.transform.position;
         fireAttackLeft.gameObject.SetActive(true);
         fireAttackLeft.transform.rotation = Quaternion.identity;
+        StopCoroutine("LeaderAttack");
         StartCoroutine("LeaderAttack");
     }
 
