@@ -196,7 +196,7 @@ public class InGameManager : MonoSingleton<InGameManager> {
 
 			isCardDragAction = true;
 			
-			m_objHit = UICamera.lastHit.collider.gameObject;
+			m_objHit = UICamera.lastHit.collider != null ? UICamera.lastHit.collider.gameObject : null;
 
 			DragCard pressCurrentCardImg = null;
 			if(m_objHit != null) {
@@ -277,7 +277,7 @@ public class InGameManager : MonoSingleton<InGameManager> {
 	void EndDrag()
 	{
 		if (CurrentequipSlot != null) {
-			GameObject dropStart = UICamera.lastHit.collider.gameObject;
+			GameObject dropStart = UICamera.lastHit.collider != null ? UICamera.lastHit.collider.gameObject : null;
 			if (dropStart != null) {
 				CurrentequipSlot.OnDragDropRelease(dropStart);
 			}
