@@ -201,7 +201,7 @@ public class MessageBoxUI : MonoSingleton<MessageBoxUI>
     void PlayMessageBox(MessageBoxInfo info)
     {
         PanelPopupMsgBox panel = null;
-        if (info.msgType == CommonDefine.Message_Type.MessageBox)
+        if (info.msgType == CommonDefine.Message_Type.MessageBox || info.msgType == CommonDefine.Message_Type.Alert)
         {
             panel = PanelPopupMsgBoxTextObject;
             panel.SetData(info.text);
@@ -227,8 +227,7 @@ public class MessageBoxUI : MonoSingleton<MessageBoxUI>
             return;
         }
 
-        // An Alert reaches this point with panel still null, since no branch above handles that
-        // msgType.
+        // Every msgType other than NotifyBox reaches this point with panel set by a branch above.
         panel.eventResultOk = info.onOk;
         panel.eventResultCancel = info.onCancel;
         UIPopupPanelManager.PlayPopup(panel);
