@@ -1726,7 +1726,7 @@ public class PanelInGame : MonoBehaviour
                             //캐릭터 공격
 							if (bt.DefendIsShield)
                             {
-                                BattleShowActivePlayerProperty(CommonDefine.PlayerType.Player, ePropertyType.Shield, bt.AttackNumber);
+                                BattleShowActivePlayerProperty(CommonDefine.PlayerType.Player, ePropertyType.Shield, bt.DefendNumber);
                             }
                             else
                             {
@@ -1829,7 +1829,7 @@ public class PanelInGame : MonoBehaviour
 							//캐릭터 공격
 							if (bt.DefendIsShield)
 							{
-								BattleShowActivePlayerProperty(CommonDefine.PlayerType.Guest, ePropertyType.Shield, bt.AttackNumber);
+								BattleShowActivePlayerProperty(CommonDefine.PlayerType.Guest, ePropertyType.Shield, bt.DefendNumber);
 							}
 							else
 							{
@@ -2976,8 +2976,9 @@ public class PanelInGame : MonoBehaviour
 							
 							handCardChange.RefreshHandCount();
 							
-							// After a discard the hand shows page 1 again, but m_currentDeckPage
-							// is not reset.
+							// After a discard the hand shows page 1 again, and m_currentDeckPage
+							// is reset to match.
+							m_currentDeckPage = 0;
 							MonoSingleton<InGameManager>.Instance.ChangeHandCard(0);
 							MonoSingleton<InGameManager>.Instance.customGrid.Reposition();
 						}
