@@ -171,9 +171,9 @@ public class PanelInGameInfo : MonoBehaviour {
         int totalDamage = m_damage + m_currentDamage;
         while (totalDamage > m_currentDamage)
         {
-            // Steps of 100 can pass the target when damage is not a multiple of 100, and that
-            // lower value is kept as the stored health.
-            totalDamage -= 100;
+            // Steps of 100 stop at the target when damage is not a multiple of 100, so the
+            // stored health is the value after the hit.
+            totalDamage = Mathf.Max(totalDamage - 100, m_currentDamage);
             labelHp.text = totalDamage.ToString();
             labelHp.color = CommonDefine.cDownPower;
             if (spriteGuage != null)
@@ -193,15 +193,15 @@ public class PanelInGameInfo : MonoBehaviour {
     }
 
     /// <summary>
-    /// Counts the shown health up by 100 a frame from 0 to hp, so it can end above hp when hp is
-    /// not a multiple of 100.
+    /// Counts the shown health up by 100 a frame from 0 to hp, stopping at hp when hp is not a
+    /// multiple of 100.
     /// </summary>
     IEnumerator ActionRecoveryHP(int hp)
     {
         int totalDamage = 0;
         while (totalDamage < hp)
         {
-            totalDamage += 100;
+            totalDamage = Mathf.Min(totalDamage + 100, hp);
             labelHp.text = totalDamage.ToString();
             if (spriteGuage != null)
             {
