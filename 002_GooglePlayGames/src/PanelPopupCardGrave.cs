@@ -182,6 +182,10 @@ public class PanelPopupCardGrave : UIPopupPanel
 
             this.Out();
         }
+        else
+        {
+            this.EventCancelGrave(m_lastCardGrave);
+        }
     }
 
     private void OnCreatureSkill(AlphaCommon.PlayCreatureSkillNotify notify)
@@ -244,10 +248,10 @@ public class PanelPopupCardGrave : UIPopupPanel
 
             UIObjectCardGrave data;
             // Rows are reused while scrolling, so selection comes from the dictionary. A selected
-            // card number marks the stored object, and any other row is cleared.
+            // card number marks this row, and any other row is cleared.
             if (m_dicCardGrave.TryGetValue(listcardInfo[arrayIndex].CardNumber, out data) == true)
             {
-                data.IsSelectGraveCard(true);
+                cardObj.IsSelectGraveCard(true);
             }
             else
             {
