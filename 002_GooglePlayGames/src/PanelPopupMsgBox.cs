@@ -119,7 +119,7 @@ public class PanelPopupMsgBox : UIPopupPanel {
 		}
         else if (btnCenterOk == go)
         {
-            Utility.SafeInvoke( eventResultOk );
+            Ok();
         }
 
 	}
