@@ -156,7 +156,7 @@ public class ResourceManager : MonoSingleton<ResourceManager>
             return;
         }
 
-        string asset_name = data_name;
+        string asset_name = GetAssetName(AssetType.CardImage, data_name);
         // Takes the part after the first '_', so a name without '_' throws
         // IndexOutOfRangeException.
         string tex_name = GetAssetDataName(data_name); 
@@ -311,6 +311,7 @@ public class ResourceManager : MonoSingleton<ResourceManager>
         }
         m_dicReserve.Clear();
         m_listToLoad.Clear();
+        StopCoroutine("LoadFromAssetBundle");
         m_activatedTarget = DEFAULT_VALUE;
 
         for (int i = 0, max = m_LoadedAsset.Length; i < max; ++i)
