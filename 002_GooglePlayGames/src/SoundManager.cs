@@ -79,9 +79,11 @@ public class SoundManager : MonoSingleton<SoundManager>
 
     public void StopAll()
     {
-        // Only stops the expiry check; clips still play and their sources are not returned to the
-        // pool.
+        // Stops the expiry check and every pooled clip, returning their sources to the pool.
         CancelInvoke("IvkUpdateSource");
+        for (int loop = 0, max = m_listActivated.Count; loop < max; loop++)
+            FreeSource(m_listActivated[loop].source);
+        m_listActivated.Clear();
     }
 
     public void StopClip(AudioClip clip)
@@ -143,10 +145,10 @@ public class SoundManager : MonoSingleton<SoundManager>
 
         SoundData data = new SoundData();
         data.source = source;
-        // Expiry is checked against clip length in level time, so a clip played at a pitch other
-        // than 1 is released at the wrong moment, and loading a new level restarts the timer base.
+        // Expiry is checked against clip length in game time, so a clip played at a pitch other
+        // than 1 is released at the wrong moment.
         data.length = clip.length;
-        data.start_time = Time.timeSinceLevelLoad;
+        data.start_time = Time.time;
 
         m_listActivated.Add(data);
 
@@ -159,7 +161,7 @@ public class SoundManager : MonoSingleton<SoundManager>
 
     private void IvkUpdateSource()
     {
-        float time = Time.timeSinceLevelLoad;
+        float time = Time.time;
         List<SoundData>.Enumerator it = m_listActivated.GetEnumerator();
         while (it.MoveNext())
         {
