@@ -320,13 +320,15 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
                     ResourceManager = resourceManager
                 };
 
-                // Exceptions from Open are only logged. The wait coroutine is still started, so a
-                // failed open leaves it polling an unconnected client.
+                // Exceptions from Open are logged and reported to eventConnect as false, and the wait
+                // coroutine is not started.
                 m_webSocketClient.Open(info);
             }
             catch (Exception e)
             {
                 Debug.LogError("Proxy Server Exception : " + e.Message);
+                Utility.SafeInvoke(eventConnect, false);
+                return;
             }
         }
         else
@@ -339,11 +341,13 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
             catch (Exception e)
             {
                 Debug.LogError("none Proxy Server Exception : " + e.Message);
+                Utility.SafeInvoke(eventConnect, false);
+                return;
             }
 
         }
 
-        // This starts in both branches, including after a caught exception.
+        // This starts in both branches once Open returns without an exception.
         StartCoroutine(WaitConnectAndEvent(eventConnect));
     }
 
@@ -1664,7 +1668,7 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
         Common.BaseClass tempNewClass = MonoSingleton<XtsDataManager>.Instance.GetTierScore(AccountManager.Instance.GetScore);
 
         bool isClassUp = false;
-        if (tempNewClass.Class.Equals(oldClassType))
+        if (!tempNewClass.Class.Equals(oldClassType))
         {
             isClassUp = true;
             MonoSingleton<InGameManager>.Instance.EndGame((int)message.WinTeam, isClassUp);
