@@ -163,6 +163,7 @@ public class UIPopupPanel : MonoBehaviourObject
 	{
 		Init();
 		StartPanel();
+		m_isOut = false;
 		
 		if (isBackIn)
 		{
@@ -476,7 +477,10 @@ public class UIPopupPanel : MonoBehaviourObject
 	{
 		if (!m_isHide && isLostFocusHide)
 		{
-			m_lastHidePosition = _localPosition;
+			if (!m_isAppliedHide)
+			{
+				m_lastHidePosition = _localPosition;
+			}
 			_localPosition = hidePosition;
 			m_isHide = true;
 		}
@@ -537,7 +541,10 @@ public class UIPopupPanel : MonoBehaviourObject
 	{
 		if (!m_isAppliedHide)
 		{
-			m_lastHidePosition = _localPosition;
+			if (!m_isHide)
+			{
+				m_lastHidePosition = _localPosition;
+			}
 			_localPosition = hidePosition;
 			OnForceHide();
 			m_isAppliedHide = true;
