@@ -287,7 +287,7 @@ public class UIPopupPanelManager: MonoBehaviour
 		{
 			m_inputDefence.In(LevelToDepth(CurrentLevel + 1));
 		}
-		else if (m_inputDefence.IsIn && CurrentPopupPanel != null && CurrentPopupPanel.IsInOrOutAnimationPlaying == false)
+		else if (m_inputDefence.IsIn && (CurrentPopupPanel == null || CurrentPopupPanel.IsInOrOutAnimationPlaying == false))
 		{
 			m_inputDefence.Out();
 		}
@@ -508,8 +508,8 @@ public class UIPopupPanelManager: MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Every panel closes without animation and the level returns to 0. The main slots are cleared
-	/// in the next LateUpdate, because their panels are then inactive.
+	/// Every panel closes without animation and the level returns to 0. The main slots of every
+	/// level are cleared here as well.
 	/// </summary>
 	void CloseAllPopup()
 	{
@@ -521,6 +521,7 @@ public class UIPopupPanelManager: MonoBehaviour
 		for (int i = 0, imax_i = m_listLevelPopups.Count ; i < imax_i ; ++i)
 		{
 			List<KeyValuePair<UIPopupPanel, int>> lp = m_listLevelPopups[i];
+			m_currentPopup[i] = null;
 			
 			for (int j = 0, imax_j = lp.Count; j < imax_j; ++j)
 			{
