@@ -90,7 +90,6 @@ namespace SelleRia.Client
                 if (pk.Seed ==  Index)
                 {
                     Excute(pk);
-                    return;
                 }
 
                 // Seeds below the expected one are duplicates and are dropped.
@@ -102,7 +101,8 @@ namespace SelleRia.Client
 
                 lock (lockRecvPackets)
                 {
-                    recvPackets.Add(pk);
+                    if (pk.Seed != Index)
+                        recvPackets.Add(pk);
                     // Relies on Packet's sort order to run held packets from lowest seed up,
                     // stopping at the first gap.
                     recvPackets.Sort(); //sort    
