@@ -55,6 +55,7 @@ namespace SelleRia.Client
             this.samplingCycleBySec = SamplingCycleBySec;
 
             indexSeed = 1;
+            sendSampleData = null;
             Samples = new Queue<SampleData>();
             isFirstSync = true;
             SamplingRequest();
