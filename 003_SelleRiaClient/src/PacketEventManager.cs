@@ -28,6 +28,8 @@ namespace SelleRia.Client
 
         SocketManager socketManager = null;
 
+        readonly object sendStateLock = new object();
+
         public string SendCommand
         {
             get { return sendCommand; }
@@ -155,28 +157,31 @@ namespace SelleRia.Client
         {
             SmurfDebug.DebugFormat("Send -- Name : {0} -- Private : {1} -- SendState : {2}", pk.Body.Name, isPrivate, this.sendState);
                       
-            if(isPrivate == true)
+            lock (sendStateLock)
             {
-                //Private 통신은 커맨드에 상관없이 보낸다.
-
-                if(sendState == SendState.Wait)
+                if(isPrivate == true)
                 {
-                    this.sendState = SendState.PrivateSending;
-                }
-            }
-            else
-            {
+                    //Private 통신은 커맨드에 상관없이 보낸다.
 
-                if (sendState == SendState.Wait)
-                {
-                    this.sendState = SendState.Sending;
-                    _Begin(pk.Body.Name);
+                    if(sendState == SendState.Wait)
+                    {
+                        this.sendState = SendState.PrivateSending;
+                    }
                 }
                 else
                 {
-                    //이런 경우는 안됨
-                    SmurfDebug.ErrorFormat("Error : _AsyncWebSocketSend .. 이미 전송중인데 호출되었다.");
-                    return;
+
+                    if (sendState == SendState.Wait)
+                    {
+                        this.sendState = SendState.Sending;
+                        _Begin(pk.Body.Name);
+                    }
+                    else
+                    {
+                        //이런 경우는 안됨
+                        SmurfDebug.ErrorFormat("Error : _AsyncWebSocketSend .. 이미 전송중인데 호출되었다.");
+                        return;
+                    }
                 }
             }
 
