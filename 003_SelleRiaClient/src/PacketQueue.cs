@@ -31,12 +31,18 @@ namespace SelleRia.Client
         }
 
         /// <summary>
-        /// Queue.Dequeue throws on an empty queue instead of returning false.
+        /// An empty queue gives false and a null packet.
         /// </summary>
         public bool Dequeue(out Packet out_pk)
         {
             lock (thisLock)
             {
+                if (packets.Count == 0)
+                {
+                    out_pk = null;
+                    return false;
+                }
+
                 out_pk = packets.Dequeue();
                 count--;
             }
