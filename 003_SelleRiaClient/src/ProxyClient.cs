@@ -163,7 +163,7 @@ namespace SelleRia.Client
 					break;
 				case ProxyState.DataPatchEnd:
 					// Loads the patched tables only after all batches have been written.
-					connectionInfo.DataManager.LoadDatas();
+					if (connectionInfo.DataManager != null) connectionInfo.DataManager.LoadDatas();
 					NextStep();
 					break;
 			}
