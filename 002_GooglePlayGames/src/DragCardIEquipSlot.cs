@@ -85,7 +85,7 @@ public class DragCardIEquipSlot : DragCard
             Vector3 vector = m_TransCard.InverseTransformPoint(UICamera.lastWorldPosition);
             float num = Vector3.Distance(LineLocalpos.localPosition, vector);
             spriteArrow.height = (int)num;
-            Vector3 normalized = (vector - LineLocalpos.position).normalized;
+            Vector3 normalized = (vector - LineLocalpos.localPosition).normalized;
             float num2 = Vector3.Angle(Vector3.up, normalized);
             // Vector3.Angle is never negative, so the sign comes from the cross product's z. A
             // pointer to the right of straight up gives negative z, which becomes a clockwise
