@@ -93,6 +93,9 @@ namespace Tests
                 // Six opening cards and the second turn's draw make seven.
                 PassTurn();
                 Assert.Equal(7, AccountCardInfoManager.Instance.GetlistUserCard.Count);
+                // The discard comes while the hand's second page shows.
+                Host.Click("panelIngame/btnHandCardChange");
+                Assert.Equal("2", game.Text("handCardChange/labelCurrentPage"));
                 EndTurn(CommonDefine.InGameStateType.PlayAttack);
                 Host.Click("panelIngame/btnTurn");
                 DiscardFirstCard();
@@ -100,6 +103,12 @@ namespace Tests
                 Assert.Equal(6, AccountCardInfoManager.Instance.GetlistUserCard.Count);
                 // The rival's turn follows and the player's next main phase comes back.
                 Assert.True(InPhase(CommonDefine.InGameStateType.PlayDefend) || InPhase(CommonDefine.InGameStateType.PlayMain), "state " + Game.CurrentInGameState);
+                if (Game.CurrentInGameState == CommonDefine.InGameStateType.PlayDefend)
+                    EndTurn(CommonDefine.InGameStateType.PlayMain);
+                // Its draw makes two pages again, and the page button turns to the second.
+                Assert.Equal(7, AccountCardInfoManager.Instance.GetlistUserCard.Count);
+                Host.Click("panelIngame/btnHandCardChange");
+                Assert.Equal("2", game.Text("handCardChange/labelCurrentPage"));
             }
         }
 

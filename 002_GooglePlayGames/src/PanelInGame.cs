@@ -3076,6 +3076,15 @@ public class PanelInGame : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Shows the hand's first page and keeps m_currentDeckPage with it, as after a discard.
+	/// </summary>
+	public void ShowFirstHandPage()
+	{
+		m_currentDeckPage = 0;
+		MonoSingleton<InGameManager>.Instance.ChangeHandCard(0);
+	}
+
+	/// <summary>
 	/// Moves to the next hand page and wraps after the last. GetMaxPage is the last page index, so
 	/// with GetMaxPage 2 the pages go 0, 1, 2, 0. A value of 0 means one page and no change.
 	/// </summary>

@@ -174,7 +174,7 @@ public class PanelPopupCardGrave : UIPopupPanel
             // closes.
             m_activeCardData = null;
 
-            InGameManager.Instance.ChangeHandCard(0);
+            InGameManager.Instance.panelIngame.ShowFirstHandPage();
 
             InGameManager.Instance.customGrid.Reposition();
 
@@ -194,7 +194,7 @@ public class PanelPopupCardGrave : UIPopupPanel
         {
             m_activeCardData = null;
 
-            InGameManager.Instance.ChangeHandCard(0);
+            InGameManager.Instance.panelIngame.ShowFirstHandPage();
             InGameManager.Instance.customGrid.Reposition();
 
             this.Out();
@@ -213,7 +213,7 @@ public class PanelPopupCardGrave : UIPopupPanel
         {
             this.Out();
             m_activeCardData = null;
-            InGameManager.Instance.ChangeHandCard(0);
+            InGameManager.Instance.panelIngame.ShowFirstHandPage();
             InGameManager.Instance.customGrid.Reposition();
         }
         else
