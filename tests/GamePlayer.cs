@@ -31,7 +31,7 @@ namespace Tests
             var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
             start.ArgumentList.Add(server);
             start.ArgumentList.Add("0");
-            start.ArgumentList.Add(Path.Combine(root, "002_GooglePlayGames", "Data"));
+            start.ArgumentList.Add(Path.Combine(root, "GooglePlayGames", "Data"));
             process = Process.Start(start);
             string line;
             while ((line = process.StandardOutput.ReadLine()) != null && !line.StartsWith("listening on "))

@@ -1,5 +1,5 @@
 // Stand-in for MiniJSON (the small JSON reader/writer the Unity client ships), compiled into
-// 004_SelleRiaCommon. Objects come back as Dictionary<string, object>, arrays as List<object>,
+// SelleRiaCommon. Objects come back as Dictionary<string, object>, arrays as List<object>,
 // whole numbers as int (long when they do not fit), other numbers as double.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // A plain stand-in for the game's server: lobby commands. Chat is relayed to the sessions in the
-// sender's channel. NFC codes are decoded with 001's CardCode; a physical card (its CodeKey) belongs
+// sender's channel. NFC codes are decoded with AlphaCommon's CardCode; a physical card (its CodeKey) belongs
 // to one account and sits in at most one deck; deleting a deck or taking a card out of one also
 // unregisters those cards, as the client does on its side.
 using System;

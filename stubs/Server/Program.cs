@@ -19,7 +19,7 @@ public static class Program
 {
     /// <summary>
     /// Arguments: [port (0 = any free one)] [data folder]. The data folder may also come from
-    /// SERVER_DATA_PATH; by default it is 002_GooglePlayGames/Data above the program or the
+    /// SERVER_DATA_PATH; by default it is GooglePlayGames/Data above the program or the
     /// current folder.
     /// </summary>
     public static int Main(string[] args)
@@ -73,7 +73,7 @@ public static class Program
         {
             for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
             {
-                string candidate = Path.Combine(dir.FullName, "002_GooglePlayGames", "Data");
+                string candidate = Path.Combine(dir.FullName, "GooglePlayGames", "Data");
                 if (Directory.Exists(candidate))
                     return candidate;
             }

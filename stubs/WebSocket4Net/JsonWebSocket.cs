@@ -1,4 +1,4 @@
-// Stands in for the variant WebSocket4Net.JsonWebSocket the client was built against (the NuGet package's JsonWebSocket lacks these members); written from its callers in 003 and 002.
+// Stands in for the variant WebSocket4Net.JsonWebSocket the client was built against (the NuGet package's JsonWebSocket lacks these members); written from its callers in SelleRiaClient and GooglePlayGames.
 using System;
 using System.Collections.Generic;
 using System.Net;
