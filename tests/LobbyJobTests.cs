@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs 7-15 and 31: the lobby (leaders, decks, inventory, options, chat, quit) and the music
+    /// The lobby (leaders, decks, inventory, options, chat, quit) and the music
     /// volume, played from the program's start. NFC scans reach the game as Android delivers them:
     /// a message by method name to the open NFC panel.
     /// </summary>
@@ -109,7 +109,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job7_16_PicksLeaderAndDeckAndDropsADeletedDeck()
+        public void PicksLeaderAndDeckAndDropsADeletedDeck()
         {
             using (var game = EnterLobby(server, "Picker"))
             {
@@ -136,7 +136,7 @@ namespace Tests
                 Click(Lobby + "btnQuick");
                 Assert.Null(Host.Find("PanelPopupSearching(Clone)"));
 
-                // Job 16: a chosen deck deleted in the card book is chosen no more.
+                // A chosen deck deleted in the card book is chosen no more.
                 Click(Lobby + "btnLeaderPrev");
                 Click(Lobby + "gridSlot/UIObjectDeckSlot/btnSlot");
                 Click(Lobby + "btnBookEdit");
@@ -150,7 +150,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job8_RegistersALeaderByNfcAndRemovesIt()
+        public void RegistersALeaderByNfcAndRemovesIt()
         {
             using (var game = EnterLobby(server, "Leader"))
             {
@@ -175,7 +175,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job8_LeaderScanRefusesAnOwnedLeaderAndOtherCards()
+        public void LeaderScanRefusesAnOwnedLeaderAndOtherCards()
         {
             using (var game = EnterLobby(server, "Refuser"))
             {
@@ -192,7 +192,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job9_BuildsADeckByScansThenEditsIt()
+        public void BuildsADeckByScansThenEditsIt()
         {
             using (var game = EnterLobby(server, "Builder"))
             {
@@ -214,7 +214,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job9_DeckScansRefuseLeadersOtherClansCopiesAndRepeats()
+        public void DeckScansRefuseLeadersOtherClansCopiesAndRepeats()
         {
             using (var game = EnterLobby(server, "Ruler"))
             {
@@ -236,7 +236,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job9_ShowsCardsUsedByAnotherDeckAsFailed()
+        public void ShowsCardsUsedByAnotherDeckAsFailed()
         {
             using (var game = EnterLobby(server, "Failer"))
             {
@@ -262,7 +262,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job10_DeckListShowsAndDeletesADeck()
+        public void DeckListShowsAndDeletesADeck()
         {
             using (var game = EnterLobby(server, "Lister"))
             {
@@ -282,7 +282,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job11_InventoryShowsOwnedCardsByPage()
+        public void InventoryShowsOwnedCardsByPage()
         {
             using (var game = EnterLobby(server, "Owner"))
             {
@@ -316,7 +316,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job12_CardBookOpensASavedDeckInTheEditor()
+        public void CardBookOpensASavedDeckInTheEditor()
         {
             using (var game = EnterLobby(server, "Reader"))
             {
@@ -330,7 +330,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job13_OptionsMuteOpenHelpAndLogOut()
+        public void OptionsMuteOpenHelpAndLogOut()
         {
             using (var game = EnterLobby(server, "Optioner"))
             {
@@ -364,7 +364,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job14_BackKeyAsksThenQuits()
+        public void BackKeyAsksThenQuits()
         {
             using (var game = EnterLobby(server, "Quitter"))
             {
@@ -377,7 +377,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job15_ChatsAndChangesChannel()
+        public void ChatsAndChangesChannel()
         {
             using (var game = EnterLobby(server, "Talker"))
             {
@@ -402,7 +402,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job31_MusicPlaysAtTheStoredVolume()
+        public void MusicPlaysAtTheStoredVolume()
         {
             using (var game = new GamePlayer(server))
             {

@@ -8,7 +8,7 @@ using static Tests.MatchPlay;
 
 namespace Tests
 {
-    /// <summary>Jobs 16-23, 25 (equip skill), 29-31 (music): a match against the server stand-in's own side, played from the lobby.</summary>
+    /// <summary>Matchmaking, mulligan, turns, summons, attacks, defence, battles, equip, instant and focus cards, the equip skill, the result, giving up and the music: a match against the server stand-in's own side, played from the lobby.</summary>
     [Collection("Game")]
     public class MatchJobTests : IDisposable
     {
@@ -46,7 +46,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job16_QuickMatchIsRefusedWithoutALeaderOrDeck()
+        public void QuickMatchIsRefusedWithoutALeaderOrDeck()
         {
             using (var game = new GamePlayer(server))
             {
@@ -60,7 +60,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job17_MulliganRedrawsTheHand()
+        public void MulliganRedrawsTheHand()
         {
             using (var game = QuickPlay(server, "Redraw"))
             {
@@ -75,7 +75,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job18_TimerTurnsDrawAndHandPages()
+        public void TimerTurnsDrawAndHandPages()
         {
             using (var game = ToMain(server, "Turns"))
             {
@@ -104,11 +104,11 @@ namespace Tests
         }
 
         [Fact]
-        public void Job19_21_22_23_31_SummonAttackAndDefendWithCancelsBattlesAndMutedMusic()
+        public void SummonAttackAndDefendWithCancelsBattlesAndMutedMusic()
         {
             using (var game = ToMain(server, "Guard"))
             {
-                // Job 31: the match's options mute the music that plays.
+                // The match's options mute the music that plays.
                 Host.Click("panelIngame/btnOption");
                 Assert.True(game.Shows("PanelInagmeOption(Clone)/btnBgm", 10));
                 Host.Click("PanelInagmeOption(Clone)/btnBgm");
@@ -161,7 +161,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job20_25_EquipInstantAndFocusCardsChangeThePowerAndTheEquipSkillTaps()
+        public void EquipInstantAndFocusCardsChangeThePowerAndTheEquipSkillTaps()
         {
             using (var game = ToMain(server, "Caster", redraw: true))
             {
@@ -175,7 +175,7 @@ namespace Tests
                 PassTurn();
                 Play(210011, "SlotPlayer3");
                 Assert.True(Power(3, 6500), "power " + Game.listSlotPlayer[3].GetCardInfo.Power);
-                // Job 25: Lantern Shield's skill taps the equipped creature's foe.
+                // Lantern Shield's skill taps the equipped creature's foe.
                 Assert.NotEqual(DragCardDropSlot.EquipSlotSubState.Tap, Game.listSlotRival[3].CurrentSlotSubState);
                 Host.Click("SlotPlayer3/btnSlot");
                 Assert.True(game.Shows("PanelPopupDetail(Clone)/btnSkill", 10));
@@ -197,7 +197,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job29_30_TheRivalLeaderFallsTheLobbyComesBackAndAGiveUpKeepsItsScore()
+        public void TheRivalLeaderFallsTheLobbyComesBackAndAGiveUpKeepsItsScore()
         {
             using (var game = ToMain(server, "Winner"))
             {
@@ -232,9 +232,9 @@ namespace Tests
                 Host.Click("PanelPopupResult(Clone)/btnTouch");
                 Assert.True(game.Shows("PanelPopupQuickRoom(Clone)/labelUserName", 30));
                 Assert.Equal("10", game.Text("PanelPopupQuickRoom(Clone)/labelTierScore"));
-                // Job 31: the lobby plays the out-of-game music.
+                // The lobby plays the out-of-game music.
                 Assert.Equal("audioOutGame", GamePlayer.Music().clip.name);
-                // Job 30: the next match is given up; the lobby and the next sign-in show the same score.
+                // The next match is given up; the lobby and the next sign-in show the same score.
                 Host.Click("PanelPopupQuickRoom(Clone)/btnQuickPlay");
                 Assert.True(game.Shows("PanelPopupMulligan(Clone)/btnCancel", 30));
                 Host.Click("PanelPopupMulligan(Clone)/btnCancel");

@@ -7,7 +7,7 @@ using static Tests.MatchPlay;
 
 namespace Tests
 {
-    /// <summary>Jobs 24-28: trigger choices, tap and leader skills, recovery discard, card detail and quick chat in a match against the server stand-in's own side.</summary>
+    /// <summary>Trigger choices, tap and leader skills, recovery discard, card detail and quick chat in a match against the server stand-in's own side.</summary>
     [Collection("Game")]
     public class MatchSkillJobTests : IDisposable
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 1-6: start, sign-in, nickname, lobby and clock sync, played from the program's start.</summary>
+    /// <summary>Start, sign-in, nickname, lobby and clock sync, played from the program's start.</summary>
     [Collection("Game")]
     public class StartJobTests : IDisposable
     {
