@@ -1,5 +1,5 @@
 using UnityEngine;
-using WebSocketNet;
+using WebSocket4Net;
 using AlphaCommon;
 using Common;
 

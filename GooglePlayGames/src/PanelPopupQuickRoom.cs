@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using WebSocketNet;
+using WebSocket4Net;
 using AlphaCommon;
 using Common;
 using System;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using AlphaCommon;
-using WebSocketNet;
+using WebSocket4Net;
 using Common;
 
 /// <summary>

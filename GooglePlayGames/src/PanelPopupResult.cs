@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using AlphaCommon;
-using WebSocketNet;
+using WebSocket4Net;
 using Common;
 using System;
 using System.Collections.Generic;

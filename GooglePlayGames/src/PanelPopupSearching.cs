@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using AlphaCommon;
-using WebSocketNet;
+using WebSocket4Net;
 
 /// <summary>
 /// Waiting popup that sends the quick-match request and opens the loading scene when the mulligan
