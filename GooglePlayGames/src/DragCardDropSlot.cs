@@ -929,13 +929,13 @@ public class DragCardDropSlot : DragCard {
 					}
 					break;
 				case CommonDefine.targetTeam.Rival:
-					List<DragCardDropSlot> target2 = InGameCardUseManager.Instance.GetSkillAttachSlotList(key, CommonDefine.targetTeam.Rival);
+					List<DragCardDropSlot> rivalTargets = InGameCardUseManager.Instance.GetSkillAttachSlotList(key, CommonDefine.targetTeam.Rival);
 					if(_baseSkill.Scope.Equals(2)) {
 						AlphaCommon.PlayCardData tdata = new AlphaCommon.PlayCardData();
 						
 						MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayCreatureSkill(data, tdata);
-					}else if(target2.Count > 0) {
-						popup.SetData(data, PanelPopupTriggerChoice.choiceType.Tap, PanelPopupTriggerChoice.choiceState.Choice, false, target2);
+					}else if(rivalTargets.Count > 0) {
+						popup.SetData(data, PanelPopupTriggerChoice.choiceType.Tap, PanelPopupTriggerChoice.choiceState.Choice, false, rivalTargets);
 						UIPopupPanelManager.PlayPopup(popup);
 					}
 					break;
@@ -951,18 +951,18 @@ public class DragCardDropSlot : DragCard {
 					}
 					break;
 				case CommonDefine.targetTeam.PlayerToRival:
-					List<DragCardDropSlot> target3 = InGameCardUseManager.Instance.GetSkillAttachSlotList(key, CommonDefine.targetTeam.Player);
-					List<DragCardDropSlot> target4 = InGameCardUseManager.Instance.GetSkillAttachSlotList(key, CommonDefine.targetTeam.Rival);
+					List<DragCardDropSlot> playerSideTargets = InGameCardUseManager.Instance.GetSkillAttachSlotList(key, CommonDefine.targetTeam.Player);
+					List<DragCardDropSlot> rivalSideTargets = InGameCardUseManager.Instance.GetSkillAttachSlotList(key, CommonDefine.targetTeam.Rival);
 					
 					if(_baseSkill.Goods == 2) {
-						target3.Remove(this);
+						playerSideTargets.Remove(this);
 					}
 					
 					// For PlayerToRival, both target lists must be non-empty before any popup
 					// opens. The choice popup itself is only given the player list.
 					if(_baseSkill.Goods == 3) {
 						if(AccountCardInfoManager.Instance.GetlistUserCard.Count > 0 &&
-						   target3.Count > 0 && target4.Count > 0) {
+						   playerSideTargets.Count > 0 && rivalSideTargets.Count > 0) {
 							PanelPopupCardGrave pop = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupCardGrave>("PanelPopupCardGrave");
 							pop.SetData(_baseSkill.Count, PanelPopupCardGrave.GraveType.TapGrave, data);
 							UIPopupPanelManager.PlayPopup(pop);
@@ -970,8 +970,8 @@ public class DragCardDropSlot : DragCard {
 					}
 					else {
 						
-						if(target3.Count > 0 && target4.Count > 0) {
-							popup.SetData(data, PanelPopupTriggerChoice.choiceType.Tap, PanelPopupTriggerChoice.choiceState.Choice, true, target3);
+						if(playerSideTargets.Count > 0 && rivalSideTargets.Count > 0) {
+							popup.SetData(data, PanelPopupTriggerChoice.choiceType.Tap, PanelPopupTriggerChoice.choiceState.Choice, true, playerSideTargets);
 							UIPopupPanelManager.PlayPopup(popup);
 						}
 					}

@@ -82,19 +82,19 @@ public class DragCardIEquipSlot : DragCard
         }
         else if (m_IsMagicSoloCard)
         {
-            Vector3 vector = m_TransCard.InverseTransformPoint(UICamera.lastWorldPosition);
-            float num = Vector3.Distance(LineLocalpos.localPosition, vector);
-            spriteArrow.height = (int)num;
-            Vector3 normalized = (vector - LineLocalpos.localPosition).normalized;
-            float num2 = Vector3.Angle(Vector3.up, normalized);
+            Vector3 vecLocal = m_TransCard.InverseTransformPoint(UICamera.lastWorldPosition);
+            float dist = Vector3.Distance(LineLocalpos.localPosition, vecLocal);
+            spriteArrow.height = (int)dist;
+            Vector3 dir = (vecLocal - LineLocalpos.localPosition).normalized;
+            float angle = Vector3.Angle(Vector3.up, dir);
             // Vector3.Angle is never negative, so the sign comes from the cross product's z. A
             // pointer to the right of straight up gives negative z, which becomes a clockwise
             // rotation.
-            if (Vector3.Cross(Vector3.up, normalized).z < 0f)
+            if (Vector3.Cross(Vector3.up, dir).z < 0f)
             {
-                num2 = 0f - num2;
+                angle = 0f - angle;
             }
-            LineLocalpos.rotation = Quaternion.Euler(0f, 0f, num2);
+            LineLocalpos.rotation = Quaternion.Euler(0f, 0f, angle);
         }
         else
         {
@@ -110,8 +110,8 @@ public class DragCardIEquipSlot : DragCard
     private void MainTurnAction(GameObject target)
     {
         // Drops on objects without a DragCardDropSlot, or while the card has no info, do nothing.
-        DragCardDropSlot component = target.GetComponent<DragCardDropSlot>();
-        if (component == null)
+        DragCardDropSlot dropSlot = target.GetComponent<DragCardDropSlot>();
+        if (dropSlot == null)
         {
             return;
         }
@@ -126,26 +126,26 @@ public class DragCardIEquipSlot : DragCard
                     // Creatures may be placed only on an empty slot of the user's own team during
                     // the main phase. Any other drop leaves the card where the base drag logic
                     // puts it.
-                    if (!component.IsSummon && component.GetSlotTeam == AccountManager.Instance.UserTeam && MonoSingleton<InGameManager>.Instance.CurrentInGameState == InGameStateType.PlayMain)
+                    if (!dropSlot.IsSummon && dropSlot.GetSlotTeam == AccountManager.Instance.UserTeam && MonoSingleton<InGameManager>.Instance.CurrentInGameState == InGameStateType.PlayMain)
                     {
-                        m_dragcardPos = component;
+                        m_dragcardPos = dropSlot;
                         m_surface = target;
-                        CardInfo userCardInfoNumber3 = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
+                        CardInfo playedCard = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
                         // The dragged card is reparented onto the drop slot and centred there, so
                         // it sits on the board while the server decides. Unequip undoes this
                         // through StopDrag.
                         m_TransCard.parent = m_dragcardPos.gameObject.transform;
                         m_TransCard.localPosition = Vector3.zero;
                         m_targetSlot.gameObject.SetActive(false);
-                        if (userCardInfoNumber3 != null)
+                        if (playedCard != null)
                         {
-                            if (userCardInfoNumber3.Cost <= AccountManager.Instance.GetSoul)
+                            if (playedCard.Cost <= AccountManager.Instance.GetSoul)
                             {
                                 // The failure callback is set before the request goes out, so a
                                 // refusal from the server puts this card back in the hand and
                                 // clears the slot it was placed in.
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
-                                MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainCreature(userCardInfoNumber3.CardNumber, m_dragcardPos.slotNumber);
+                                MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainCreature(playedCard.CardNumber, m_dragcardPos.slotNumber);
                             }
                             else
                             {
@@ -172,61 +172,59 @@ public class DragCardIEquipSlot : DragCard
                         {
                             break;
                         }
-                        targetTeam targetTeam = targetTeam.None;
                         // The slot's team is turned into Player or Rival relative to the local
                         // user. The same mapping is used in every branch, because card-use checks
                         // depend on that side.
-                        targetTeam = ((!component.GetSlotTeam.Equals(AccountManager.Instance.UserTeam)) ? targetTeam.Rival : targetTeam.Player);
-                        if (!InGameCardUseManager.Instance.IsTeamCheck(m_targetSlot.GetCardInfo.CardKey, targetTeam))
+                        targetTeam slotSide = (!dropSlot.GetSlotTeam.Equals(AccountManager.Instance.UserTeam)) ? targetTeam.Rival : targetTeam.Player;
+                        if (!InGameCardUseManager.Instance.IsTeamCheck(m_targetSlot.GetCardInfo.CardKey, slotSide))
                         {
                             break;
                         }
-                        m_dragcardPos = component;
+                        m_dragcardPos = dropSlot;
                         m_surface = target;
                         m_targetSlot.gameObject.SetActive(false);
-                        CardInfo userCardInfoNumber4 = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
-                        if (userCardInfoNumber4 == null)
+                        CardInfo playedCard = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
+                        if (playedCard == null)
                         {
                             Unequip();
                             break;
                         }
-                        MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber4.effectActive);
-                        PlayCardData data3 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, 0);
-                        MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainFocucs(m_targetSlot.GetCardInfo.CardNumber, data3);
+                        MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, playedCard.effectActive);
+                        PlayCardData targetData = new PlayCardData((AlphaCommon.ePlayTeamType)dropSlot.GetSlotTeam, 0);
+                        MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainFocucs(m_targetSlot.GetCardInfo.CardNumber, targetData);
                         MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
                         break;
                     }
                     // Cards other than those keys need a summoned creature on the slot, the main
                     // phase, and an active focus before the magic-use check is made.
-                    if (component.IsSummon && MonoSingleton<InGameManager>.Instance.CurrentInGameState == InGameStateType.PlayMain && MonoSingleton<InGameManager>.Instance.IsFocusActiveCheck)
+                    if (dropSlot.IsSummon && MonoSingleton<InGameManager>.Instance.CurrentInGameState == InGameStateType.PlayMain && MonoSingleton<InGameManager>.Instance.IsFocusActiveCheck)
                     {
-                        targetTeam targetTeam2 = targetTeam.None;
-                        targetTeam2 = ((!component.GetSlotTeam.Equals(AccountManager.Instance.UserTeam)) ? targetTeam.Rival : targetTeam.Player);
-                        if (!InGameCardUseManager.Instance.IsTeamCheck(m_targetSlot.GetCardInfo.CardKey, targetTeam2))
+                        targetTeam slotSide = (!dropSlot.GetSlotTeam.Equals(AccountManager.Instance.UserTeam)) ? targetTeam.Rival : targetTeam.Player;
+                        if (!InGameCardUseManager.Instance.IsTeamCheck(m_targetSlot.GetCardInfo.CardKey, slotSide))
                         {
                             break;
                         }
-                        if (!InGameCardUseManager.Instance.IsMagicUseCheck(m_targetSlot.GetCardInfo.CardKey, targetTeam2, component))
+                        if (!InGameCardUseManager.Instance.IsMagicUseCheck(m_targetSlot.GetCardInfo.CardKey, slotSide, dropSlot))
                         {
                             break;
                         }
                         BaseCard baseCardKey = MonoSingleton<XtsDataManager>.Instance.GetBaseCardKey(m_targetSlot.GetCardInfo.CardKey);
                         if (baseCardKey != null)
                         {
-                            m_dragcardPos = component;
+                            m_dragcardPos = dropSlot;
                             m_surface = target;
                             m_targetSlot.gameObject.SetActive(false);
-                            CardInfo userCardInfoNumber5 = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
-                            if (userCardInfoNumber5 == null)
+                            CardInfo playedCard = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
+                            if (playedCard == null)
                             {
                                 Unequip();
                                 break;
                             }
-                            MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber5.effectActive);
+                            MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, playedCard.effectActive);
                             // The target is named by the creature already on the slot, so that
                             // creature's card number travels with the request.
-                            PlayCardData data4 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
-                            MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainFocucs(m_targetSlot.GetCardInfo.CardNumber, data4);
+                            PlayCardData targetData = new PlayCardData((AlphaCommon.ePlayTeamType)dropSlot.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                            MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainFocucs(m_targetSlot.GetCardInfo.CardNumber, targetData);
                             MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
                         }
                     }
@@ -234,55 +232,54 @@ public class DragCardIEquipSlot : DragCard
                 }
             case CardType.Equip:
                 {
-                    if (!component.IsSummon || MonoSingleton<InGameManager>.Instance.CurrentInGameState != InGameStateType.PlayMain)
+                    if (!dropSlot.IsSummon || MonoSingleton<InGameManager>.Instance.CurrentInGameState != InGameStateType.PlayMain)
                     {
                         break;
                     }
-                    targetTeam targetTeam3 = targetTeam.None;
-                    targetTeam3 = ((!component.GetSlotTeam.Equals(AccountManager.Instance.UserTeam)) ? targetTeam.Rival : targetTeam.Player);
-                    if (!InGameCardUseManager.Instance.IsTeamCheck(m_targetSlot.GetCardInfo.CardKey, targetTeam3))
+                    targetTeam slotSide = (!dropSlot.GetSlotTeam.Equals(AccountManager.Instance.UserTeam)) ? targetTeam.Rival : targetTeam.Player;
+                    if (!InGameCardUseManager.Instance.IsTeamCheck(m_targetSlot.GetCardInfo.CardKey, slotSide))
                     {
                         break;
                     }
                     // A creature can hold only one buff from its own side or one debuff from the
                     // enemy side. A count above zero on the relevant side rejects the drop.
-                    if (component.GetSlotTeam == AccountManager.Instance.UserTeam)
+                    if (dropSlot.GetSlotTeam == AccountManager.Instance.UserTeam)
                     {
-                        if (component.GetCardInfo.equipbuff > 0)
+                        if (dropSlot.GetCardInfo.equipbuff > 0)
                         {
                             break;
                         }
                     }
-                    else if (component.GetCardInfo.equipdebuff > 0)
+                    else if (dropSlot.GetCardInfo.equipdebuff > 0)
                     {
                         break;
                     }
-                    m_dragcardPos = component;
+                    m_dragcardPos = dropSlot;
                     m_surface = target;
                     m_targetSlot.gameObject.SetActive(false);
                     {
-                        CardInfo userCardInfoNumber = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
-                        if (userCardInfoNumber == null)
+                        CardInfo playedCard = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
+                        if (playedCard == null)
                         {
                             Unequip();
                             break;
                         }
-                        MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber.effectActive);
-                        if (userCardInfoNumber != null)
+                        MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, playedCard.effectActive);
+                        if (playedCard != null)
                         {
                             // Both branches send the same equip request. The creature check does
                             // not change what goes to the server.
-                            if (InGameCardUseManager.Instance.IsCardUseCreature(userCardInfoNumber.CardKey))
+                            if (InGameCardUseManager.Instance.IsCardUseCreature(playedCard.CardKey))
                             {
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
-                                PlayCardData data = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
-                                MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainEquip(userCardInfoNumber.CardNumber, data);
+                                PlayCardData targetData = new PlayCardData((AlphaCommon.ePlayTeamType)dropSlot.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                                MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainEquip(playedCard.CardNumber, targetData);
                             }
                             else
                             {
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
-                                PlayCardData data2 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
-                                MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainEquip(userCardInfoNumber.CardNumber, data2);
+                                PlayCardData targetData = new PlayCardData((AlphaCommon.ePlayTeamType)dropSlot.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                                MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayMainEquip(playedCard.CardNumber, targetData);
                             }
                         }
                         break;
@@ -292,30 +289,29 @@ public class DragCardIEquipSlot : DragCard
                 {
                     // Instants need a summoned target and a phase that the card's own rules allow.
                     // The team and magic checks then apply as they do for focus cards.
-                    if (!component.IsSummon || !InGameCardUseManager.Instance.IsUsePhaseCheck(m_targetSlot.GetCardInfo.CardKey))
+                    if (!dropSlot.IsSummon || !InGameCardUseManager.Instance.IsUsePhaseCheck(m_targetSlot.GetCardInfo.CardKey))
                     {
                         break;
                     }
-                    targetTeam targetTeam4 = targetTeam.None;
-                    targetTeam4 = ((!component.GetSlotTeam.Equals(AccountManager.Instance.UserTeam)) ? targetTeam.Rival : targetTeam.Player);
-                    if (!InGameCardUseManager.Instance.IsTeamCheck(m_targetSlot.GetCardInfo.CardKey, targetTeam4))
+                    targetTeam slotSide = (!dropSlot.GetSlotTeam.Equals(AccountManager.Instance.UserTeam)) ? targetTeam.Rival : targetTeam.Player;
+                    if (!InGameCardUseManager.Instance.IsTeamCheck(m_targetSlot.GetCardInfo.CardKey, slotSide))
                     {
                         break;
                     }
-                    if (!InGameCardUseManager.Instance.IsMagicUseCheck(m_targetSlot.GetCardInfo.CardKey, targetTeam4, component))
+                    if (!InGameCardUseManager.Instance.IsMagicUseCheck(m_targetSlot.GetCardInfo.CardKey, slotSide, dropSlot))
                     {
                         break;
                     }
-                    m_dragcardPos = component;
+                    m_dragcardPos = dropSlot;
                     m_surface = target;
                     m_targetSlot.gameObject.SetActive(false);
-                    CardInfo userCardInfoNumber2 = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
-                    if (userCardInfoNumber2 == null)
+                    CardInfo playedCard = AccountCardInfoManager.Instance.GetUserCardInfoNumber(m_targetSlot.GetCardInfo.CardNumber);
+                    if (playedCard == null)
                     {
                         Unequip();
                         break;
                     }
-                    MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, userCardInfoNumber2.effectActive);
+                    MonoSingleton<EffectManager>.Instance.PlayInvokeEffect(m_dragcardPos.gameObject, playedCard.effectActive);
                     // The instant request depends on the phase. In PlayMain, or any other phase,
                     // nothing is sent, so the card stays hidden on the slot without a failure
                     // callback.
@@ -323,15 +319,15 @@ public class DragCardIEquipSlot : DragCard
                     {
                         case InGameStateType.PlayAttack:
                             {
-                                PlayCardData data3 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
-                                MonoSingleton<TWebSocketClientManager>.Instance.Req_AttackInstant(m_targetSlot.GetCardInfo.CardNumber, data3);
+                                PlayCardData targetData = new PlayCardData((AlphaCommon.ePlayTeamType)dropSlot.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                                MonoSingleton<TWebSocketClientManager>.Instance.Req_AttackInstant(m_targetSlot.GetCardInfo.CardNumber, targetData);
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
                                 break;
                             }
                         case InGameStateType.PlayDefend:
                             {
-                                PlayCardData data2 = new PlayCardData((AlphaCommon.ePlayTeamType)component.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
-                                MonoSingleton<TWebSocketClientManager>.Instance.Req_DefendInstant(m_targetSlot.GetCardInfo.CardNumber, data2);
+                                PlayCardData targetData = new PlayCardData((AlphaCommon.ePlayTeamType)dropSlot.GetSlotTeam, m_dragcardPos.GetCardInfo.CardNumber);
+                                MonoSingleton<TWebSocketClientManager>.Instance.Req_DefendInstant(m_targetSlot.GetCardInfo.CardNumber, targetData);
                                 MonoSingleton<TWebSocketClientManager>.Instance.eventFaillMessage = Unequip;
                                 break;
                             }

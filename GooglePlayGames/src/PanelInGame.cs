@@ -369,9 +369,9 @@ public class PanelInGame : MonoBehaviour
 		{
             case CommonDefine.InGameStateType.GuestRecovery:
 			{
-				var _panelCardGrave = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupWait>("PanelPopupWait");
-			        _panelCardGrave.SetData(Localization.Get("CardGrave"));
-			        UIPopupPanelManager.PlayPopup(_panelCardGrave);
+				var _panelWait = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupWait>("PanelPopupWait");
+			        _panelWait.SetData(Localization.Get("CardGrave"));
+			        UIPopupPanelManager.PlayPopup(_panelWait);
        
 			}
 				break;
@@ -404,14 +404,14 @@ public class PanelInGame : MonoBehaviour
 			
 			// Find returns null when no entry has this chat number. The next line then reads .Text
 			// from it.
-			var index = listqc.Find(r => r.Number.Equals(message.ChatType));
-			string text = MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(index.Text);
+			var quickChat = listqc.Find(r => r.Number.Equals(message.ChatType));
+			string text = MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(quickChat.Text);
 			RivalUserInfo.QuickChat(text);
 		}
 		else {
 			List<BaseQuickChat> listqc = MonoSingleton<XtsDataManager>.Instance.GetQuickChetKey(AccountManager.Instance.GetMasterKey);
-			var index = listqc.Find(r => r.Number.Equals(message.ChatType));
-			string text = MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(index.Text);
+			var quickChat = listqc.Find(r => r.Number.Equals(message.ChatType));
+			string text = MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(quickChat.Text);
 			PlayerUserInfo.QuickChat(text);
 		}	
 	}
@@ -724,10 +724,10 @@ public class PanelInGame : MonoBehaviour
 	                // effect type uses the normal one.
 	                case eEffectType.Hand:
 	                case eEffectType.Destroy:
-                        var _panelTriggerChoice3 = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
-                        _panelTriggerChoice3.SetDataUnEquip (m_triggerGroupData.ChoiceTargets, PanelPopupTriggerChoice.choiceType.Trigger, PanelPopupTriggerChoice.choiceState.Choice);
-			            _panelTriggerChoice3.eventResult = UpdateNextEvent;
-			            UIPopupPanelManager.PlayPopup (_panelTriggerChoice3);
+                        var _panelTriggerChoiceUnEquip = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
+                        _panelTriggerChoiceUnEquip.SetDataUnEquip (m_triggerGroupData.ChoiceTargets, PanelPopupTriggerChoice.choiceType.Trigger, PanelPopupTriggerChoice.choiceState.Choice);
+			            _panelTriggerChoiceUnEquip.eventResult = UpdateNextEvent;
+			            UIPopupPanelManager.PlayPopup (_panelTriggerChoiceUnEquip);
 			            break;
 		            default:
 				        var _panelTriggerChoice = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
@@ -739,9 +739,9 @@ public class PanelInGame : MonoBehaviour
             }
             else
             {
-                var _panelTriggerChoice2 = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
-                _panelTriggerChoice2.SetData(m_triggerGroupData.ChoiceTargets, PanelPopupTriggerChoice.choiceType.Trigger, PanelPopupTriggerChoice.choiceState.ChoiceWait);
-                UIPopupPanelManager.PlayPopup(_panelTriggerChoice2);
+                var _panelTriggerChoice = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
+                _panelTriggerChoice.SetData(m_triggerGroupData.ChoiceTargets, PanelPopupTriggerChoice.choiceType.Trigger, PanelPopupTriggerChoice.choiceState.ChoiceWait);
+                UIPopupPanelManager.PlayPopup(_panelTriggerChoice);
                 UpdateNextEvent();
             }
         }
@@ -758,8 +758,8 @@ public class PanelInGame : MonoBehaviour
 			}
 
 			// Any choice popup left from an earlier group is closed before the queue moves on.
-			var _panelTriggerChoice3 = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
-			_panelTriggerChoice3.Out();
+			var _panelTriggerChoice = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupTriggerChoice>("PanelPopupTriggerChoice");
+			_panelTriggerChoice.Out();
 			UpdateNextEvent();
 		}
 	}
@@ -2638,14 +2638,13 @@ public class PanelInGame : MonoBehaviour
 						{
 						AlphaCommon.CustomEventCreatureRecovery cre = new AlphaCommon.CustomEventCreatureRecovery();
 						cre.BaseToCustom(_playEvent.Datas);
-						// The variable hp holds the creature's slot index and not a health value.
-						int hp = cre.CreatureNumber;
+						int number = cre.CreatureNumber;
 						if (IsRivalCheck((CommonDefine.RoomTeamType)cre.CreatureTeam))
 						{							
-						MonoSingleton<InGameManager>.Instance.listSlotRival [hp].RecoveryPower (cre.PowerMax);
+						MonoSingleton<InGameManager>.Instance.listSlotRival [number].RecoveryPower (cre.PowerMax);
 						}
 						else {
-						MonoSingleton<InGameManager>.Instance.listSlotPlayer [hp].RecoveryPower (cre.PowerMax);
+						MonoSingleton<InGameManager>.Instance.listSlotPlayer [number].RecoveryPower (cre.PowerMax);
 						}
 						
 						}
@@ -2910,24 +2909,24 @@ public class PanelInGame : MonoBehaviour
 					//Deck
 					case AlphaCommon.PlayEventType.DeckToDraw:   //인게임 생성
 					{
-						AlphaCommon.CustomEventDeckToDraw species = new AlphaCommon.CustomEventDeckToDraw();
-						species.BaseToCustom(_playEvent.Datas);
+						AlphaCommon.CustomEventDeckToDraw deckToDraw = new AlphaCommon.CustomEventDeckToDraw();
+						deckToDraw.BaseToCustom(_playEvent.Datas);
 						
-						if (IsRivalCheck((CommonDefine.RoomTeamType)species.EventTeam))
+						if (IsRivalCheck((CommonDefine.RoomTeamType)deckToDraw.EventTeam))
 						{       
-							AccountCardInfoManager.Instance.SetGuestDeckGameCard (species.DrawCardNumber, species.DrawCardKey);
-							AccountCardInfoManager.Instance.SetHandCard (AccountCardInfoManager.PlayerType.Guest, species.DrawCardNumber);
-							RivalUserInfo.RefreshDeck (species.DeckCount);
+							AccountCardInfoManager.Instance.SetGuestDeckGameCard (deckToDraw.DrawCardNumber, deckToDraw.DrawCardKey);
+							AccountCardInfoManager.Instance.SetHandCard (AccountCardInfoManager.PlayerType.Guest, deckToDraw.DrawCardNumber);
+							RivalUserInfo.RefreshDeck (deckToDraw.DeckCount);
 						}
 						else {
-							AccountCardInfoManager.Instance.SetPlayerDeckGameCard (species.DrawCardNumber, species.DrawCardKey);
-							AccountCardInfoManager.Instance.SetHandCard (AccountCardInfoManager.PlayerType.Player, species.DrawCardNumber);
+							AccountCardInfoManager.Instance.SetPlayerDeckGameCard (deckToDraw.DrawCardNumber, deckToDraw.DrawCardKey);
+							AccountCardInfoManager.Instance.SetHandCard (AccountCardInfoManager.PlayerType.Player, deckToDraw.DrawCardNumber);
 							
-							CardInfo card = AccountCardInfoManager.Instance.GetUserCardInfoNumber(species.DrawCardNumber);
+							CardInfo card = AccountCardInfoManager.Instance.GetUserCardInfoNumber(deckToDraw.DrawCardNumber);
 							handCardDraw.SetCard (card, true);
 							MonoSingleton<InGameManager>.Instance.DrawHandCard(card);
 							MonoSingleton<InGameManager>.Instance.customGrid.Reposition();
-							PlayerUserInfo.RefreshDeck (species.DeckCount);
+							PlayerUserInfo.RefreshDeck (deckToDraw.DeckCount);
 							
 							// Sets the wait before NextGame so the next event does not start until
 							// the draw animation ends. Rival draws use no delay.
@@ -2941,20 +2940,20 @@ public class PanelInGame : MonoBehaviour
 					
 					case AlphaCommon.PlayEventType.DeckToGrave:
 					{
-						AlphaCommon.CustomEventDeckToGrave speciesto = new AlphaCommon.CustomEventDeckToGrave();
-						speciesto.BaseToCustom(_playEvent.Datas);
-						if (IsRivalCheck((CommonDefine.RoomTeamType)speciesto.EventTeam))
+						AlphaCommon.CustomEventDeckToGrave deckToGrave = new AlphaCommon.CustomEventDeckToGrave();
+						deckToGrave.BaseToCustom(_playEvent.Datas);
+						if (IsRivalCheck((CommonDefine.RoomTeamType)deckToGrave.EventTeam))
 						{
-							RivalUserInfo.RefreshDeck (speciesto.DeckCount);
+							RivalUserInfo.RefreshDeck (deckToGrave.DeckCount);
 						}
 						else {
 							
 							// A milled card is built from its key only to show the card animation.
 							// It is not added to the hand.
-							CardInfo card = new CardInfo(MonoSingleton<XtsDataManager>.Instance.GetBaseCardKey(speciesto.DrawCardKey));
+							CardInfo card = new CardInfo(MonoSingleton<XtsDataManager>.Instance.GetBaseCardKey(deckToGrave.DrawCardKey));
 							handCardDraw.SetCard (card, false);
 							handCardChange.RefreshHandCount();
-							PlayerUserInfo.RefreshDeck (speciesto.DeckCount);
+							PlayerUserInfo.RefreshDeck (deckToGrave.DeckCount);
 						}				
 					}
 						break;
