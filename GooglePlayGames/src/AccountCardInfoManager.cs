@@ -85,8 +85,7 @@ public class AccountCardInfoManager
     {
         // Loads from the Resources path "CardImage/" plus the given string; Resources.Load gives
         // null when no asset is there, and the cast keeps it null.
-        Texture tex = (Texture)Resources.Load("CardImage/" + order, typeof(Texture));
-        return tex;
+        return (Texture)Resources.Load("CardImage/" + order, typeof(Texture));
     }
 
     // 카드 종류를 리스트로 할당하는 함수.

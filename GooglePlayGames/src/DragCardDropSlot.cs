@@ -256,8 +256,7 @@ public class DragCardDropSlot : DragCard {
 		m_IsDragging = false;
 		
 		if(spriteDefenceLine != null ) {
-			int defValue = 0;
-			spriteDefenceLine.height = defValue;
+			spriteDefenceLine.height = 0;
 		}
 
 		TriggerIconClear();
@@ -446,8 +445,7 @@ public class DragCardDropSlot : DragCard {
 	}
 
 	public void SetTemporaryEquip(int cardNumber, AlphaCommon.ePlayTeamType team) {
-		CardInfo cardInfo = null;
-		cardInfo = AccountCardInfoManager.Instance.GetActiveCard(team, cardNumber);
+		CardInfo cardInfo = AccountCardInfoManager.Instance.GetActiveCard(team, cardNumber);
 		
 		if(cardInfo == null) {
 			return;

@@ -152,27 +152,27 @@ public class EffectManager : MonoSingleton<EffectManager>
         for(int i = 0; i < 5; i++ )
         {
             ParticleSystem particle;
-            particle = (ParticleSystem)Instantiate(dieMagic);
+            particle = Instantiate(dieMagic);
             particle.transform.parent = objPoolDie.transform;
             m_litEffectDie.Add(particle);
 
-            particle = (ParticleSystem)Instantiate(equipMagic);
+            particle = Instantiate(equipMagic);
             particle.transform.parent = objPoolEquip.transform;
             m_listEquipMagic.Add(particle);
 
-            particle = (ParticleSystem)Instantiate(summonMagic);
+            particle = Instantiate(summonMagic);
             particle.transform.parent = objPoolSummon.transform;
             m_listSummonMagic.Add(particle);
 
-            particle = (ParticleSystem)Instantiate(summonsleeping);
+            particle = Instantiate(summonsleeping);
             particle.transform.parent = objPoolSleeping.transform;
             m_listSummonSleeping.Add(particle);
 
-            particle = (ParticleSystem)Instantiate(triggerActive);
+            particle = Instantiate(triggerActive);
             particle.transform.parent = objPoolTrigger.transform;
             m_listTriggerActive.Add(particle);
 
-            particle = (ParticleSystem)Instantiate(SacrificeMagic);
+            particle = Instantiate(SacrificeMagic);
             particle.transform.parent = objPoolDie.transform;
             m_listSacrifice.Add(particle);
 
@@ -825,8 +825,7 @@ public class EffectManager : MonoSingleton<EffectManager>
         m_vecTargetDirection = target.transform.position - effectFire.gameObject.transform.position;
         // LookRotation needs a non-zero direction. If the effect sits exactly on the target, Unity
         // logs a warning and the rotation becomes identity.
-        Quaternion tr = Quaternion.LookRotation(m_vecTargetDirection, Vector3.up);
-        effectFire.transform.rotation = tr;
+        effectFire.transform.rotation = Quaternion.LookRotation(m_vecTargetDirection, Vector3.up);
     }
     #endregion
 }

@@ -895,7 +895,6 @@ public class PanelInGame : MonoBehaviour
 		List<AlphaCommon.PlayCardEffect> listffect = InGamePlayData.Instance.GetEffectsData.Dequeue();
 		Queue<AlphaCommon.PlayCardEffect> queueEffect = new Queue<AlphaCommon.PlayCardEffect>();
 		Queue<AlphaCommon.PlayEvent> queueEvent = new Queue<AlphaCommon.PlayEvent>();
-		AlphaCommon.PlayCardEffect data = new PlayCardEffect();
 
 		for (int i = 0; i < listffect.Count; i++)
 			queueEffect.Enqueue(listffect[i]);
@@ -905,7 +904,7 @@ public class PanelInGame : MonoBehaviour
 		
 		while (queueEffect.Count > 0)
 		{
-			data = queueEffect.Dequeue();
+			AlphaCommon.PlayCardEffect data = queueEffect.Dequeue();
 			if ((int)data.Target.Team == (int)AccountManager.Instance.UserTeam)
 			{
 				// Target number 0 is skipped here. Its events are still played in the loop after

@@ -55,8 +55,7 @@ public class PanelLeaderEditSlot : MonoBehaviour {
     {
         if (text != null)
         {
-            Texture re = text as Texture;
-            textureImageLeader.mainTexture = re;
+            textureImageLeader.mainTexture = text as Texture;
             textureImageLeader.gameObject.SetActive( true );
 
         }

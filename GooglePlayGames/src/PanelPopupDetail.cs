@@ -248,9 +248,7 @@ public class PanelPopupDetail : UIPopupPanel
 
     int EquipSkillNumber(int cardNumber)
     {
-        int cardkey = cardNumber;
-
-        return cardkey;
+        return cardNumber;
     }
 
     protected override void OnOut()

@@ -284,8 +284,7 @@ public class PanelPopupLeader : UIPopupPanel
     {
         if (text != null)
         {
-            Texture tex = text as Texture;
-            textureImage.mainTexture = tex;
+            textureImage.mainTexture = text as Texture;
         }
     }
 }
