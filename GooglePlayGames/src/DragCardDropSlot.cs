@@ -900,7 +900,7 @@ public class DragCardDropSlot : DragCard {
 				case CommonDefine.targetTeam.Player:
 					// Goods 3 opens the grave picker, but only when the user card list is not
 					// empty.
-					if(_baseSkill.Goods == 3) {			// 무덤에서 가져온다.
+					if(_baseSkill.Goods == (int)CommonDefine.CardMaterial.HandCardGrave) {			// 무덤에서 가져온다.
 						if(AccountCardInfoManager.Instance.GetlistUserCard.Count > 0 ) {
 							PanelPopupCardGrave pop = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupCardGrave>("PanelPopupCardGrave");
 							pop.SetData(_baseSkill.Count, PanelPopupCardGrave.GraveType.TapGrave, data);
@@ -916,7 +916,7 @@ public class DragCardDropSlot : DragCard {
 						}
 						// Scope 2 sends the skill at once with an empty target, and no popup is
 						// shown.
-						if(_baseSkill.Scope.Equals(2)) {
+						if(_baseSkill.Scope == (int)InGameCardUseManager.CardScope.AutoTarget) {
 							AlphaCommon.PlayCardData tdata = new AlphaCommon.PlayCardData();
 							
 							MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayCreatureSkill(data, tdata);
@@ -928,7 +928,7 @@ public class DragCardDropSlot : DragCard {
 					break;
 				case CommonDefine.targetTeam.Rival:
 					List<DragCardDropSlot> rivalTargets = InGameCardUseManager.Instance.GetSkillAttachSlotList(key, CommonDefine.targetTeam.Rival);
-					if(_baseSkill.Scope.Equals(2)) {
+					if(_baseSkill.Scope == (int)InGameCardUseManager.CardScope.AutoTarget) {
 						AlphaCommon.PlayCardData tdata = new AlphaCommon.PlayCardData();
 						
 						MonoSingleton<TWebSocketClientManager>.Instance.Req_PlayCreatureSkill(data, tdata);
@@ -958,7 +958,7 @@ public class DragCardDropSlot : DragCard {
 					
 					// For PlayerToRival, both target lists must be non-empty before any popup
 					// opens. The choice popup itself is only given the player list.
-					if(_baseSkill.Goods == 3) {
+					if(_baseSkill.Goods == (int)CommonDefine.CardMaterial.HandCardGrave) {
 						if(AccountCardInfoManager.Instance.GetlistUserCard.Count > 0 &&
 						   playerSideTargets.Count > 0 && rivalSideTargets.Count > 0) {
 							PanelPopupCardGrave pop = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupCardGrave>("PanelPopupCardGrave");

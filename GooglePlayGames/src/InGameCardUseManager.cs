@@ -151,7 +151,7 @@ public class InGameCardUseManager
 		// The skill's Team field is compared with the numeric value of the requested team, and a
 		// stored Team of 3 accepts every team. For example, a skill with Team 2 passes only when
 		// team casts to 2, while one with Team 3 passes for any team.
-		if ((int)team == baseSkill.Team || baseSkill.Team == 3)
+		if ((int)team == baseSkill.Team || baseSkill.Team == (int)CommonDefine.targetTeam.All)
         {
             check = true;
         }
@@ -421,16 +421,16 @@ public class InGameCardUseManager
                         // Element 0 of each side's slot list is taken as the leader target without
                         // checking whether it holds a card. An empty slot list would throw on this
                         // index.
-                        listSiblings.Add(InGameManager.Instance.listSlotPlayer[0]);
+                        listSiblings.Add(InGameManager.Instance.listSlotPlayer[CommonDefine.LeaderNumber]);
                         break;
                     case CommonDefine.targetTeam.Rival:
-                        listSiblings.Add(InGameManager.Instance.listSlotRival[0]);
+                        listSiblings.Add(InGameManager.Instance.listSlotRival[CommonDefine.LeaderNumber]);
                         break;
                     // Leader is the only target kind that handles All; it adds both leaders,
                     // player first.
                     case CommonDefine.targetTeam.All:
-                        listSiblings.Add(InGameManager.Instance.listSlotPlayer[0]);
-                        listSiblings.Add(InGameManager.Instance.listSlotRival[0]);
+                        listSiblings.Add(InGameManager.Instance.listSlotPlayer[CommonDefine.LeaderNumber]);
+                        listSiblings.Add(InGameManager.Instance.listSlotRival[CommonDefine.LeaderNumber]);
                         break;
                 }
                 break;

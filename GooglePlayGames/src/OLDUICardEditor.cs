@@ -42,7 +42,7 @@ public class UIObjectBookSlot : MonoBehaviour
         for(var i = 0; i < cardList.Count; i++)
         {
             cardInfo = AccountManager.Instance.GetUserNFCCardInfo(cardList[i]);
-            if (cardInfo != null && (int)(cardInfo.ClanType) > 0)
+            if (cardInfo != null && cardInfo.ClanType > ClanType.None)
                 break;
         }
 

@@ -2040,12 +2040,12 @@ public class PanelInGame : MonoBehaviour
 
 				// Grow and promotion each add a flat 1000 power. If both apply, the card gains
 				// 2000.
-				MonoSingleton<InGameManager>.Instance.listSlotRival[(bt.AttackNumber)].SetAddPower(1000);
+				MonoSingleton<InGameManager>.Instance.listSlotRival[(bt.AttackNumber)].SetAddPower(CommonDefine.UpGradePower);
 			}
 			if (bt.AttackIsPreferment)
 			{
 				BattleShowActivePlayerProperty(CommonDefine.PlayerType.Guest, ePropertyType.Preferment, bt.AttackNumber);
-				MonoSingleton<InGameManager>.Instance.listSlotRival[(bt.AttackNumber)].SetAddPower(1000);
+				MonoSingleton<InGameManager>.Instance.listSlotRival[(bt.AttackNumber)].SetAddPower(CommonDefine.UpGradePower);
 			}
 			// A guard attacker untaps and goes back to Active. Any other attacker is tapped after
 			// the battle.
@@ -2063,7 +2063,7 @@ public class PanelInGame : MonoBehaviour
 			if (bt.DefendIsGrow)
 			{	
 				BattleShowActivePlayerProperty(CommonDefine.PlayerType.Player, ePropertyType.Growth, bt.DefendNumber);
-				MonoSingleton<InGameManager>.Instance.listSlotPlayer[(bt.DefendNumber)].SetAddPower(1000);
+				MonoSingleton<InGameManager>.Instance.listSlotPlayer[(bt.DefendNumber)].SetAddPower(CommonDefine.UpGradePower);
 			}
 		}
 		else {
@@ -2071,12 +2071,12 @@ public class PanelInGame : MonoBehaviour
 			if (bt.AttackIsGrow)
 			{
 				BattleShowActivePlayerProperty(CommonDefine.PlayerType.Player, ePropertyType.Growth, bt.AttackNumber);
-				MonoSingleton<InGameManager>.Instance.listSlotPlayer[(bt.AttackNumber)].SetAddPower(1000);
+				MonoSingleton<InGameManager>.Instance.listSlotPlayer[(bt.AttackNumber)].SetAddPower(CommonDefine.UpGradePower);
 			}
 			if (bt.AttackIsPreferment)
 			{
 				BattleShowActivePlayerProperty(CommonDefine.PlayerType.Player, ePropertyType.Preferment, bt.AttackNumber);
-				MonoSingleton<InGameManager>.Instance.listSlotPlayer[(bt.AttackNumber)].SetAddPower(1000);
+				MonoSingleton<InGameManager>.Instance.listSlotPlayer[(bt.AttackNumber)].SetAddPower(CommonDefine.UpGradePower);
 			}
 			if (bt.AttackIsGuard)
 			{
@@ -2092,7 +2092,7 @@ public class PanelInGame : MonoBehaviour
 			if (bt.DefendIsGrow)
 			{				
 				BattleShowActivePlayerProperty(CommonDefine.PlayerType.Guest, ePropertyType.Growth, bt.DefendNumber);
-				MonoSingleton<InGameManager>.Instance.listSlotRival[(bt.DefendNumber)].SetAddPower(1000);
+				MonoSingleton<InGameManager>.Instance.listSlotRival[(bt.DefendNumber)].SetAddPower(CommonDefine.UpGradePower);
 			}
 		}
 

@@ -81,7 +81,7 @@ public class PanelPopupBookEdit : UIPopupPanel
     private void OnDeckRemove(AlphaCommon.NFCDeckRemoveNotify notify)
     {
         // Nonzero error codes leave the slot unchanged, so a failed removal still shows the deck.
-        if (notify.ErrorCode == 0)
+        if (notify.ErrorCode == AlphaCommon.ProtocolErrorCode.OK)
         {
             m_listBookSlot[notify.DeckSlot].Init(notify.DeckSlot);
         }
@@ -112,7 +112,7 @@ public class PanelPopupBookEdit : UIPopupPanel
             {
                 CardInfo cardinfo = AccountManager.Instance.GetUserNFCCardInfo(deck.listCodeKey[i]);
 
-                if (cardinfo != null && cardinfo.ClanType > 0)
+                if (cardinfo != null && cardinfo.ClanType > Common.ClanType.None)
                 {
                     clanid = (int)cardinfo.ClanType;
                     break;

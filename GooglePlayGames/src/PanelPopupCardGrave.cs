@@ -168,7 +168,7 @@ public class PanelPopupCardGrave : UIPopupPanel
 
     private void OnTriggerChoice(AlphaCommon.PlayMainTriggerChoiceNotify notify)
     {
-        if (notify.ErrorCode == 0)
+        if (notify.ErrorCode == AlphaCommon.ProtocolErrorCode.OK)
         {           
             // The hand is reset and repositioned before the callback runs and before the popup
             // closes.
@@ -190,7 +190,7 @@ public class PanelPopupCardGrave : UIPopupPanel
 
     private void OnCreatureSkill(AlphaCommon.PlayCreatureSkillNotify notify)
     {
-        if (notify.ErrorCode == 0)
+        if (notify.ErrorCode == AlphaCommon.ProtocolErrorCode.OK)
         {
             m_activeCardData = null;
 
@@ -209,7 +209,7 @@ public class PanelPopupCardGrave : UIPopupPanel
 
     private void OnRecoveryTurnOver(AlphaCommon.PlayRecoveryTurnOverNotify notify)
     {
-        if (notify.ErrorCode == 0)
+        if (notify.ErrorCode == AlphaCommon.ProtocolErrorCode.OK)
         {
             this.Out();
             m_activeCardData = null;

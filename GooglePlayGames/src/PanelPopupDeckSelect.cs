@@ -73,13 +73,13 @@ public class PanelPopupDeckSelect : UIPopupPanel
                     break;
                 case DeckType.BookEdit:
                     PanelPopupBookEditDetail bookEditDetail = PopupUI.Instance.GetPanel<PanelPopupBookEditDetail>("PanelPopupBookEditDetail");
-                    bookEditDetail.SetData(3);
+                    bookEditDetail.SetData((int)Common.ClanType.Arma);
                     UIPopupPanelManager.PlayPopup(bookEditDetail);
                     break;
                 case DeckType.TempDeck:
                     PanelPopupTempDeck tempdeck = PopupUI.Instance.GetPanel<PanelPopupTempDeck>("PanelPopupTempDeck");
-                    // Clan id 3 together with the slot stored by SetData.
-                    tempdeck.SetData(3, m_slotNumber);
+                    // The clan id together with the slot stored by SetData.
+                    tempdeck.SetData((int)Common.ClanType.Arma, m_slotNumber);
                     UIPopupPanelManager.PlayPopup(tempdeck);
                     break;
                 default:
@@ -95,13 +95,12 @@ public class PanelPopupDeckSelect : UIPopupPanel
                     break;
                 case DeckType.BookEdit:
                     PanelPopupBookEditDetail bookEditDetail = PopupUI.Instance.GetPanel<PanelPopupBookEditDetail>("PanelPopupBookEditDetail");
-                    // This button always uses clan id 1.
-                    bookEditDetail.SetData(1);
+                    bookEditDetail.SetData((int)Common.ClanType.Rodella);
                     UIPopupPanelManager.PlayPopup(bookEditDetail);
                     break;
                 case DeckType.TempDeck:
                     PanelPopupTempDeck tempdeck = PopupUI.Instance.GetPanel<PanelPopupTempDeck>("PanelPopupTempDeck");
-                    tempdeck.SetData(1,m_slotNumber);
+                    tempdeck.SetData((int)Common.ClanType.Rodella,m_slotNumber);
                     UIPopupPanelManager.PlayPopup(tempdeck);
                     break;
                 default:
@@ -116,13 +115,12 @@ public class PanelPopupDeckSelect : UIPopupPanel
                     break;
                 case DeckType.BookEdit:
                     PanelPopupBookEditDetail bookEditDetail = PopupUI.Instance.GetPanel<PanelPopupBookEditDetail>("PanelPopupBookEditDetail");
-                    // This button always uses clan id 2.
-                    bookEditDetail.SetData(2);
+                    bookEditDetail.SetData((int)Common.ClanType.Codysia);
                     UIPopupPanelManager.PlayPopup(bookEditDetail);
                     break;
                 case DeckType.TempDeck:
                     PanelPopupTempDeck tempdeck = PopupUI.Instance.GetPanel<PanelPopupTempDeck>("PanelPopupTempDeck");
-                    tempdeck.SetData(2 , m_slotNumber);
+                    tempdeck.SetData((int)Common.ClanType.Codysia , m_slotNumber);
                     UIPopupPanelManager.PlayPopup(tempdeck);
                     break;
                 default:

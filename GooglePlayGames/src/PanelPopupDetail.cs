@@ -240,7 +240,7 @@ public class PanelPopupDetail : UIPopupPanel
 
     private void OnEquipSkill(AlphaCommon.PlayMainEquipSkillNotify notify)
     {
-        if (notify.ErrorCode == 0)
+        if (notify.ErrorCode == AlphaCommon.ProtocolErrorCode.OK)
         {
             this.Out();
         }
