@@ -241,10 +241,10 @@ public class PanelPopupTempDeck : UIPopupPanel
                 {
                     // Removes only the first matching string; an empty match leaves the list
                     // unchanged but the slot is still cleared.
-                    string text = this.m_listnfcCodekey.Find((string r) => r.Equals(this.uiObjectTeamSlot[this.clearSlot].GetNFCCode));
-                    if (!string.IsNullOrEmpty(text))
+                    string nfcCode = this.m_listnfcCodekey.Find((string r) => r.Equals(this.uiObjectTeamSlot[this.clearSlot].GetNFCCode));
+                    if (!string.IsNullOrEmpty(nfcCode))
                     {
-                        this.m_listnfcCodekey.Remove(text);
+                        this.m_listnfcCodekey.Remove(nfcCode);
                     }
                     this.uiObjectTeamSlot[this.clearSlot].Clear();
                     return;
@@ -272,10 +272,10 @@ public class PanelPopupTempDeck : UIPopupPanel
         }
         if (cardInfo.ClanType.Equals((ClanType)this.m_clanId) || cardInfo.ClanType == ClanType.Etc)
         {
-            List<UIObjectTempDeckSlot> list = this.uiObjectTeamSlot.FindAll((UIObjectTempDeckSlot r) => r.GetCardKey == cardInfo.CardKey);
+            List<UIObjectTempDeckSlot> sameCardSlots = this.uiObjectTeamSlot.FindAll((UIObjectTempDeckSlot r) => r.GetCardKey == cardInfo.CardKey);
             // Limit of two copies: with two slots already holding this card key, a third scan is
             // refused.
-            if (list.Count >= 2)
+            if (sameCardSlots.Count >= 2)
             {
                 MonoSingleton<MessageBoxUI>.Instance.OpenShortNotify(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12015), null, 1f);
                 return result;
@@ -326,17 +326,17 @@ public class PanelPopupTempDeck : UIPopupPanel
             if (notify.UseCodeKey.Count > 0)
             {
                 PanelPopupCardFailld panel = MonoSingleton<PopupUI>.Instance.GetPanel<PanelPopupCardFailld>("PanelPopupCardFailld");
-                List<CardInfo> list = new List<CardInfo>();
+                List<CardInfo> refusedCards = new List<CardInfo>();
                 for (int i = 0; i < notify.UseCodeKey.Count; i++)
                 {
                     // Each returned key is listed with the card of the slot that holds it.
                     UIObjectTempDeckSlot slot = this.uiObjectTeamSlot.Find((UIObjectTempDeckSlot r) => r.GetNfcKey.Equals(notify.UseCodeKey[i]));
                     if (slot != null)
                     {
-                        list.Add(slot.GetCardInfo);
+                        refusedCards.Add(slot.GetCardInfo);
                     }
                 }
-                panel.SetData(list, notify.UseCodeKey.Count);
+                panel.SetData(refusedCards, notify.UseCodeKey.Count);
                 panel.eventStopPanel = new Action(this.Out);
                 UIPopupPanelManager.PlayPopup(panel);
             }
@@ -380,26 +380,26 @@ public class PanelPopupTempDeck : UIPopupPanel
     private void TestDeck()
     {
         this.m_listnfcCodekey.Clear();
-        List<BaseNFC> list = MonoSingleton<XtsDataManager>.Instance.listBaseNFC();
-        List<BaseNFC> list2 = list.FindAll((BaseNFC r) => r.Clan.Equals((ClanType)this.m_clanId));
-        List<BaseNFC> list3 = new List<BaseNFC>();
-        for (int i = 0; i < list2.Count; i++)
+        List<BaseNFC> allNfcCards = MonoSingleton<XtsDataManager>.Instance.listBaseNFC();
+        List<BaseNFC> clanCards = allNfcCards.FindAll((BaseNFC r) => r.Clan.Equals((ClanType)this.m_clanId));
+        List<BaseNFC> clanNonLeaderCards = new List<BaseNFC>();
+        for (int i = 0; i < clanCards.Count; i++)
         {
-            if (list2[i].CardType != CardType.Leader)
+            if (clanCards[i].CardType != CardType.Leader)
             {
-                list3.Add(list2[i]);
+                clanNonLeaderCards.Add(clanCards[i]);
             }
         }
-        List<BaseNFC> list4 = list.FindAll((BaseNFC r) => r.Clan.Equals(ClanType.Etc));
-        for (int j = 0; j < list3.Count; j++)
+        List<BaseNFC> etcCards = allNfcCards.FindAll((BaseNFC r) => r.Clan.Equals(ClanType.Etc));
+        for (int j = 0; j < clanNonLeaderCards.Count; j++)
         {
-            this.m_listnfcCodekey.Add(list3[j].Nfc);
+            this.m_listnfcCodekey.Add(clanNonLeaderCards[j].Nfc);
         }
         // Example: 20 faction cards leave 29 - 20 = 9 Etc cards to add.
-        int num = 29 - this.m_listnfcCodekey.Count;
-        for (int k = 0; k < num; k++)
+        int etcCardsNeeded = 29 - this.m_listnfcCodekey.Count;
+        for (int k = 0; k < etcCardsNeeded; k++)
         {
-            this.m_listnfcCodekey.Add(list4[k].Nfc);
+            this.m_listnfcCodekey.Add(etcCards[k].Nfc);
         }
         for (int l = 0; l < this.m_listnfcCodekey.Count; l++)
         {

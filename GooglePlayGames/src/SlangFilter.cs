@@ -12,11 +12,11 @@ public class SlangFilter : MonoBehaviour {
     {
         bool resultFilter = false;
         
-        List<BaseSlangTable> boy = MonoSingleton<XtsDataManager>.Instance.BaseDataManager.SlangTables;
+        List<BaseSlangTable> slangTables = MonoSingleton<XtsDataManager>.Instance.BaseDataManager.SlangTables;
 
-        for (int loop = 0; loop < boy.Count; loop++)
+        for (int loop = 0; loop < slangTables.Count; loop++)
         {
-            if (boy[loop].Slang.Equals(data))
+            if (slangTables[loop].Slang.Equals(data))
             {
                 resultFilter = true;
                 break;

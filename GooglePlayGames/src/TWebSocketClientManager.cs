@@ -1478,14 +1478,14 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
 
             if (message.RedCards.Count > 0)
             {
-                int redCount = message.RedCards.Count;
-                for (int i = 0; i < redCount; i++)
+                int playerCardCount = message.RedCards.Count;
+                for (int i = 0; i < playerCardCount; i++)
                 {
                     AccountCardInfoManager.Instance.SetPlayerDeckGameCard(message.RedCards[i].CardNumber, message.RedCards[i].CardKey);
                 }
 
-                int blackCount = message.BlueCards.Count;
-                for (int i = 0; i < blackCount; i++)
+                int guestCardCount = message.BlueCards.Count;
+                for (int i = 0; i < guestCardCount; i++)
                 {
                     AccountCardInfoManager.Instance.SetGuestDeckGameCard(message.BlueCards[i].CardNumber, message.BlueCards[i].CardKey);
                 }
@@ -1497,14 +1497,14 @@ public partial class TWebSocketClientManager : MonoSingleton<TWebSocketClientMan
 
             if (message.RedCards.Count > 0)
             {
-                int redCount = message.BlueCards.Count;
-                for (int i = 0; i < redCount; i++)
+                int playerCardCount = message.BlueCards.Count;
+                for (int i = 0; i < playerCardCount; i++)
                 {
                     AccountCardInfoManager.Instance.SetPlayerDeckGameCard(message.BlueCards[i].CardNumber, message.BlueCards[i].CardKey);
                 }
 
-                int blackCount = message.RedCards.Count;
-                for (int i = 0; i < blackCount; i++)
+                int guestCardCount = message.RedCards.Count;
+                for (int i = 0; i < guestCardCount; i++)
                 {
                     AccountCardInfoManager.Instance.SetGuestDeckGameCard(message.RedCards[i].CardNumber, message.RedCards[i].CardKey);
                 }
