@@ -80,7 +80,7 @@ public class PanelPopupNFC : UIPopupPanel {
                 case NfcSaveType.None:
                     break;
                 case NfcSaveType.NFCSave:
-                    BaseNFC nfc = new BaseNFC();
+                    BaseNFC nfc;
                     // Only keys that map to a known leader NFC entry are sent; an already owned
                     // leader is refused locally.
                     if (MonoSingleton<XtsDataManager>.Instance.TryGetBaseLeaderNFCId(card.CardKey, out nfc)) {

@@ -71,8 +71,8 @@ public class PanelPopupTempDeck : UIPopupPanel
 
     private void Awake()
     {
-        UIEventListener.Get(this.btnInit).onClick = new UIEventListener.VoidDelegate(this.OnClickFunction);
-        UIEventListener.Get(this.btnClose).onClick = new UIEventListener.VoidDelegate(this.OnClickFunction);
+        UIEventListener.Get(this.btnInit).onClick = this.OnClickFunction;
+        UIEventListener.Get(this.btnClose).onClick = this.OnClickFunction;
     }
 
     /// <summary>
@@ -107,9 +107,9 @@ public class PanelPopupTempDeck : UIPopupPanel
         this.curActivity = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
         this.btnInit.SetActive(false);
         // These handlers are added on every open and nothing shown removes them.
-        ActionHandlerObject.AddEvent_NFCDeckCardRemove(new Action<NFCDeckCardRemoveNotify>(this.OnCardRemove));
-        ActionHandlerObject.AddEvent_NFCDeckCardAdd(new Action<NFCDeckCardAddNotify>(this.OnDeckCardAdd));
-        ActionHandlerObject.AddEvent_NFCDeckAdd(new Action<NFCDeckAddNotify>(this.OnDeckAdd));
+        ActionHandlerObject.AddEvent_NFCDeckCardRemove(this.OnCardRemove);
+        ActionHandlerObject.AddEvent_NFCDeckCardAdd(this.OnDeckCardAdd);
+        ActionHandlerObject.AddEvent_NFCDeckAdd(this.OnDeckAdd);
         this.objnoitfyMessage.SetActive(true);
         this.m_listnfcCodekey.Clear();
         List<Transform> childList = this.gridSlot.GetChildList();
@@ -123,7 +123,7 @@ public class PanelPopupTempDeck : UIPopupPanel
             {
                 this.uiObjectTeamSlot.Add(childList[i].GetComponent<UIObjectTempDeckSlot>());
                 this.uiObjectTeamSlot[i].SetClan(this.m_clanId);
-                this.uiObjectTeamSlot[i].eventClear = new Action<int>(this.EventCallRemoveCard);
+                this.uiObjectTeamSlot[i].eventClear = this.EventCallRemoveCard;
                 // Slots past the saved deck's card count stay empty; a code key with no card info
                 // also leaves its slot empty.
                 if (accountUserDeck.listCodeKey.Count > i)
@@ -143,7 +143,7 @@ public class PanelPopupTempDeck : UIPopupPanel
             {
                 this.uiObjectTeamSlot.Add(childList[j].GetComponent<UIObjectTempDeckSlot>());
                 this.uiObjectTeamSlot[j].SetClan(this.m_clanId);
-                this.uiObjectTeamSlot[j].eventClear = new Action<int>(this.EventCallRemoveCard);
+                this.uiObjectTeamSlot[j].eventClear = this.EventCallRemoveCard;
             }
         }
     }
@@ -170,7 +170,7 @@ public class PanelPopupTempDeck : UIPopupPanel
             return;
         }
         this.objnoitfyMessage.SetActive(false);
-        int cardKey = Convert.ToInt32(cardCode.CardKey);
+        int cardKey = cardCode.CardKey;
         BaseNFC baseNfcCard = MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(cardKey);
         if (baseNfcCard != null)
         {
@@ -187,7 +187,7 @@ public class PanelPopupTempDeck : UIPopupPanel
                         {
                             if (this.CheckSave())
                             {
-                                MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12010), MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12013), PanelPopupMsgBox.BtnType.OkCancel, new Action(this.OnSaveTempDeck), new Action(this.Out));
+                                MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12010), MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12013), PanelPopupMsgBox.BtnType.OkCancel, this.OnSaveTempDeck, this.Out);
                             }
                             else
                             {
@@ -337,7 +337,7 @@ public class PanelPopupTempDeck : UIPopupPanel
                     }
                 }
                 panel.SetData(refusedCards, notify.UseCodeKey.Count);
-                panel.eventStopPanel = new Action(this.Out);
+                panel.eventStopPanel = this.Out;
                 UIPopupPanelManager.PlayPopup(panel);
             }
             else
@@ -406,7 +406,7 @@ public class PanelPopupTempDeck : UIPopupPanel
             if (this.m_listnfcCodekey.Count > l)
             {
                 CardCode cardCode = new CardCode(this.m_listnfcCodekey[l], true);
-                int cardKey = Convert.ToInt32(cardCode.CardKey);
+                int cardKey = cardCode.CardKey;
                 BaseNFC baseNfcCard = MonoSingleton<XtsDataManager>.Instance.GetBaseNfcCard(cardKey);
                 CardInfo cardInfo = new CardInfo(baseNfcCard);
                 if (cardInfo != null)
@@ -437,10 +437,10 @@ public class PanelPopupTempDeck : UIPopupPanel
             case PanelPopupTempDeck.SlotCreateType.SlotCreate:
                 if (this.CheckSave())
                 {
-                    MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12010), MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12013), PanelPopupMsgBox.BtnType.OkCancel, new Action(this.OnSaveTempDeck), new Action(this.Out));
+                    MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12010), MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12013), PanelPopupMsgBox.BtnType.OkCancel, this.OnSaveTempDeck, this.Out);
                     return;
                 }
-                MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12012), MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12014), PanelPopupMsgBox.BtnType.OkCancel, new Action(this.Out), null);
+                MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox(MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12012), MonoSingleton<XtsDataManager>.Instance.GetBaseTextKey(12014), PanelPopupMsgBox.BtnType.OkCancel, this.Out, null);
                 return;
             case PanelPopupTempDeck.SlotCreateType.SlotEdit:
                 this.Out();

@@ -17,8 +17,8 @@ public class PanelPopupTempDetail : UIPopupPanel
 
     private void Awake()
     {
-        UIEventListener.Get(this.btnRemove).onClick = new UIEventListener.VoidDelegate(this.OnClickFunction);
-        UIEventListener.Get(this.btnClose).onClick = new UIEventListener.VoidDelegate(this.OnClickFunction);
+        UIEventListener.Get(this.btnRemove).onClick = this.OnClickFunction;
+        UIEventListener.Get(this.btnClose).onClick = this.OnClickFunction;
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ public class PanelPopupTempDetail : UIPopupPanel
         this.textureImage.mainTexture = MonoSingleton<ResourceManager>.Instance.GetDefaultImage;
         if (cardInfo != null)
         {
-            MonoSingleton<ResourceManager>.Instance.GetGameCard(cardInfo.CardImageid, new ResourceManager.delegateObjLoading(this.LoadTexture));
+            MonoSingleton<ResourceManager>.Instance.GetGameCard(cardInfo.CardImageid, this.LoadTexture);
         }
     }
 
@@ -38,8 +38,7 @@ public class PanelPopupTempDetail : UIPopupPanel
         // A failed load or a non-texture result leaves the current image in place.
         if (text != null)
         {
-            Texture value = text as Texture;
-            this.textureImage.mainTexture = value;
+            this.textureImage.mainTexture = text as Texture;
         }
     }
 

@@ -664,85 +664,73 @@ public class PanelPopupTriggerChoice : UIPopupPanel
         // only enabled buttons may be clickable.
         if (btnLeaderPlayer == go)
         {
-            var TargetData = m_dicPlayerTargetData[0];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicPlayerTargetData[0]);
             return;
         }
 
         if (btnLeaderRival == go)
         {
-            var TargetData = m_dicRivalTargetData[0];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicRivalTargetData[0]);
             return;
         }
 
         if (btnPlayerSlot1 == go)
         {
-            var TargetData = m_dicPlayerTargetData[1];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicPlayerTargetData[1]);
             return;
         }
 
         if (btnPlayerSlot2 == go)
         {
-            var TargetData = m_dicPlayerTargetData[2];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicPlayerTargetData[2]);
             return;
         }
 
         if (btnPlayerSlot3 == go)
         {
-            var TargetData = m_dicPlayerTargetData[3];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicPlayerTargetData[3]);
             return;
         }
 
         if (btnPlayerSlot4 == go)
         {
-            var TargetData = m_dicPlayerTargetData[4];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicPlayerTargetData[4]);
             return;
         }
 
         if (btnPlayerSlot5 == go)
         {
-            var TargetData = m_dicPlayerTargetData[5];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicPlayerTargetData[5]);
             return;
         }
 
         if (btnRivalSlot1 == go)
         {
-            var TargetData = m_dicRivalTargetData[1];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicRivalTargetData[1]);
             return;
         }
 
         if (btnRivalSlot2 == go)
         {
-            var TargetData = m_dicRivalTargetData[2];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicRivalTargetData[2]);
             return;
         }
 
         if (btnRivalSlot3 == go)
         {
-            var TargetData = m_dicRivalTargetData[3];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicRivalTargetData[3]);
             return;
         }
 
         if (btnRivalSlot4 == go)
         {
-            var TargetData = m_dicRivalTargetData[4];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicRivalTargetData[4]);
             return;
         }
 
         if (btnRivalSlot5 == go)
         {
-            var TargetData = m_dicRivalTargetData[5];
-            Req_EventResult(TargetData);
+            Req_EventResult(m_dicRivalTargetData[5]);
             return;
         }
     }

@@ -164,7 +164,7 @@ public class SceneManagers : MonoSingleton<SceneManagers>
     static GameObject AddObject(string name, GameObject parent)
     {
         GameObject prefab = Resources.Load("UI/Prefab/" + name) as GameObject;
-        GameObject go = parent != null ? NGUITools.AddChild(parent, prefab) : (GameObject)Instantiate(prefab);
+        GameObject go = parent != null ? NGUITools.AddChild(parent, prefab) : Instantiate(prefab);
         go.name = name;
         return go;
     }

@@ -120,9 +120,7 @@ public class SoundManager : MonoSingleton<SoundManager>
         if (m_sourceBGM == null)
             return;
 
-        float volume = MonoSingleton<LocalData>.Instance.LoadFloat(LocalData.DataType.BgmVolume);
-
-        m_sourceBGM.volume = volume;
+        m_sourceBGM.volume = MonoSingleton<LocalData>.Instance.LoadFloat(LocalData.DataType.BgmVolume);
     }
 
     public void PlayClip(AudioClip clip, float volume)

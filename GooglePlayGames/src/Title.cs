@@ -62,8 +62,7 @@ public class Title : MonoSingleton<Title> {
         }
 
         // Stored BGM volume defaults to 1.0 when nothing has been saved yet.
-        float _volume = MonoSingleton<LocalData>.Instance.LoadFloat(LocalData.DataType.BgmVolume, 1.0f);
-        MonoSingleton<SoundManager>.Instance.PlayBGM(bgmAudio, _volume);
+        MonoSingleton<SoundManager>.Instance.PlayBGM(bgmAudio, MonoSingleton<LocalData>.Instance.LoadFloat(LocalData.DataType.BgmVolume, 1.0f));
     }
 
     /// <summary>

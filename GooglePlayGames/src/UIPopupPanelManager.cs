@@ -466,8 +466,7 @@ public class UIPopupPanelManager: MonoBehaviour
 	/// </summary>
 	void LevelDown()
 	{
-		int level = Mathf.Max(0, m_iCurrentLevel - 1);
-		m_iCurrentLevel = level;
+		m_iCurrentLevel = Mathf.Max(0, m_iCurrentLevel - 1);
 		Focus(true);
 	}
 	
