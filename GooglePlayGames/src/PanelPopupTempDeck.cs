@@ -183,7 +183,7 @@ public class PanelPopupTempDeck : UIPopupPanel
                         // Cards are counted before this scan is added, so from the 30th scan on,
                         // the scan is not added; the player is asked to save if every slot is
                         // full, or told it failed if not.
-                        if (this.m_listnfcCodekey.Count >= 29)
+                        if (this.m_listnfcCodekey.Count >= CommonDefine.CurrentCardMaxCount)
                         {
                             if (this.CheckSave())
                             {
@@ -396,7 +396,7 @@ public class PanelPopupTempDeck : UIPopupPanel
             this.m_listnfcCodekey.Add(clanNonLeaderCards[j].Nfc);
         }
         // Example: 20 faction cards leave 29 - 20 = 9 Etc cards to add.
-        int etcCardsNeeded = 29 - this.m_listnfcCodekey.Count;
+        int etcCardsNeeded = CommonDefine.CurrentCardMaxCount - this.m_listnfcCodekey.Count;
         for (int k = 0; k < etcCardsNeeded; k++)
         {
             this.m_listnfcCodekey.Add(etcCards[k].Nfc);

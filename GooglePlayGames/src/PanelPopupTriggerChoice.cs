@@ -191,9 +191,9 @@ public class PanelPopupTriggerChoice : UIPopupPanel
                     }
                     else
                     {
-                        listPlayer[0].SetActive(true);
+                        listPlayer[CommonDefine.LeaderNumber].SetActive(true);
 
-                        m_dicPlayerTargetData.Add(0, new PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam, 0));
+                        m_dicPlayerTargetData.Add(CommonDefine.LeaderNumber, new PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam, 0));
                     }
                 }
                 else
@@ -230,11 +230,11 @@ public class PanelPopupTriggerChoice : UIPopupPanel
                     }
                     else
                     {
-                        listRival[0].SetActive(true);
+                        listRival[CommonDefine.LeaderNumber].SetActive(true);
 
                         ePlayTeamType rivalteam     = (AccountManager.Instance.UserTeam == CommonDefine.RoomTeamType.Red) ? ePlayTeamType.TeamBlue : ePlayTeamType.TeamRed;
 
-                        m_dicRivalTargetData.Add(0, new PlayCardData(rivalteam, 0));
+                        m_dicRivalTargetData.Add(CommonDefine.LeaderNumber, new PlayCardData(rivalteam, 0));
                     }
                 }
             }
@@ -275,9 +275,9 @@ public class PanelPopupTriggerChoice : UIPopupPanel
                     }
                     else
                     {
-                        listPlayer[0].SetActive(true);
+                        listPlayer[CommonDefine.LeaderNumber].SetActive(true);
 
-                        m_dicPlayerTargetData.Add(0,  new PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam, 0));
+                        m_dicPlayerTargetData.Add(CommonDefine.LeaderNumber,  new PlayCardData((AlphaCommon.ePlayTeamType)AccountManager.Instance.UserTeam, 0));
                     }
                 } 
                 else
@@ -299,11 +299,11 @@ public class PanelPopupTriggerChoice : UIPopupPanel
                     }
                     else
                     {
-                        listRival[0].SetActive(true);
+                        listRival[CommonDefine.LeaderNumber].SetActive(true);
 
                         ePlayTeamType rivalteam = (AccountManager.Instance.UserTeam == CommonDefine.RoomTeamType.Red) ? ePlayTeamType.TeamBlue : ePlayTeamType.TeamRed;
 
-                        m_dicRivalTargetData.Add(0, new PlayCardData(rivalteam, 0));
+                        m_dicRivalTargetData.Add(CommonDefine.LeaderNumber, new PlayCardData(rivalteam, 0));
                     }
                 }
             }
@@ -664,13 +664,13 @@ public class PanelPopupTriggerChoice : UIPopupPanel
         // only enabled buttons may be clickable.
         if (btnLeaderPlayer == go)
         {
-            Req_EventResult(m_dicPlayerTargetData[0]);
+            Req_EventResult(m_dicPlayerTargetData[CommonDefine.LeaderNumber]);
             return;
         }
 
         if (btnLeaderRival == go)
         {
-            Req_EventResult(m_dicRivalTargetData[0]);
+            Req_EventResult(m_dicRivalTargetData[CommonDefine.LeaderNumber]);
             return;
         }
 
