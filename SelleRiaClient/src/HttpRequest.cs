@@ -80,9 +80,9 @@ namespace SelleRia.Client
         {
             try
             {
-                var state = result.AsyncState as HttpWebRequest;
+                var request = result.AsyncState as HttpWebRequest;
 
-                using (var stream = state.EndGetRequestStream(result))
+                using (var stream = request.EndGetRequestStream(result))
                 {
                     var enCompressMessage = Global.DefaultEncryptNCompress(requestMessage);
 
@@ -138,9 +138,9 @@ namespace SelleRia.Client
 
                 if (requestType == HttpRequestType.None)
                 {
-                    using (var sw = new StreamReader(response.GetResponseStream()))
+                    using (var reader = new StreamReader(response.GetResponseStream()))
                     {
-                        notifyMessage = sw.ReadToEnd();
+                        notifyMessage = reader.ReadToEnd();
                         notifyMessage = Global.DefaultDecryptNDeCompress(notifyMessage);
                          
                         OnNotify(notifyMessage);

@@ -85,15 +85,15 @@ namespace SelleRia.Client
                 }
                   
                 //Out of Order
-                int Index = packetEventManager.RecvPacketCount + 1;
+                int expectedSeed = packetEventManager.RecvPacketCount + 1;
                 // The next expected seed is one more than the count already received.
-                if (pk.Seed ==  Index)
+                if (pk.Seed ==  expectedSeed)
                 {
                     Excute(pk);
                 }
 
                 // Seeds below the expected one are duplicates and are dropped.
-                if (pk.Seed < Index)
+                if (pk.Seed < expectedSeed)
                 {
                     SmurfDebug.DebugFormat("Error Recv Check Failed..-- {0}", pk.Seed);
                     return;
@@ -101,7 +101,7 @@ namespace SelleRia.Client
 
                 lock (lockRecvPackets)
                 {
-                    if (pk.Seed != Index)
+                    if (pk.Seed != expectedSeed)
                         recvPackets.Add(pk);
                     // Relies on Packet's sort order to run held packets from lowest seed up,
                     // stopping at the first gap.
@@ -109,8 +109,8 @@ namespace SelleRia.Client
 
                     foreach (Packet item in recvPackets)
                     {
-                        Index = packetEventManager.RecvPacketCount + 1;
-                        if (item.Seed ==  Index)
+                        expectedSeed = packetEventManager.RecvPacketCount + 1;
+                        if (item.Seed ==  expectedSeed)
                         {
                             Excute(item);
 

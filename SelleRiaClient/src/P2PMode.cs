@@ -131,25 +131,25 @@ namespace SelleRia.Client
                     // Averages each sample's offset relative to the first one and adds that to the
                     // first, e.g. offsets 100, 110, 130 give 100 + (10 + 30) / 2 = 120.
                     long diffSum = 0;
-                    long Interval_1 = -1;
+                    long firstInterval = -1;
                     int count = 0;
 
                     foreach(var item in Samples)
                     { 
-                        if(Interval_1 == -1)
+                        if(firstInterval == -1)
                         {
-                            Interval_1 = item.Interval;
+                            firstInterval = item.Interval;
                             continue;
                         }
 
-                        diffSum += (item.Interval - Interval_1);
+                        diffSum += (item.Interval - firstInterval);
                         count++;
                     }
 
                     var syncData = new SyncData();
                     // With a single sample count stays 0, and diffSum is then 0, so the division
                     // is skipped.
-                    syncData.AvgInterval = Interval_1 +  (diffSum == 0 ? 0 : (diffSum / count));
+                    syncData.AvgInterval = firstInterval +  (diffSum == 0 ? 0 : (diffSum / count));
                     syncData.IsSync = true;
 
                     client.AsyncServerDateTimeSync(isFirstSync, syncData);

@@ -109,12 +109,12 @@ namespace SelleRia.Client
             if(isBeginEvent == true && sendCommand == command)
             {
                 isBeginEvent = false;
-                var e = new SendProtocolEndData();
-                e.command = command;
-                e.startTime = sendTime;
-                e.endTime = DateTime.Now;
+                var endData = new SendProtocolEndData();
+                endData.command = command;
+                endData.startTime = sendTime;
+                endData.endTime = DateTime.Now;
                  
-                client.AsyncSendProtocolEnd(e);
+                client.AsyncSendProtocolEnd(endData);
 
                 sendCommand = "";
             }

@@ -156,9 +156,9 @@ namespace SelleRia.Client
 					req.UID = connectionInfo.UID;
 					req.ServerGroupID = connectionInfo.ServerGroupID;
 
-					string serialize = MiniJsonConvert.Serialize_FindServerRequest(req);
+					string json = MiniJsonConvert.Serialize_FindServerRequest(req);
 
-					Request(connectionInfo.Url + "/FindServer.aspx", serialize, HttpRequestType.None, connectionInfo.OpenTimeOut);
+					Request(connectionInfo.Url + "/FindServer.aspx", json, HttpRequestType.None, connectionInfo.OpenTimeOut);
 
 					break;
 				case ProxyState.DataPatchEnd:
@@ -266,9 +266,9 @@ namespace SelleRia.Client
 					size += vd.Size;
 				}
 
-				string serialize = MiniJsonConvert.Serialize_DataPatchRequest(req);
+				string json = MiniJsonConvert.Serialize_DataPatchRequest(req);
 
-				Request(connectionInfo.Url + "/DataPatch.aspx", serialize, HttpRequestType.DataDownload, connectionInfo.DownloadTimeOut);
+				Request(connectionInfo.Url + "/DataPatch.aspx", json, HttpRequestType.DataDownload, connectionInfo.DownloadTimeOut);
 			}
 		}
 
@@ -280,12 +280,12 @@ namespace SelleRia.Client
 			{
 				VersionData vd = patchs[curPatchPos];
 
-				string string_temp = vd.ResourceType == "none" ? "" : vd.ResourceType + "/";
-				if (!Directory.Exists(connectionInfo.ResourceManager.Path + string_temp))
-					Directory.CreateDirectory(connectionInfo.ResourceManager.Path + string_temp);
+				string folder = vd.ResourceType == "none" ? "" : vd.ResourceType + "/";
+				if (!Directory.Exists(connectionInfo.ResourceManager.Path + folder))
+					Directory.CreateDirectory(connectionInfo.ResourceManager.Path + folder);
 				
 				
-				Request(vd.Path, connectionInfo.ResourceManager.Path + string_temp + vd.Name, HttpRequestType.FileDownload, connectionInfo.DownloadTimeOut);
+				Request(vd.Path, connectionInfo.ResourceManager.Path + folder + vd.Name, HttpRequestType.FileDownload, connectionInfo.DownloadTimeOut);
 				_NotifyStateInfo(vd);
 				// The position advances only after the download request is issued. From here on
 				// OnProcess and OnNotify find the file being downloaded at curPatchPos - 1.
@@ -320,14 +320,14 @@ namespace SelleRia.Client
 					break;
 				case ProxyState.DataPatch:
 
-					Dictionary<string, object> ddDictionary = (Dictionary<string, object>)MiniJSON.Json.Deserialize(notifyMessage);
+					Dictionary<string, object> patchJson = (Dictionary<string, object>)MiniJSON.Json.Deserialize(notifyMessage);
 
-					DataPatchNotify ddNotify = new DataPatchNotify();
-					MiniJsonConvert.Deserialize_DataPatchNotify(ref ddNotify, ddDictionary);
+					DataPatchNotify patchNotify = new DataPatchNotify();
+					MiniJsonConvert.Deserialize_DataPatchNotify(ref patchNotify, patchJson);
 
-					if (ddNotify.ErrorCode == ErrorCodeType.None)
+					if (patchNotify.ErrorCode == ErrorCodeType.None)
 					{
-						foreach(DataPatchData data in ddNotify.Datas)
+						foreach(DataPatchData data in patchNotify.Datas)
 						{
 							string xml = Compressor.DeCompress(data.XmlSerializeData);
 
@@ -348,7 +348,7 @@ namespace SelleRia.Client
 					}
 					else
 					{
-						client.AsyncProxyError(ddNotify);
+						client.AsyncProxyError(patchNotify);
 					}
 
 					break;

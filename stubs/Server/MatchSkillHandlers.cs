@@ -91,9 +91,9 @@ public partial class GameServer
     {
         if (skill == null)
             return "no skill";
-        bool phase = skill.UsePhase == 1 ? match.Phase == Phase.Main : skill.UsePhase == 2 ? match.Phase == Phase.Attack
+        bool inPhase = skill.UsePhase == 1 ? match.Phase == Phase.Main : skill.UsePhase == 2 ? match.Phase == Phase.Attack
             : skill.UsePhase == 3 ? match.Phase == Phase.Defend : skill.UsePhase == 4 && (match.Phase == Phase.Attack || match.Phase == Phase.Defend);
-        if (!phase || PhaseOwner(match) != match.Player)
+        if (!inPhase || PhaseOwner(match) != match.Player)
             return "not the skill's phase";
         return cost > match.Player.Soul ? "not enough soul" : null;
     }

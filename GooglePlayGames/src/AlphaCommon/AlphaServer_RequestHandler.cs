@@ -252,10 +252,10 @@ namespace AlphaCommon
         {
             // A non-null base result always wins, so a type the base already serializes never
             // reaches the MiniJSON cases below, even if a case exists for it.
-            string stream = base.SerializeObject(target);
-            if (stream != null)
+            string json = base.SerializeObject(target);
+            if (json != null)
             {
-                return stream;
+                return json;
             }
             // A fresh dictionary is made on each call and passed by ref, so a filler may add keys
             // or replace it outright; whatever dict holds afterwards is what gets serialized.

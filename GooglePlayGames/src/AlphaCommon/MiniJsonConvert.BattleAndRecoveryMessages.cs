@@ -24,9 +24,9 @@ namespace AlphaCommon
 					// Null entries are dropped instead of written as nulls, so positions in the
 					// sent list do not match positions in data.Events when nulls are present.
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayEvent(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayEvent(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["B"] = list;
 			}
@@ -36,9 +36,9 @@ namespace AlphaCommon
 				foreach (var item in data.TriggerGroups)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_TriggerGroupData(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_TriggerGroupData(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["C"] = list;
 			}
@@ -68,11 +68,11 @@ namespace AlphaCommon
 					// A non-null entry that is not a Dictionary<string, object> throws here. A
 					// null entry is skipped, so the rebuilt list can be shorter than the incoming
 					// one.
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayEvent placeholder2 = new PlayEvent();
-					Deserialize_PlayEvent(ref placeholder2,placeholder);
-					data.Events.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayEvent entry = new PlayEvent();
+					Deserialize_PlayEvent(ref entry,childJson);
+					data.Events.Add(entry);
 				}
 			}
 			if (json.ContainsKey("C") && json["C"] != null)
@@ -81,11 +81,11 @@ namespace AlphaCommon
 				data.TriggerGroups = new List<TriggerGroupData>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					TriggerGroupData placeholder2 = new TriggerGroupData();
-					Deserialize_TriggerGroupData(ref placeholder2,placeholder);
-					data.TriggerGroups.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					TriggerGroupData entry = new TriggerGroupData();
+					Deserialize_TriggerGroupData(ref entry,childJson);
+					data.TriggerGroups.Add(entry);
 				}
 			}
 		}
@@ -102,9 +102,9 @@ namespace AlphaCommon
 				foreach (var item in data.Events)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayEvent(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayEvent(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["B"] = list;
 			}
@@ -114,9 +114,9 @@ namespace AlphaCommon
 				foreach (var item in data.TriggerGroups)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_TriggerGroupData(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_TriggerGroupData(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["C"] = list;
 			}
@@ -136,11 +136,11 @@ namespace AlphaCommon
 				data.Events = new List<PlayEvent>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayEvent placeholder2 = new PlayEvent();
-					Deserialize_PlayEvent(ref placeholder2,placeholder);
-					data.Events.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayEvent entry = new PlayEvent();
+					Deserialize_PlayEvent(ref entry,childJson);
+					data.Events.Add(entry);
 				}
 			}
 			if (json.ContainsKey("C") && json["C"] != null)
@@ -149,11 +149,11 @@ namespace AlphaCommon
 				data.TriggerGroups = new List<TriggerGroupData>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					TriggerGroupData placeholder2 = new TriggerGroupData();
-					Deserialize_TriggerGroupData(ref placeholder2,placeholder);
-					data.TriggerGroups.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					TriggerGroupData entry = new TriggerGroupData();
+					Deserialize_TriggerGroupData(ref entry,childJson);
+					data.TriggerGroups.Add(entry);
 				}
 			}
 		}
@@ -194,9 +194,9 @@ namespace AlphaCommon
 				foreach (var item in data.Events)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayEvent(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayEvent(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["Events"] = list;
 			}
@@ -303,11 +303,11 @@ namespace AlphaCommon
 				data.Events = new List<PlayEvent>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayEvent placeholder2 = new PlayEvent();
-					Deserialize_PlayEvent(ref placeholder2,placeholder);
-					data.Events.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayEvent entry = new PlayEvent();
+					Deserialize_PlayEvent(ref entry,childJson);
+					data.Events.Add(entry);
 				}
 			}
 		}
@@ -325,11 +325,11 @@ namespace AlphaCommon
 				foreach (var item in data.Battles)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
 					// Each battle becomes a nested dictionary, which itself may carry its own
 					// Events list.
-					Serialize_BattleEventInfo(item,ref placeholder);
-					list.Add(placeholder);
+					Serialize_BattleEventInfo(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["B"] = list;
 			}
@@ -339,9 +339,9 @@ namespace AlphaCommon
 				foreach (var item in data.TriggerGroups)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_TriggerGroupData(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_TriggerGroupData(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["C"] = list;
 			}
@@ -351,9 +351,9 @@ namespace AlphaCommon
 				foreach (var item in data.CostDrawEvents)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayEvent(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayEvent(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["D"] = list;
 			}
@@ -363,9 +363,9 @@ namespace AlphaCommon
 				foreach (var item in data.Arranges)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayEvent(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayEvent(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["E"] = list;
 			}
@@ -386,11 +386,11 @@ namespace AlphaCommon
 				data.Battles = new List<BattleEventInfo>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					BattleEventInfo placeholder2 = new BattleEventInfo();
-					Deserialize_BattleEventInfo(ref placeholder2,placeholder);
-					data.Battles.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					BattleEventInfo entry = new BattleEventInfo();
+					Deserialize_BattleEventInfo(ref entry,childJson);
+					data.Battles.Add(entry);
 				}
 			}
 			if (json.ContainsKey("C") && json["C"] != null)
@@ -399,11 +399,11 @@ namespace AlphaCommon
 				data.TriggerGroups = new List<TriggerGroupData>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					TriggerGroupData placeholder2 = new TriggerGroupData();
-					Deserialize_TriggerGroupData(ref placeholder2,placeholder);
-					data.TriggerGroups.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					TriggerGroupData entry = new TriggerGroupData();
+					Deserialize_TriggerGroupData(ref entry,childJson);
+					data.TriggerGroups.Add(entry);
 				}
 			}
 			if (json.ContainsKey("D") && json["D"] != null)
@@ -412,11 +412,11 @@ namespace AlphaCommon
 				data.CostDrawEvents = new List<PlayEvent>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayEvent placeholder2 = new PlayEvent();
-					Deserialize_PlayEvent(ref placeholder2,placeholder);
-					data.CostDrawEvents.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayEvent entry = new PlayEvent();
+					Deserialize_PlayEvent(ref entry,childJson);
+					data.CostDrawEvents.Add(entry);
 				}
 			}
 			if (json.ContainsKey("E") && json["E"] != null)
@@ -425,11 +425,11 @@ namespace AlphaCommon
 				data.Arranges = new List<PlayEvent>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayEvent placeholder2 = new PlayEvent();
-					Deserialize_PlayEvent(ref placeholder2,placeholder);
-					data.Arranges.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayEvent entry = new PlayEvent();
+					Deserialize_PlayEvent(ref entry,childJson);
+					data.Arranges.Add(entry);
 				}
 			}
 		}
@@ -459,9 +459,9 @@ namespace AlphaCommon
 				foreach (var item in data.Events)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayEvent(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayEvent(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["B"] = list;
 			}
@@ -484,11 +484,11 @@ namespace AlphaCommon
 				data.Events = new List<PlayEvent>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayEvent placeholder2 = new PlayEvent();
-					Deserialize_PlayEvent(ref placeholder2,placeholder);
-					data.Events.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayEvent entry = new PlayEvent();
+					Deserialize_PlayEvent(ref entry,childJson);
+					data.Events.Add(entry);
 				}
 			}
 			if (json.ContainsKey("C") && json["C"] != null)
@@ -539,9 +539,9 @@ namespace AlphaCommon
 				foreach (var item in data.Events)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayEvent(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayEvent(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["A"] = list;
 			}
@@ -551,9 +551,9 @@ namespace AlphaCommon
 				foreach (var item in data.TriggerGroups)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_TriggerGroupData(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_TriggerGroupData(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["B"] = list;
 			}
@@ -569,11 +569,11 @@ namespace AlphaCommon
 				data.Events = new List<PlayEvent>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayEvent placeholder2 = new PlayEvent();
-					Deserialize_PlayEvent(ref placeholder2,placeholder);
-					data.Events.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayEvent entry = new PlayEvent();
+					Deserialize_PlayEvent(ref entry,childJson);
+					data.Events.Add(entry);
 				}
 			}
 			if (json.ContainsKey("B") && json["B"] != null)
@@ -582,11 +582,11 @@ namespace AlphaCommon
 				data.TriggerGroups = new List<TriggerGroupData>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					TriggerGroupData placeholder2 = new TriggerGroupData();
-					Deserialize_TriggerGroupData(ref placeholder2,placeholder);
-					data.TriggerGroups.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					TriggerGroupData entry = new TriggerGroupData();
+					Deserialize_TriggerGroupData(ref entry,childJson);
+					data.TriggerGroups.Add(entry);
 				}
 			}
 		}
@@ -598,9 +598,9 @@ namespace AlphaCommon
 		{
 			if (data.Choice != null)
 			{
-				Dictionary<string, object> placeholder = new Dictionary<string, object>();
-				Serialize_ChoiceData(data.Choice, ref placeholder);
-				json["A"] = placeholder;
+				Dictionary<string, object> childJson = new Dictionary<string, object>();
+				Serialize_ChoiceData(data.Choice, ref childJson);
+				json["A"] = childJson;
 			}
 			if (data.Effects != null)
 			{
@@ -608,9 +608,9 @@ namespace AlphaCommon
 				foreach (var item in data.Effects)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayCardEffect(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayCardEffect(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["B"] = list;
 			}
@@ -620,9 +620,9 @@ namespace AlphaCommon
 				foreach (var item in data.TriggerGroups)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_TriggerGroupData(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_TriggerGroupData(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["C"] = list;
 			}
@@ -631,13 +631,13 @@ namespace AlphaCommon
 		{
 			if (json.ContainsKey("A") && json["A"] != null)
 			{
-				Dictionary<string, object> placeholder = (Dictionary<string, object>)json["A"];
+				Dictionary<string, object> childJson = (Dictionary<string, object>)json["A"];
 				// A fresh ChoiceData is created before filling it, so keys missing inside A leave
 				// the new instance's defaults rather than old values.
 				data.Choice = new ChoiceData();
 				// Passing data.Choice by ref requires Choice to be a field; ref cannot take a
 				// property. Turning it into a property breaks this call.
-				Deserialize_ChoiceData(ref data.Choice, placeholder);
+				Deserialize_ChoiceData(ref data.Choice, childJson);
 			}
 			if (json.ContainsKey("B") && json["B"] != null)
 			{
@@ -645,11 +645,11 @@ namespace AlphaCommon
 				data.Effects = new List<PlayCardEffect>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayCardEffect placeholder2 = new PlayCardEffect();
-					Deserialize_PlayCardEffect(ref placeholder2,placeholder);
-					data.Effects.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayCardEffect entry = new PlayCardEffect();
+					Deserialize_PlayCardEffect(ref entry,childJson);
+					data.Effects.Add(entry);
 				}
 			}
 			if (json.ContainsKey("C") && json["C"] != null)
@@ -658,11 +658,11 @@ namespace AlphaCommon
 				data.TriggerGroups = new List<TriggerGroupData>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					TriggerGroupData placeholder2 = new TriggerGroupData();
-					Deserialize_TriggerGroupData(ref placeholder2,placeholder);
-					data.TriggerGroups.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					TriggerGroupData entry = new TriggerGroupData();
+					Deserialize_TriggerGroupData(ref entry,childJson);
+					data.TriggerGroups.Add(entry);
 				}
 			}
 		}
@@ -677,9 +677,9 @@ namespace AlphaCommon
 				foreach (var item in data.Effects)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayCardEffect(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayCardEffect(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["A"] = list;
 			}
@@ -689,9 +689,9 @@ namespace AlphaCommon
 				foreach (var item in data.TriggerGroups)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_TriggerGroupData(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_TriggerGroupData(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["B"] = list;
 			}
@@ -707,11 +707,11 @@ namespace AlphaCommon
 				data.Effects = new List<PlayCardEffect>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					PlayCardEffect placeholder2 = new PlayCardEffect();
-					Deserialize_PlayCardEffect(ref placeholder2,placeholder);
-					data.Effects.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					PlayCardEffect entry = new PlayCardEffect();
+					Deserialize_PlayCardEffect(ref entry,childJson);
+					data.Effects.Add(entry);
 				}
 			}
 			if (json.ContainsKey("B") && json["B"] != null)
@@ -720,11 +720,11 @@ namespace AlphaCommon
 				data.TriggerGroups = new List<TriggerGroupData>();
 				foreach (var item in list)
 				{
-					Dictionary<string, object> placeholder = (Dictionary<string, object>)item;
-					if(placeholder == null)continue;
-					TriggerGroupData placeholder2 = new TriggerGroupData();
-					Deserialize_TriggerGroupData(ref placeholder2,placeholder);
-					data.TriggerGroups.Add(placeholder2);
+					Dictionary<string, object> childJson = (Dictionary<string, object>)item;
+					if(childJson == null)continue;
+					TriggerGroupData entry = new TriggerGroupData();
+					Deserialize_TriggerGroupData(ref entry,childJson);
+					data.TriggerGroups.Add(entry);
 				}
 			}
 		}
@@ -737,15 +737,15 @@ namespace AlphaCommon
 		{
 			if (data.Equip != null)
 			{
-				Dictionary<string, object> placeholder = new Dictionary<string, object>();
-				Serialize_PlayCardData(data.Equip, ref placeholder);
-				json["A"] = placeholder;
+				Dictionary<string, object> childJson = new Dictionary<string, object>();
+				Serialize_PlayCardData(data.Equip, ref childJson);
+				json["A"] = childJson;
 			}
 			if (data.Target != null)
 			{
-				Dictionary<string, object> placeholder = new Dictionary<string, object>();
-				Serialize_PlayCardData(data.Target, ref placeholder);
-				json["B"] = placeholder;
+				Dictionary<string, object> childJson = new Dictionary<string, object>();
+				Serialize_PlayCardData(data.Target, ref childJson);
+				json["B"] = childJson;
 			}
 			if (data.Effects != null)
 			{
@@ -753,11 +753,11 @@ namespace AlphaCommon
 				foreach (var item in data.Effects)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
 					// The effects here are written as EffectData, not PlayCardEffect as in the
 					// focus and choice messages. A reader of key C must use the matching type.
-					Serialize_EffectData(item,ref placeholder);
-					list.Add(placeholder);
+					Serialize_EffectData(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["C"] = list;
 			}
@@ -770,9 +770,9 @@ namespace AlphaCommon
 				foreach (var item in data.Events)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_PlayEvent(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_PlayEvent(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["E"] = list;
 			}
@@ -782,9 +782,9 @@ namespace AlphaCommon
 				foreach (var item in data.TriggerGroups)
 				{
 					if (item == null)continue;
-					Dictionary<string, object> placeholder = new Dictionary<string, object>();
-					Serialize_TriggerGroupData(item,ref placeholder);
-					list.Add(placeholder);
+					Dictionary<string, object> childJson = new Dictionary<string, object>();
+					Serialize_TriggerGroupData(item,ref childJson);
+					list.Add(childJson);
 				}
 				json["F"] = list;
 			}

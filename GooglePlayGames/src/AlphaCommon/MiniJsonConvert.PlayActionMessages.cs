@@ -42,9 +42,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new EffectData();
-                        Deserialize_EffectData(ref newLocal, item);
-                        data.Effects.Add(newLocal);
+                        var entry = new EffectData();
+                        Deserialize_EffectData(ref entry, item);
+                        data.Effects.Add(entry);
                     }
                 }
             }
@@ -63,9 +63,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new PlayEvent();
-                        Deserialize_PlayEvent(ref newLocal, item);
-                        data.Events.Add(newLocal);
+                        var entry = new PlayEvent();
+                        Deserialize_PlayEvent(ref entry, item);
+                        data.Events.Add(entry);
                     }
                 }
             }
@@ -80,9 +80,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new TriggerGroupData();
-                        Deserialize_TriggerGroupData(ref newLocal, item);
-                        data.TriggerGroups.Add(newLocal);
+                        var entry = new TriggerGroupData();
+                        Deserialize_TriggerGroupData(ref entry, item);
+                        data.TriggerGroups.Add(entry);
                     }
                 }
             }
@@ -165,9 +165,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_PlayCardEffect(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_PlayCardEffect(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 // An empty, non-null list is still written as an empty array, so the receiver ends
@@ -181,9 +181,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_TriggerGroupData(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_TriggerGroupData(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["C"] = temp;
@@ -210,9 +210,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new PlayCardEffect();
-                        Deserialize_PlayCardEffect(ref newLocal, item);
-                        data.Effects.Add(newLocal);
+                        var entry = new PlayCardEffect();
+                        Deserialize_PlayCardEffect(ref entry, item);
+                        data.Effects.Add(entry);
                     }
                 }
             }
@@ -225,9 +225,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new TriggerGroupData();
-                        Deserialize_TriggerGroupData(ref newLocal, item);
-                        data.TriggerGroups.Add(newLocal);
+                        var entry = new TriggerGroupData();
+                        Deserialize_TriggerGroupData(ref entry, item);
+                        data.TriggerGroups.Add(entry);
                     }
                 }
             }
@@ -247,9 +247,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_PlayCardEffect(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_PlayCardEffect(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["A"] = temp;
@@ -261,9 +261,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_TriggerGroupData(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_TriggerGroupData(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["B"] = temp;
@@ -280,9 +280,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new PlayCardEffect();
-                        Deserialize_PlayCardEffect(ref newLocal, item);
-                        data.Effects.Add(newLocal);
+                        var entry = new PlayCardEffect();
+                        Deserialize_PlayCardEffect(ref entry, item);
+                        data.Effects.Add(entry);
                     }
                 }
             }
@@ -295,9 +295,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new TriggerGroupData();
-                        Deserialize_TriggerGroupData(ref newLocal, item);
-                        data.TriggerGroups.Add(newLocal);
+                        var entry = new TriggerGroupData();
+                        Deserialize_TriggerGroupData(ref entry, item);
+                        data.TriggerGroups.Add(entry);
                     }
                 }
             }
@@ -378,9 +378,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_PlayCardEffect(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_PlayCardEffect(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["B"] = temp;
@@ -392,9 +392,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_TriggerGroupData(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_TriggerGroupData(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["C"] = temp;
@@ -417,9 +417,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new PlayCardEffect();
-                        Deserialize_PlayCardEffect(ref newLocal, item);
-                        data.Effects.Add(newLocal);
+                        var entry = new PlayCardEffect();
+                        Deserialize_PlayCardEffect(ref entry, item);
+                        data.Effects.Add(entry);
                     }
                 }
             }
@@ -432,9 +432,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new TriggerGroupData();
-                        Deserialize_TriggerGroupData(ref newLocal, item);
-                        data.TriggerGroups.Add(newLocal);
+                        var entry = new TriggerGroupData();
+                        Deserialize_TriggerGroupData(ref entry, item);
+                        data.TriggerGroups.Add(entry);
                     }
                 }
             }
@@ -454,9 +454,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_PlayCardEffect(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_PlayCardEffect(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["A"] = temp;
@@ -468,9 +468,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_TriggerGroupData(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_TriggerGroupData(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["B"] = temp;
@@ -487,9 +487,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new PlayCardEffect();
-                        Deserialize_PlayCardEffect(ref newLocal, item);
-                        data.Effects.Add(newLocal);
+                        var entry = new PlayCardEffect();
+                        Deserialize_PlayCardEffect(ref entry, item);
+                        data.Effects.Add(entry);
                     }
                 }
             }
@@ -502,9 +502,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new TriggerGroupData();
-                        Deserialize_TriggerGroupData(ref newLocal, item);
-                        data.TriggerGroups.Add(newLocal);
+                        var entry = new TriggerGroupData();
+                        Deserialize_TriggerGroupData(ref entry, item);
+                        data.TriggerGroups.Add(entry);
                     }
                 }
             }
@@ -533,9 +533,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_PlayCardEffect(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_PlayCardEffect(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["B"] = temp;
@@ -547,9 +547,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_TriggerGroupData(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_TriggerGroupData(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["C"] = temp;
@@ -572,9 +572,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new PlayCardEffect();
-                        Deserialize_PlayCardEffect(ref newLocal, item);
-                        data.Effects.Add(newLocal);
+                        var entry = new PlayCardEffect();
+                        Deserialize_PlayCardEffect(ref entry, item);
+                        data.Effects.Add(entry);
                     }
                 }
             }
@@ -587,9 +587,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new TriggerGroupData();
-                        Deserialize_TriggerGroupData(ref newLocal, item);
-                        data.TriggerGroups.Add(newLocal);
+                        var entry = new TriggerGroupData();
+                        Deserialize_TriggerGroupData(ref entry, item);
+                        data.TriggerGroups.Add(entry);
                     }
                 }
             }
@@ -612,9 +612,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_PlayCardEffect(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_PlayCardEffect(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["B"] = temp;
@@ -626,9 +626,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_TriggerGroupData(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_TriggerGroupData(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["C"] = temp;
@@ -651,9 +651,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new PlayCardEffect();
-                        Deserialize_PlayCardEffect(ref newLocal, item);
-                        data.Effects.Add(newLocal);
+                        var entry = new PlayCardEffect();
+                        Deserialize_PlayCardEffect(ref entry, item);
+                        data.Effects.Add(entry);
                     }
                 }
             }
@@ -666,9 +666,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new TriggerGroupData();
-                        Deserialize_TriggerGroupData(ref newLocal, item);
-                        data.TriggerGroups.Add(newLocal);
+                        var entry = new TriggerGroupData();
+                        Deserialize_TriggerGroupData(ref entry, item);
+                        data.TriggerGroups.Add(entry);
                     }
                 }
             }
@@ -691,9 +691,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_PlayCardEffect(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_PlayCardEffect(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["B"] = temp;
@@ -705,9 +705,9 @@ namespace AlphaCommon
                 {
                     if (obj != null)
                     {
-                        var newLocal = new Dictionary<string, object>();
-                        Serialize_TriggerGroupData(obj, ref newLocal);
-                        temp.Add(newLocal);
+                        var childJson = new Dictionary<string, object>();
+                        Serialize_TriggerGroupData(obj, ref childJson);
+                        temp.Add(childJson);
                     }
                 }
                 json["C"] = temp;
@@ -730,9 +730,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new PlayCardEffect();
-                        Deserialize_PlayCardEffect(ref newLocal, item);
-                        data.Effects.Add(newLocal);
+                        var entry = new PlayCardEffect();
+                        Deserialize_PlayCardEffect(ref entry, item);
+                        data.Effects.Add(entry);
                     }
                 }
             }
@@ -745,9 +745,9 @@ namespace AlphaCommon
                     var item = (Dictionary<string, object>)obj;
                     if (item != null)
                     {
-                        var newLocal = new TriggerGroupData();
-                        Deserialize_TriggerGroupData(ref newLocal, item);
-                        data.TriggerGroups.Add(newLocal);
+                        var entry = new TriggerGroupData();
+                        Deserialize_TriggerGroupData(ref entry, item);
+                        data.TriggerGroups.Add(entry);
                     }
                 }
             }

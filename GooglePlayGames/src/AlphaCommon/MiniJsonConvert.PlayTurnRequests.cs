@@ -79,13 +79,13 @@ public partial class MiniJsonConvert
             // Null elements are dropped instead of written as JSON null. For example, an Effects
             // list of [e1, null, e2] goes out as two entries, so the positions of later elements
             // shift.
-            foreach (var i in data.Effects)
+            foreach (var effect in data.Effects)
             {
-                if (i != null)
+                if (effect != null)
                 {
-                    Dictionary<string, object> temp = new Dictionary<string, object>();
-                    Serialize_PlayCardEffect(i, ref temp);
-                    effectList.Add(temp);
+                    Dictionary<string, object> effectJson = new Dictionary<string, object>();
+                    Serialize_PlayCardEffect(effect, ref effectJson);
+                    effectList.Add(effectJson);
                 }
             }
             // A non-null but empty list is still written as an empty array. This lets the reader
@@ -335,12 +335,12 @@ public partial class MiniJsonConvert
         if (data.Effects != null)
         {
             var effectList = new List<object>();
-            foreach (var i in data.Effects)
+            foreach (var effect in data.Effects)
             {
-                if (i != null)
+                if (effect != null)
                 {
                     Dictionary<string, object> effectJson = new Dictionary<string, object>();
-                    Serialize_PlayCardEffect(i, ref effectJson);
+                    Serialize_PlayCardEffect(effect, ref effectJson);
                     effectList.Add(effectJson);
                 }
             }
@@ -558,12 +558,12 @@ public partial class MiniJsonConvert
         if (data.Effects != null)
         {
             var effectList = new List<object>();
-            foreach (var i in data.Effects)
+            foreach (var effect in data.Effects)
             {
-                if (i != null)
+                if (effect != null)
                 {
                     Dictionary<string, object> effectJson = new Dictionary<string, object>();
-                    Serialize_PlayCardEffect(i, ref effectJson);
+                    Serialize_PlayCardEffect(effect, ref effectJson);
                     effectList.Add(effectJson);
                 }
             }
@@ -741,12 +741,12 @@ public partial class MiniJsonConvert
         if (data.Effects != null)
         {
             var effectList = new List<object>();
-            foreach (var i in data.Effects)
+            foreach (var effect in data.Effects)
             {
-                if (i != null)
+                if (effect != null)
                 {
                     Dictionary<string, object> effectJson = new Dictionary<string, object>();
-                    Serialize_PlayCardEffect(i, ref effectJson);
+                    Serialize_PlayCardEffect(effect, ref effectJson);
                     effectList.Add(effectJson);
                 }
             }

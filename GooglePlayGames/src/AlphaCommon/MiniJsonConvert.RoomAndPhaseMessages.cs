@@ -22,8 +22,8 @@ namespace AlphaCommon
                 // Base request fields go into the same flat dictionary as this message's own keys.
                 // Any key written after this call replaces a base key with the same letter, so
                 // subclass letters must not clash with base ones.
-                BaseRequest sdata = (BaseRequest)data;
-                SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(sdata, ref json);
+                BaseRequest baseData = (BaseRequest)data;
+                SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
             }
 
             // A null nick leaves key "A" absent rather than storing null. The reader treats an
@@ -38,8 +38,8 @@ namespace AlphaCommon
         public static void Deserialize_UserCreateRequest(ref UserCreateRequest data, Dictionary<string, object> json)
         {
             {
-                BaseRequest sdata = (BaseRequest)data;
-                if (sdata != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref sdata, json); }
+                BaseRequest baseData = (BaseRequest)data;
+                if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json); }
             }
 
             // A missing or null "A" leaves the current Nick untouched instead of clearing it, so a
@@ -55,8 +55,8 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseNotify sdata = (BaseNotify)data;
-                SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(sdata, ref json);
+                BaseNotify baseData = (BaseNotify)data;
+                SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
             }
 
             // Null is omitted, never written as a null entry.
@@ -69,8 +69,8 @@ namespace AlphaCommon
         public static void Deserialize_UserCreateNotify(ref UserCreateNotify data, Dictionary<string, object> json)
         {
             {
-                BaseNotify sdata = (BaseNotify)data;
-                if (sdata != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref sdata, json); }
+                BaseNotify baseData = (BaseNotify)data;
+                if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json); }
             }
 
             if (json.ContainsKey("A") && json["A"] != null) { data.Nick = (string)json["A"]; }
@@ -90,8 +90,8 @@ namespace AlphaCommon
             if( data == null ) { return; }
 
             {
-                BaseRequest sdata = (BaseRequest)data;
-                SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(sdata, ref json);
+                BaseRequest baseData = (BaseRequest)data;
+                SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
             }
 
             // The team enum goes over the wire as its underlying int. Reordering the enum members
@@ -107,8 +107,8 @@ namespace AlphaCommon
         public static void Deserialize_TimeCheckStartRequest(ref TimeCheckStartRequest data, Dictionary<string, object> json)
         {
             {
-                BaseRequest sdata = (BaseRequest)data;
-                if (sdata != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref sdata, json); }
+                BaseRequest baseData = (BaseRequest)data;
+                if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json); }
             }
 
             // The direct unbox needs the stored object to be a boxed int exactly. RemainSecond
@@ -127,8 +127,8 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseNotify sdata = (BaseNotify)data;
-                SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(sdata, ref json);
+                BaseNotify baseData = (BaseNotify)data;
+                SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
             }
         }
 
@@ -138,8 +138,8 @@ namespace AlphaCommon
         public static void Deserialize_TimeCheckStartNotify(ref TimeCheckStartNotify data, Dictionary<string, object> json)
         {
             {
-                BaseNotify sdata = (BaseNotify)data;
-                if (sdata != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref sdata, json); }
+                BaseNotify baseData = (BaseNotify)data;
+                if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json); }
             }
         }
 
@@ -154,8 +154,8 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseRequest sdata = (BaseRequest)data;
-                SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(sdata, ref json);
+                BaseRequest baseData = (BaseRequest)data;
+                SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
             }
 
             // The team is stored as its int value, as in the start request.
@@ -170,8 +170,8 @@ namespace AlphaCommon
         public static void Deserialize_TimeCheckEndRequest(ref TimeCheckEndRequest data, Dictionary<string, object> json)
         {
             {
-                BaseRequest sdata = (BaseRequest)data;
-                if (sdata != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref sdata, json); }
+                BaseRequest baseData = (BaseRequest)data;
+                if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json); }
             }
 
             // The unbox requires a boxed int under "A".
@@ -187,8 +187,8 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseNotify sdata = (BaseNotify)data;
-                SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(sdata, ref json);
+                BaseNotify baseData = (BaseNotify)data;
+                SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
             }
         }
 
@@ -198,8 +198,8 @@ namespace AlphaCommon
         public static void Deserialize_TimeCheckEndNotify(ref TimeCheckEndNotify data, Dictionary<string, object> json)
         {
             {
-                BaseNotify sdata = (BaseNotify)data;
-                if (sdata != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref sdata, json); }
+                BaseNotify baseData = (BaseNotify)data;
+                if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json); }
             }
         }
 
@@ -214,8 +214,8 @@ namespace AlphaCommon
             if( data == null) { return; }
 
             {
-                BaseRequest sdata = (BaseRequest)data;
-                SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(sdata, ref json);
+                BaseRequest baseData = (BaseRequest)data;
+                SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
             }
 
             // The channel number is always written, so channel zero is sent explicitly.
@@ -228,8 +228,8 @@ namespace AlphaCommon
         public static void Deserialize_ChatChannelChangeRequest(ref ChatChannelChangeRequest data, Dictionary<string, object> json)
         {
             {
-                BaseRequest sdata = (BaseRequest)data;
-                if (sdata != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref sdata, json); }
+                BaseRequest baseData = (BaseRequest)data;
+                if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json); }
             }
 
             // Convert tolerates any numeric boxing of the channel number.
@@ -244,8 +244,8 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseNotify sdata = (BaseNotify)data;
-                SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(sdata, ref json);
+                BaseNotify baseData = (BaseNotify)data;
+                SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
             }
 
             // Without a channel, key "H" is absent, and the reader then leaves Channel as it was.
@@ -265,8 +265,8 @@ namespace AlphaCommon
         public static void Deserialize_ChatChannelChangeNotify(ref ChatChannelChangeNotify data, Dictionary<string, object> json)
         {
             {
-                BaseNotify sdata = (BaseNotify)data;
-                if (sdata != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref sdata, json); }
+                BaseNotify baseData = (BaseNotify)data;
+                if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json); }
             }
 
             // A present "H" always replaces Channel with a new instance; fields absent from the
@@ -441,9 +441,9 @@ namespace AlphaCommon
                     // check then drops it.
                     var element = (Dictionary<string, object>)element_json;
                     if (element == null) { continue; }
-                    var deserialize = new GameCardData();
-                    Deserialize_GameCardData(ref deserialize, element);
-                    data.RedCards.Add(deserialize);
+                    var card = new GameCardData();
+                    Deserialize_GameCardData(ref card, element);
+                    data.RedCards.Add(card);
                 }
             }
 
@@ -463,9 +463,9 @@ namespace AlphaCommon
                 {
                     var element = (Dictionary<string, object>)element_json;
                     if (element == null) { continue; }
-                    var deserialize = new GameCardData();
-                    Deserialize_GameCardData(ref deserialize, element);
-                    data.BlueCards.Add(deserialize);
+                    var card = new GameCardData();
+                    Deserialize_GameCardData(ref card, element);
+                    data.BlueCards.Add(card);
                 }
             }
         }

@@ -167,8 +167,8 @@ namespace AlphaCommon
                 // and time, as well as the space-separated form written by Serialize_CardData.
                 // Both reach Convert.ToDateTime in the same shape. It parses with the current
                 // culture and throws on text it cannot read.
-                string str = json["H"].ToString().Replace("T"," ");
-                data.RegDate = Convert.ToDateTime(str);
+                string dateText = json["H"].ToString().Replace("T"," ");
+                data.RegDate = Convert.ToDateTime(dateText);
             }
         }
 
