@@ -45,7 +45,7 @@ namespace SelleRia.Client
                         webRequest.ContentType = "application/json; charset=utf-8";
                         webRequest.Timeout = timeOut;
 
-                        var arr = webRequest.BeginGetRequestStream(new AsyncCallback(_ReadCallback), webRequest);
+                        webRequest.BeginGetRequestStream(new AsyncCallback(_ReadCallback), webRequest);
                         break;
 
                     case HttpRequestType.FileDownload:
@@ -227,10 +227,6 @@ namespace SelleRia.Client
             {
                 OnWebException(webEx);
                   
-                // The error code is -60 for a timeout and -59 for any other web error.
-                var findServerNotify = new FindServerNotify();
-                findServerNotify.ErrorCode = webEx.Status == WebExceptionStatus.Timeout ? -60 : -59;
-                findServerNotify.ErrorMessage = webEx.Status.ToString();
             }
             catch (Exception ex)
             {

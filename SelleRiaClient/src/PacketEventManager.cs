@@ -76,7 +76,7 @@ namespace SelleRia.Client
             // when nothing is in flight.
             string data = proxy.SerializeObject(content);
 
-            var pk = packetManager.Enqueue(name, data);
+            packetManager.Enqueue(name, data);
 
             if(sendState == SendState.Wait)
             {

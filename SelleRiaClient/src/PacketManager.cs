@@ -32,9 +32,8 @@ namespace SelleRia.Client
         /// </summary>
         public void Pop()
         {
-            Packet pk;
             lock (sendPackets)
-                if (sendPackets.Count > 0) sendPackets.Dequeue(out pk);
+                if (sendPackets.Count > 0) sendPackets.Dequeue(out _);
         }
 
         public int RecvPacketCount

@@ -957,256 +957,256 @@ namespace AlphaCommon {
 		public override void OnSessionSetting(JsonWebSocket webSocket) {
 
 						// チャット送信OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<ChatOneWayMessage>("ChatMessage", this._ChatMessage);
+			webSocket.On<ChatOneWayMessage>("ChatMessage", this._ChatMessage);
 			
 						// システムチャット送信OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<ChatOneWayMessage>("SystemChatMessage", this._SystemChatMessage);
+			webSocket.On<ChatOneWayMessage>("SystemChatMessage", this._SystemChatMessage);
 			
 						// ゲーム開始awayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlayOneWayMessage>("StartPlayMessage", this._StartPlayMessage);
+			webSocket.On<StartPlayOneWayMessage>("StartPlayMessage", this._StartPlayMessage);
 			
 						// ゲーム終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlayOneWayMessage>("EndPlayMessage", this._EndPlayMessage);
+			webSocket.On<EndPlayOneWayMessage>("EndPlayMessage", this._EndPlayMessage);
 			
 						// ゲームコイントス時開始Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlayCoinOneWayMessage>("StartPlayCoinMessage", this._StartPlayCoinMessage);
+			webSocket.On<StartPlayCoinOneWayMessage>("StartPlayCoinMessage", this._StartPlayCoinMessage);
 			
 						// ゲームコイントス時終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlayCoinOneWayMessage>("EndPlayCoinMessage", this._EndPlayCoinMessage);
+			webSocket.On<EndPlayCoinOneWayMessage>("EndPlayCoinMessage", this._EndPlayCoinMessage);
 			
 						// マリガン時開始Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlayMulliganOneWayMessage>("StartPlayMulliganMessage", this._StartPlayMulliganMessage);
+			webSocket.On<StartPlayMulliganOneWayMessage>("StartPlayMulliganMessage", this._StartPlayMulliganMessage);
 			
 						// マリガン時終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlayMulliganOneWayMessage>("EndPlayMulliganMessage", this._EndPlayMulliganMessage);
+			webSocket.On<EndPlayMulliganOneWayMessage>("EndPlayMulliganMessage", this._EndPlayMulliganMessage);
 			
 						// ソウル時開始Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlaySoulOneWayMessage>("StartPlaySoulMessage", this._StartPlaySoulMessage);
+			webSocket.On<StartPlaySoulOneWayMessage>("StartPlaySoulMessage", this._StartPlaySoulMessage);
 			
 						// ソウル時終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlaySoulOneWayMessage>("EndPlaySoulMessage", this._EndPlaySoulMessage);
+			webSocket.On<EndPlaySoulOneWayMessage>("EndPlaySoulMessage", this._EndPlaySoulMessage);
 			
 						// メイン時開始Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlayMainOneWayMessage>("StartPlayMainMessage", this._StartPlayMainMessage);
+			webSocket.On<StartPlayMainOneWayMessage>("StartPlayMainMessage", this._StartPlayMainMessage);
 			
 						// メイン時終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlayMainOneWayMessage>("EndPlayMainMessage", this._EndPlayMainMessage);
+			webSocket.On<EndPlayMainOneWayMessage>("EndPlayMainMessage", this._EndPlayMainMessage);
 			
 						// アタック時開始Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlayAttackOneWayMessage>("StartPlayAttackMessage", this._StartPlayAttackMessage);
+			webSocket.On<StartPlayAttackOneWayMessage>("StartPlayAttackMessage", this._StartPlayAttackMessage);
 			
 						// アタック時終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlayAttackOneWayMessage>("EndPlayAttackMessage", this._EndPlayAttackMessage);
+			webSocket.On<EndPlayAttackOneWayMessage>("EndPlayAttackMessage", this._EndPlayAttackMessage);
 			
 						// ディフェンス時開始Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlayDefendOneWayMessage>("StartPlayDefendMessage", this._StartPlayDefendMessage);
+			webSocket.On<StartPlayDefendOneWayMessage>("StartPlayDefendMessage", this._StartPlayDefendMessage);
 			
 						// ディフェンス時終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlayDefendOneWayMessage>("EndPlayDefendMessage", this._EndPlayDefendMessage);
+			webSocket.On<EndPlayDefendOneWayMessage>("EndPlayDefendMessage", this._EndPlayDefendMessage);
 			
 						// バトル時開始Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlayBattleOneWayMessage>("StartPlayBattleMessage", this._StartPlayBattleMessage);
+			webSocket.On<StartPlayBattleOneWayMessage>("StartPlayBattleMessage", this._StartPlayBattleMessage);
 			
 						// バトル時終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlayBattleOneWayMessage>("EndPlayBattleMessage", this._EndPlayBattleMessage);
+			webSocket.On<EndPlayBattleOneWayMessage>("EndPlayBattleMessage", this._EndPlayBattleMessage);
 			
 						// リカバリー時開始Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartPlayRecoveryOneWayMessage>("StartPlayRecoveryMessage", this._StartPlayRecoveryMessage);
+			webSocket.On<StartPlayRecoveryOneWayMessage>("StartPlayRecoveryMessage", this._StartPlayRecoveryMessage);
 			
 						// リカバリー時終了Messageを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndPlayRecoveryOneWayMessage>("EndPlayRecoveryMessage", this._EndPlayRecoveryMessage);
+			webSocket.On<EndPlayRecoveryOneWayMessage>("EndPlayRecoveryMessage", this._EndPlayRecoveryMessage);
 			
 						// ゲーム開始前演出OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<StartEndOneWayMessage>("StartEndMessage", this._StartEndMessage);
+			webSocket.On<StartEndOneWayMessage>("StartEndMessage", this._StartEndMessage);
 			
 						// ゲーム終了演出OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<EndEndOneWayMessage>("EndEndMessage", this._EndEndMessage);
+			webSocket.On<EndEndOneWayMessage>("EndEndMessage", this._EndEndMessage);
 			
 						// メイン：クリーチャー設置通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainCreatureOneWayMessage>("PlayMainCreatureMessage", this._PlayMainCreatureMessage);
+			webSocket.On<PlayMainCreatureOneWayMessage>("PlayMainCreatureMessage", this._PlayMainCreatureMessage);
 			
 						// メイン：フォーカス設置通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainFocusOneWayMessage>("PlayMainFocusMessage", this._PlayMainFocusMessage);
+			webSocket.On<PlayMainFocusOneWayMessage>("PlayMainFocusMessage", this._PlayMainFocusMessage);
 			
 						// メイン：装備設置通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainEquipOneWayMessage>("PlayMainEquipMessage", this._PlayMainEquipMessage);
+			webSocket.On<PlayMainEquipOneWayMessage>("PlayMainEquipMessage", this._PlayMainEquipMessage);
 			
 						// メイン：トリガー選択通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayTriggerChoiceOneWayMessage>("PlayTriggerChoiceMessage", this._PlayTriggerChoiceMessage);
+			webSocket.On<PlayTriggerChoiceOneWayMessage>("PlayTriggerChoiceMessage", this._PlayTriggerChoiceMessage);
 			
 						// メイン：効果選択通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainChoiceOneWayMessage>("PlayMainChoiceMessage", this._PlayMainChoiceMessage);
+			webSocket.On<PlayMainChoiceOneWayMessage>("PlayMainChoiceMessage", this._PlayMainChoiceMessage);
 			
 						// メイン：アタック対象の選択を受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackCreatureOneWayMessage>("PlayAttackCreatureMessage", this._PlayAttackCreatureMessage);
+			webSocket.On<PlayAttackCreatureOneWayMessage>("PlayAttackCreatureMessage", this._PlayAttackCreatureMessage);
 			
 						// メイン：アタック対象選択のキャンセルを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackCreatureCancelOneWayMessage>("PlayAttackCreatureCancelMessage", this._PlayAttackCreatureCancelMessage);
+			webSocket.On<PlayAttackCreatureCancelOneWayMessage>("PlayAttackCreatureCancelMessage", this._PlayAttackCreatureCancelMessage);
 			
 						// 瞬発スキル発動通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackInstantOneWayMessage>("PlayAttackInstantMessage", this._PlayAttackInstantMessage);
+			webSocket.On<PlayAttackInstantOneWayMessage>("PlayAttackInstantMessage", this._PlayAttackInstantMessage);
 			
 						// アタック:効果選択の結果を受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackChoiceOneWayMessage>("PlayAttackChoiceMessage", this._PlayAttackChoiceMessage);
+			webSocket.On<PlayAttackChoiceOneWayMessage>("PlayAttackChoiceMessage", this._PlayAttackChoiceMessage);
 			
 						// メイン：アタック対象の選択を受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendCreatureOneWayMessage>("PlayDefendCreatureMessage", this._PlayDefendCreatureMessage);
+			webSocket.On<PlayDefendCreatureOneWayMessage>("PlayDefendCreatureMessage", this._PlayDefendCreatureMessage);
 			
 						// メイン：アタック対象選択のキャンセルを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendCreatureCancelOneWayMessage>("PlayDefendCreatureCancelMessage", this._PlayDefendCreatureCancelMessage);
+			webSocket.On<PlayDefendCreatureCancelOneWayMessage>("PlayDefendCreatureCancelMessage", this._PlayDefendCreatureCancelMessage);
 			
 						// スキル発動通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendInstantOneWayMessage>("PlayDefendInstantMessage", this._PlayDefendInstantMessage);
+			webSocket.On<PlayDefendInstantOneWayMessage>("PlayDefendInstantMessage", this._PlayDefendInstantMessage);
 			
 						// ディフェンス：効果選択の結果を受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendChoiceOneWayMessage>("PlayDefendChoiceMessage", this._PlayDefendChoiceMessage);
+			webSocket.On<PlayDefendChoiceOneWayMessage>("PlayDefendChoiceMessage", this._PlayDefendChoiceMessage);
 			
 						// メイン：リーダースキルの発動を受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainLeaderSkillOneWayMessage>("PlayMainLeaderSkillMessage", this._PlayMainLeaderSkillMessage);
+			webSocket.On<PlayMainLeaderSkillOneWayMessage>("PlayMainLeaderSkillMessage", this._PlayMainLeaderSkillMessage);
 			
 						// メイン：装備スキルの発動を受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainEquipSkillOneWayMessage>("PlayMainEquipSkillMessage", this._PlayMainEquipSkillMessage);
+			webSocket.On<PlayMainEquipSkillOneWayMessage>("PlayMainEquipSkillMessage", this._PlayMainEquipSkillMessage);
 			
 						// メイン：フィールドスキル発動通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayCreatureSkillOneWayMessage>("PlayCreatureSkillMessage", this._PlayCreatureSkillMessage);
+			webSocket.On<PlayCreatureSkillOneWayMessage>("PlayCreatureSkillMessage", this._PlayCreatureSkillMessage);
 			
 						// チャット送信通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayChatOneWayMessage>("PlayChatMessage", this._PlayChatMessage);
+			webSocket.On<PlayChatOneWayMessage>("PlayChatMessage", this._PlayChatMessage);
 			
 						// タイムチャック起動中通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<TimeCheckStartOneWayMessage>("TimeCheckStartMessage", this._TimeCheckStartMessage);
+			webSocket.On<TimeCheckStartOneWayMessage>("TimeCheckStartMessage", this._TimeCheckStartMessage);
 			
 						// タイムチャック終了通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<TimeCheckEndOneWayMessage>("TimeCheckEndMessage", this._TimeCheckEndMessage);
+			webSocket.On<TimeCheckEndOneWayMessage>("TimeCheckEndMessage", this._TimeCheckEndMessage);
 			
 						// ルーム入室通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<RoomEnterOneWayMessage>("RoomEnterMessage", this._RoomEnterMessage);
+			webSocket.On<RoomEnterOneWayMessage>("RoomEnterMessage", this._RoomEnterMessage);
 			
 						// ルーム退室通知OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<RoomLeaveOneWayMessage>("RoomLeaveMessage", this._RoomLeaveMessage);
+			webSocket.On<RoomLeaveOneWayMessage>("RoomLeaveMessage", this._RoomLeaveMessage);
 			
 						// ルーム対戦チャット送信OneWayメッセージを受け取った
-			((WebSocket4Net.JsonWebSocket)webSocket).On<RoomChatOneWayMessage>("RoomChatMessage", this._RoomChatMessage);
+			webSocket.On<RoomChatOneWayMessage>("RoomChatMessage", this._RoomChatMessage);
 			
 						// チャットチャンネル切り替え通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<ChatChannelChangeNotify>("ChatChannelChange", this._ChatChannelChange);
+			webSocket.On<ChatChannelChangeNotify>("ChatChannelChange", this._ChatChannelChange);
 			
 						// タイムチャック終了通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<TimeCheckEndNotify>("TimeCheckEnd", this._TimeCheckEnd);
+			webSocket.On<TimeCheckEndNotify>("TimeCheckEnd", this._TimeCheckEnd);
 			
 						// タイムチャック起動中通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<TimeCheckStartNotify>("TimeCheckStart", this._TimeCheckStart);
+			webSocket.On<TimeCheckStartNotify>("TimeCheckStart", this._TimeCheckStart);
 			
 						// ユーザログイン2通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<LoginExNotify>("LoginEx", this._LoginEx);
+			webSocket.On<LoginExNotify>("LoginEx", this._LoginEx);
 			
 						// NFCデッキ削除を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<NFCDeckRemoveNotify>("NFCDeckRemove", this._NFCDeckRemove);
+			webSocket.On<NFCDeckRemoveNotify>("NFCDeckRemove", this._NFCDeckRemove);
 			
 						// NFCデッキカード削除を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<NFCDeckCardRemoveNotify>("NFCDeckCardRemove", this._NFCDeckCardRemove);
+			webSocket.On<NFCDeckCardRemoveNotify>("NFCDeckCardRemove", this._NFCDeckCardRemove);
 			
 						// NFCデッキカード追加通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<NFCDeckCardAddNotify>("NFCDeckCardAdd", this._NFCDeckCardAdd);
+			webSocket.On<NFCDeckCardAddNotify>("NFCDeckCardAdd", this._NFCDeckCardAdd);
 			
 						// NFCデッキ追加を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<NFCDeckAddNotify>("NFCDeckAdd", this._NFCDeckAdd);
+			webSocket.On<NFCDeckAddNotify>("NFCDeckAdd", this._NFCDeckAdd);
 			
 						// NFCカード削除通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<NFCCardRemoveNotify>("NFCCardRemove", this._NFCCardRemove);
+			webSocket.On<NFCCardRemoveNotify>("NFCCardRemove", this._NFCCardRemove);
 			
 						// 通知:NFCカード追加通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<NFCCardAddNotify>("NFCCardAdd", this._NFCCardAdd);
+			webSocket.On<NFCCardAddNotify>("NFCCardAdd", this._NFCCardAdd);
 			
 						// プラットフォームログインを受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlatformLoginNotify>("PlatformLogin", this._PlatformLogin);
+			webSocket.On<PlatformLoginNotify>("PlatformLogin", this._PlatformLogin);
 			
 						// プレイヤーのチャット送信通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayChatNotify>("PlayChat", this._PlayChat);
+			webSocket.On<PlayChatNotify>("PlayChat", this._PlayChat);
 			
 						// ディフェンス：効果選択の結果通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendChoiceNotify>("PlayDefendChoice", this._PlayDefendChoice);
+			webSocket.On<PlayDefendChoiceNotify>("PlayDefendChoice", this._PlayDefendChoice);
 			
 						// 瞬発スキル発動通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackInstantNotify>("PlayAttackInstant", this._PlayAttackInstant);
+			webSocket.On<PlayAttackInstantNotify>("PlayAttackInstant", this._PlayAttackInstant);
 			
 						// ゲーム中チャット送信通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<ChatNotify>("Chat", this._Chat);
+			webSocket.On<ChatNotify>("Chat", this._Chat);
 			
 						// スキル発動通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendInstantNotify>("PlayDefendInstant", this._PlayDefendInstant);
+			webSocket.On<PlayDefendInstantNotify>("PlayDefendInstant", this._PlayDefendInstant);
 			
 						// アタック対象選択キャンセル通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendCreatureCancelNotify>("PlayDefendCreatureCancel", this._PlayDefendCreatureCancel);
+			webSocket.On<PlayDefendCreatureCancelNotify>("PlayDefendCreatureCancel", this._PlayDefendCreatureCancel);
 			
 						// アタック対象選択通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendCreatureNotify>("PlayDefendCreature", this._PlayDefendCreature);
+			webSocket.On<PlayDefendCreatureNotify>("PlayDefendCreature", this._PlayDefendCreature);
 			
 						// アタック対象選択キャンセル通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackCreatureCancelNotify>("PlayAttackCreatureCancel", this._PlayAttackCreatureCancel);
+			webSocket.On<PlayAttackCreatureCancelNotify>("PlayAttackCreatureCancel", this._PlayAttackCreatureCancel);
 			
 						// アタック対象選択通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackCreatureNotify>("PlayAttackCreature", this._PlayAttackCreature);
+			webSocket.On<PlayAttackCreatureNotify>("PlayAttackCreature", this._PlayAttackCreature);
 			
 						// アタック：効果選択の結果通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackChoiceNotify>("PlayAttackChoice", this._PlayAttackChoice);
+			webSocket.On<PlayAttackChoiceNotify>("PlayAttackChoice", this._PlayAttackChoice);
 			
 						// マリガン：効果選択の結果通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainChoiceNotify>("PlayMainChoice", this._PlayMainChoice);
+			webSocket.On<PlayMainChoiceNotify>("PlayMainChoice", this._PlayMainChoice);
 			
 						// フィールドスキル発動通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayCreatureSkillNotify>("PlayCreatureSkill", this._PlayCreatureSkill);
+			webSocket.On<PlayCreatureSkillNotify>("PlayCreatureSkill", this._PlayCreatureSkill);
 			
 						// トリガー選択通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainTriggerChoiceNotify>("PlayMainTriggerChoice", this._PlayMainTriggerChoice);
+			webSocket.On<PlayMainTriggerChoiceNotify>("PlayMainTriggerChoice", this._PlayMainTriggerChoice);
 			
 						// マリガン：フォーカス設置通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainFocusNotify>("PlayMainFocus", this._PlayMainFocus);
+			webSocket.On<PlayMainFocusNotify>("PlayMainFocus", this._PlayMainFocus);
 			
 						// メイン：クリーチャー設置通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainCreatureNotify>("PlayMainCreature", this._PlayMainCreature);
+			webSocket.On<PlayMainCreatureNotify>("PlayMainCreature", this._PlayMainCreature);
 			
 						// マリガン：装備設置通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainEquipNotify>("PlayMainEquip", this._PlayMainEquip);
+			webSocket.On<PlayMainEquipNotify>("PlayMainEquip", this._PlayMainEquip);
 			
 						// メイン:リーダースキルを発動通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainLeaderSkillNotify>("PlayMainLeaderSkill", this._PlayMainLeaderSkill);
+			webSocket.On<PlayMainLeaderSkillNotify>("PlayMainLeaderSkill", this._PlayMainLeaderSkill);
 			
 						// プレイヤーPASS リカバリーターンを呼ぶ通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayRecoveryTurnOverNotify>("PlayRecoveryTurnOver", this._PlayRecoveryTurnOver);
+			webSocket.On<PlayRecoveryTurnOverNotify>("PlayRecoveryTurnOver", this._PlayRecoveryTurnOver);
 			
 						// プレイヤーPASS ディフェンスターンを呼ぶ通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayDefendTurnOverNotify>("PlayDefendTurnOver", this._PlayDefendTurnOver);
+			webSocket.On<PlayDefendTurnOverNotify>("PlayDefendTurnOver", this._PlayDefendTurnOver);
 			
 						// プレイヤーPASS アタックターンを呼ぶ通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayAttackTurnOverNotify>("PlayAttackTurnOver", this._PlayAttackTurnOver);
+			webSocket.On<PlayAttackTurnOverNotify>("PlayAttackTurnOver", this._PlayAttackTurnOver);
 			
 						// 装備スキル発動通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainEquipSkillNotify>("PlayMainEquipSkill", this._PlayMainEquipSkill);
+			webSocket.On<PlayMainEquipSkillNotify>("PlayMainEquipSkill", this._PlayMainEquipSkill);
 			
 						// ゲーム中チャット送信OneWayメッセージを受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<RoomChatNotify>("RoomChat", this._RoomChat);
+			webSocket.On<RoomChatNotify>("RoomChat", this._RoomChat);
 			
 						// プレイヤーPASS メインターンを呼ぶ通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMainTurnOverNotify>("PlayMainTurnOver", this._PlayMainTurnOver);
+			webSocket.On<PlayMainTurnOverNotify>("PlayMainTurnOver", this._PlayMainTurnOver);
 			
 						// NFCデッキ編集を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<DeckEditNotify>("DeckEdit", this._DeckEdit);
+			webSocket.On<DeckEditNotify>("DeckEdit", this._DeckEdit);
 			
 						// ルーム退室通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<RoomLeaveNotify>("RoomLeave", this._RoomLeave);
+			webSocket.On<RoomLeaveNotify>("RoomLeave", this._RoomLeave);
 			
 						// エイリアンログインを受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<LoginNotify>("Login", this._Login);
+			webSocket.On<LoginNotify>("Login", this._Login);
 			
 						// エイリアンログイン2通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<RoomQuickNotify>("RoomQuick", this._RoomQuick);
+			webSocket.On<RoomQuickNotify>("RoomQuick", this._RoomQuick);
 			
 						// マリガン：準備完了通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<PlayMulliganNotify>("PlayMulligan", this._PlayMulligan);
+			webSocket.On<PlayMulliganNotify>("PlayMulligan", this._PlayMulligan);
 			
 						// エイリアンログイン3通知を受け取った		
-			((WebSocket4Net.JsonWebSocket)webSocket).On<UserCreateNotify>("UserCreate", this._UserCreate);
+			webSocket.On<UserCreateNotify>("UserCreate", this._UserCreate);
 			
 		}
 

@@ -20,7 +20,7 @@ namespace AlphaCommon
             {
                 // The base request fields go into the same flat dictionary as key "A", so the keys
                 // must not collide.
-                SelleRia.Common.BaseRequest baseData = data as SelleRia.Common.BaseRequest;
+                SelleRia.Common.BaseRequest baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
@@ -40,7 +40,7 @@ namespace AlphaCommon
         public static void Deserialize_PlayMulliganRequest(ref PlayMulliganRequest data, Dictionary<string, object> json)
         {
             {
-                SelleRia.Common.BaseRequest baseData = data as SelleRia.Common.BaseRequest;
+                SelleRia.Common.BaseRequest baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json);
@@ -68,7 +68,7 @@ namespace AlphaCommon
             }
 
             {
-                SelleRia.Common.BaseNotify baseData = data as SelleRia.Common.BaseNotify;
+                SelleRia.Common.BaseNotify baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
@@ -102,7 +102,7 @@ namespace AlphaCommon
         public static void Deserialize_PlayMulliganNotify(ref PlayMulliganNotify data, Dictionary<string, object> json)
         {
             {
-                SelleRia.Common.BaseNotify baseData = data as SelleRia.Common.BaseNotify;
+                SelleRia.Common.BaseNotify baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json);
@@ -184,7 +184,7 @@ namespace AlphaCommon
             }
 
             {
-                SelleRia.Common.BaseRequest baseData = data as SelleRia.Common.BaseRequest;
+                SelleRia.Common.BaseRequest baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
@@ -198,7 +198,7 @@ namespace AlphaCommon
         public static void Deserialize_PlayMainCreatureRequest(ref PlayMainCreatureRequest data, Dictionary<string, object> json)
         {
             {
-                SelleRia.Common.BaseRequest baseData = data as SelleRia.Common.BaseRequest;
+                SelleRia.Common.BaseRequest baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json);
@@ -961,7 +961,7 @@ namespace AlphaCommon
             }
 
             {
-                SelleRia.Common.BaseRequest baseData = data as SelleRia.Common.BaseRequest;
+                SelleRia.Common.BaseRequest baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
@@ -986,7 +986,7 @@ namespace AlphaCommon
         public static void Deserialize_DeckEditRequest(ref DeckEditRequest data, Dictionary<string, object> json)
         {
             {
-                SelleRia.Common.BaseRequest baseData = data as SelleRia.Common.BaseRequest;
+                SelleRia.Common.BaseRequest baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json);
@@ -1026,7 +1026,7 @@ namespace AlphaCommon
             }
 
             {
-                SelleRia.Common.BaseNotify baseData = data as SelleRia.Common.BaseNotify;
+                SelleRia.Common.BaseNotify baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
@@ -1037,7 +1037,7 @@ namespace AlphaCommon
         public static void Deserialize_DeckEditNotify(ref DeckEditNotify data, Dictionary<string, object> json)
         {
             {
-                SelleRia.Common.BaseNotify baseData = data as SelleRia.Common.BaseNotify;
+                SelleRia.Common.BaseNotify baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json);
@@ -1057,7 +1057,7 @@ namespace AlphaCommon
             }
 
             {
-                SelleRia.Common.BaseNotify baseData = data as SelleRia.Common.BaseNotify;
+                SelleRia.Common.BaseNotify baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
@@ -1104,7 +1104,7 @@ namespace AlphaCommon
         public static void Deserialize_PlayMainCreatureNotify(ref PlayMainCreatureNotify data, Dictionary<string, object> json)
         {
             {
-                SelleRia.Common.BaseNotify baseData = data as SelleRia.Common.BaseNotify;
+                SelleRia.Common.BaseNotify baseData = data;
                 if (baseData != null)
                 {
                     SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json);

@@ -17,7 +17,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainTriggerChoiceRequest(PlayMainTriggerChoiceRequest data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(base_basereq, ref json);
 		}
@@ -34,7 +34,7 @@ namespace AlphaCommon {
 	/// an old instance carries its stale values over.
 	/// </summary>
 	public static void Deserialize_PlayMainTriggerChoiceRequest(ref PlayMainTriggerChoiceRequest data, Dictionary<string, object> json) {
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref base_basereq, json);
 		}
@@ -53,7 +53,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainTriggerChoiceNotify(PlayMainTriggerChoiceNotify data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(base_basenotify, ref json);
 		}
@@ -76,7 +76,7 @@ namespace AlphaCommon {
 	}
 
 	public static void Deserialize_PlayMainTriggerChoiceNotify(ref PlayMainTriggerChoiceNotify data, Dictionary<string, object> json) {
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref base_basenotify, json);
 		}
@@ -104,7 +104,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainFocusRequest(PlayMainFocusRequest data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(base_basereq, ref json);
 		}
@@ -119,7 +119,7 @@ namespace AlphaCommon {
 	}
 
 	public static void Deserialize_PlayMainFocusRequest(ref PlayMainFocusRequest data, Dictionary<string, object> json) {
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref base_basereq, json);
 		}
@@ -222,7 +222,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainFocusNotify(PlayMainFocusNotify data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(base_basenotify, ref json);
 		}
@@ -257,7 +257,7 @@ namespace AlphaCommon {
 	}
 
 	public static void Deserialize_PlayMainFocusNotify(ref PlayMainFocusNotify data, Dictionary<string, object> json) {
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref base_basenotify, json);
 		}
@@ -298,7 +298,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainChoiceRequest(PlayMainChoiceRequest data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(base_basereq, ref json);
 		}
@@ -310,7 +310,7 @@ namespace AlphaCommon {
 	}
 
 	public static void Deserialize_PlayMainChoiceRequest(ref PlayMainChoiceRequest data, Dictionary<string, object> json) {
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref base_basereq, json);
 		}
@@ -325,7 +325,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainChoiceNotify(PlayMainChoiceNotify data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(base_basenotify, ref json);
 		}
@@ -352,7 +352,7 @@ namespace AlphaCommon {
 	}
 
 	public static void Deserialize_PlayMainChoiceNotify(ref PlayMainChoiceNotify data, Dictionary<string, object> json) {
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref base_basenotify, json);
 		}
@@ -386,7 +386,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainEquipRequest(PlayMainEquipRequest data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(base_basereq, ref json);
 		}
@@ -401,7 +401,7 @@ namespace AlphaCommon {
 	}
 
 	public static void Deserialize_PlayMainEquipRequest(ref PlayMainEquipRequest data, Dictionary<string, object> json) {
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref base_basereq, json);
 		}
@@ -419,7 +419,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainEquipNotify(PlayMainEquipNotify data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(base_basenotify, ref json);
 		}
@@ -473,7 +473,7 @@ namespace AlphaCommon {
 	/// Equip and Target already replaced while the later fields keep their old values.
 	/// </summary>
 	public static void Deserialize_PlayMainEquipNotify(ref PlayMainEquipNotify data, Dictionary<string, object> json) {
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref base_basenotify, json);
 		}
@@ -538,7 +538,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainLeaderSkillRequest(PlayMainLeaderSkillRequest data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(base_basereq, ref json);
 		}
@@ -550,7 +550,7 @@ namespace AlphaCommon {
 	}
 
 	public static void Deserialize_PlayMainLeaderSkillRequest(ref PlayMainLeaderSkillRequest data, Dictionary<string, object> json) {
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref base_basereq, json);
 		}
@@ -565,7 +565,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayMainLeaderSkillNotify(PlayMainLeaderSkillNotify data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(base_basenotify, ref json);
 		}
@@ -597,7 +597,7 @@ namespace AlphaCommon {
 	}
 
 	public static void Deserialize_PlayMainLeaderSkillNotify(ref PlayMainLeaderSkillNotify data, Dictionary<string, object> json) {
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref base_basenotify, json);
 		}
@@ -640,7 +640,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayCreatureSkillRequest(PlayCreatureSkillRequest data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(base_basereq, ref json);
 		}
@@ -661,7 +661,7 @@ namespace AlphaCommon {
 	/// only when their keys are present and not null.
 	/// </summary>
 	public static void Deserialize_PlayCreatureSkillRequest(ref PlayCreatureSkillRequest data, Dictionary<string, object> json) {
-		BaseRequest base_basereq = (BaseRequest)data;
+		BaseRequest base_basereq = data;
 		if (base_basereq != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref base_basereq, json);
 		}
@@ -685,7 +685,7 @@ namespace AlphaCommon {
     public static void Serialize_PlayCreatureSkillNotify(PlayCreatureSkillNotify data, ref Dictionary<string, object> json) {
 		if (data == null) return;
 	
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(base_basenotify, ref json);
 		}
@@ -721,7 +721,7 @@ namespace AlphaCommon {
 	/// TriggerGroups in place.
 	/// </summary>
 	public static void Deserialize_PlayCreatureSkillNotify(ref PlayCreatureSkillNotify data, Dictionary<string, object> json) {
-		BaseNotify base_basenotify = (BaseNotify)data;
+		BaseNotify base_basenotify = data;
 		if (base_basenotify != null) {
 			SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref base_basenotify, json);
 		}

@@ -18,8 +18,7 @@ public partial class MiniJsonConvert
         // The base fields go in first, so base keys share the same dictionary as "A" and "B". If
         // the base writer ever used "A" or "B", this method's later writes would overwrite those
         // entries.
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         // CardNumber is always written, even when it is zero. The reader, by contrast, only sets
         // it when the key is present and not null.
         json["A"] = data.CardNumber;
@@ -39,9 +38,9 @@ public partial class MiniJsonConvert
     /// </summary>
     public static void Deserialize_PlayMainEquipSkillRequest(ref PlayMainEquipSkillRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -65,8 +64,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         if (data.Choice != null)
         {
             Dictionary<string, object> choiceJson = new Dictionary<string, object>();
@@ -113,9 +111,9 @@ public partial class MiniJsonConvert
     /// </summary>
     public static void Deserialize_PlayMainEquipSkillNotify(ref PlayMainEquipSkillNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -167,14 +165,13 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
     }
     public static void Deserialize_PlayMainTurnOverRequest(ref PlayMainTurnOverRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
     }
@@ -182,14 +179,13 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
     }
     public static void Deserialize_PlayMainTurnOverNotify(ref PlayMainTurnOverNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
     }
@@ -197,14 +193,13 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
     }
     public static void Deserialize_PlayAttackTurnOverRequest(ref PlayAttackTurnOverRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
     }
@@ -212,14 +207,13 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
     }
     public static void Deserialize_PlayAttackTurnOverNotify(ref PlayAttackTurnOverNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
     }
@@ -231,15 +225,14 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         json["A"] = data.CreatureNumber;
     }
     public static void Deserialize_PlayAttackCreatureRequest(ref PlayAttackCreatureRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -249,15 +242,14 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         json["A"] = data.CreatureNumber;
     }
     public static void Deserialize_PlayAttackCreatureNotify(ref PlayAttackCreatureNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -267,15 +259,14 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         json["A"] = data.CreatureNumber;
     }
     public static void Deserialize_PlayAttackCreatureCancelRequest(ref PlayAttackCreatureCancelRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -285,15 +276,14 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         json["A"] = data.CreatureNumber;
     }
     public static void Deserialize_PlayAttackCreatureCancelNotify(ref PlayAttackCreatureCancelNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -303,8 +293,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         if (data.Target != null)
         {
             Dictionary<string, object> targetJson = new Dictionary<string, object>();
@@ -314,9 +303,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayAttackChoiceRequest(ref PlayAttackChoiceRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -330,8 +319,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         if (data.Effects != null)
         {
             var effectList = new List<object>();
@@ -363,9 +351,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayAttackChoiceNotify(ref PlayAttackChoiceNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -407,16 +395,15 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         json["A"] = data.AttackNumber;
         json["B"] = data.DefendNumber;
     }
     public static void Deserialize_PlayDefendCreatureRequest(ref PlayDefendCreatureRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -428,8 +415,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         json["A"] = data.AttackNumber;
         json["B"] = data.DefendNumber;
         // The IsTapDefend bool is written as a JSON boolean. The reader uses Convert.ToBoolean,
@@ -439,9 +425,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayDefendCreatureNotify(ref PlayDefendCreatureNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -455,15 +441,14 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         json["A"] = data.CreatureNumber;
     }
     public static void Deserialize_PlayDefendCreatureCancelRequest(ref PlayDefendCreatureCancelRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -473,8 +458,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         // The cancel notify skips "B" and stores IsTapDefend under "C". This keeps "C" meaning the
         // same thing as in PlayDefendCreatureNotify, so the letters must not be compacted.
         json["A"] = data.CreatureNumber;
@@ -482,9 +466,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayDefendCreatureCancelNotify(ref PlayDefendCreatureCancelNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -496,14 +480,13 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
     }
     public static void Deserialize_PlayDefendTurnOverRequest(ref PlayDefendTurnOverRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
     }
@@ -511,14 +494,13 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
     }
     public static void Deserialize_PlayDefendTurnOverNotify(ref PlayDefendTurnOverNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
     }
@@ -526,8 +508,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         if (data.Target != null)
         {
             Dictionary<string, object> targetJson = new Dictionary<string, object>();
@@ -537,9 +518,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayDefendChoiceRequest(ref PlayDefendChoiceRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -553,8 +534,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         if (data.Effects != null)
         {
             var effectList = new List<object>();
@@ -586,9 +566,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayDefendChoiceNotify(ref PlayDefendChoiceNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -630,8 +610,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         if (data.ThrowCards != null)
         {
             var cardList = new List<object>();
@@ -644,9 +623,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayRecoveryTurnOverRequest(ref PlayRecoveryTurnOverRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -663,8 +642,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         if (data.ThrowCards != null)
         {
             var cardList = new List<object>();
@@ -675,9 +653,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayRecoveryTurnOverNotify(ref PlayRecoveryTurnOverNotify data, Dictionary<string, object> json)
     {
-        if (data as BaseNotify != null)
+        if (data != null)
         {
-            var baseNotify = data as BaseNotify;
+            BaseNotify baseNotify = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseNotify, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -696,8 +674,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseRequest != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data as BaseRequest, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
         json["A"] = data.CardNumber;
         if (data.Target != null)
         {
@@ -708,9 +685,9 @@ public partial class MiniJsonConvert
     }
     public static void Deserialize_PlayAttackInstantRequest(ref PlayAttackInstantRequest data, Dictionary<string, object> json)
     {
-        if (data as BaseRequest != null)
+        if (data != null)
         {
-            var baseRequest = data as BaseRequest;
+            BaseRequest baseRequest = data;
             SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseRequest, json);
         }
         if (json.ContainsKey("A") && json["A"] != null)
@@ -730,8 +707,7 @@ public partial class MiniJsonConvert
     {
         if (data == null)
             return;
-        if (data as BaseNotify != null)
-            SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data as BaseNotify, ref json);
+        SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
         if (data.Choice != null)
         {
             Dictionary<string, object> choiceJson = new Dictionary<string, object>();

@@ -22,7 +22,7 @@ namespace AlphaCommon
                 // Base request fields go into the same flat dictionary as this message's own keys.
                 // Any key written after this call replaces a base key with the same letter, so
                 // subclass letters must not clash with base ones.
-                BaseRequest baseData = (BaseRequest)data;
+                BaseRequest baseData = data;
                 SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
             }
 
@@ -38,7 +38,7 @@ namespace AlphaCommon
         public static void Deserialize_UserCreateRequest(ref UserCreateRequest data, Dictionary<string, object> json)
         {
             {
-                BaseRequest baseData = (BaseRequest)data;
+                BaseRequest baseData = data;
                 if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json); }
             }
 
@@ -55,7 +55,7 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseNotify baseData = (BaseNotify)data;
+                BaseNotify baseData = data;
                 SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
             }
 
@@ -69,7 +69,7 @@ namespace AlphaCommon
         public static void Deserialize_UserCreateNotify(ref UserCreateNotify data, Dictionary<string, object> json)
         {
             {
-                BaseNotify baseData = (BaseNotify)data;
+                BaseNotify baseData = data;
                 if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json); }
             }
 
@@ -90,7 +90,7 @@ namespace AlphaCommon
             if( data == null ) { return; }
 
             {
-                BaseRequest baseData = (BaseRequest)data;
+                BaseRequest baseData = data;
                 SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
             }
 
@@ -107,7 +107,7 @@ namespace AlphaCommon
         public static void Deserialize_TimeCheckStartRequest(ref TimeCheckStartRequest data, Dictionary<string, object> json)
         {
             {
-                BaseRequest baseData = (BaseRequest)data;
+                BaseRequest baseData = data;
                 if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json); }
             }
 
@@ -127,7 +127,7 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseNotify baseData = (BaseNotify)data;
+                BaseNotify baseData = data;
                 SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
             }
         }
@@ -138,7 +138,7 @@ namespace AlphaCommon
         public static void Deserialize_TimeCheckStartNotify(ref TimeCheckStartNotify data, Dictionary<string, object> json)
         {
             {
-                BaseNotify baseData = (BaseNotify)data;
+                BaseNotify baseData = data;
                 if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json); }
             }
         }
@@ -154,7 +154,7 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseRequest baseData = (BaseRequest)data;
+                BaseRequest baseData = data;
                 SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
             }
 
@@ -170,7 +170,7 @@ namespace AlphaCommon
         public static void Deserialize_TimeCheckEndRequest(ref TimeCheckEndRequest data, Dictionary<string, object> json)
         {
             {
-                BaseRequest baseData = (BaseRequest)data;
+                BaseRequest baseData = data;
                 if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json); }
             }
 
@@ -187,7 +187,7 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseNotify baseData = (BaseNotify)data;
+                BaseNotify baseData = data;
                 SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
             }
         }
@@ -198,7 +198,7 @@ namespace AlphaCommon
         public static void Deserialize_TimeCheckEndNotify(ref TimeCheckEndNotify data, Dictionary<string, object> json)
         {
             {
-                BaseNotify baseData = (BaseNotify)data;
+                BaseNotify baseData = data;
                 if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json); }
             }
         }
@@ -214,7 +214,7 @@ namespace AlphaCommon
             if( data == null) { return; }
 
             {
-                BaseRequest baseData = (BaseRequest)data;
+                BaseRequest baseData = data;
                 SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(baseData, ref json);
             }
 
@@ -228,7 +228,7 @@ namespace AlphaCommon
         public static void Deserialize_ChatChannelChangeRequest(ref ChatChannelChangeRequest data, Dictionary<string, object> json)
         {
             {
-                BaseRequest baseData = (BaseRequest)data;
+                BaseRequest baseData = data;
                 if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseRequest(ref baseData, json); }
             }
 
@@ -244,7 +244,7 @@ namespace AlphaCommon
             if (data == null) { return; }
 
             {
-                BaseNotify baseData = (BaseNotify)data;
+                BaseNotify baseData = data;
                 SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(baseData, ref json);
             }
 
@@ -265,7 +265,7 @@ namespace AlphaCommon
         public static void Deserialize_ChatChannelChangeNotify(ref ChatChannelChangeNotify data, Dictionary<string, object> json)
         {
             {
-                BaseNotify baseData = (BaseNotify)data;
+                BaseNotify baseData = data;
                 if (baseData != null) { SelleRia.Common.MiniJsonConvert.Deserialize_BaseNotify(ref baseData, json); }
             }
 

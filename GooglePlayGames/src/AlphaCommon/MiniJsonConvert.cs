@@ -22,7 +22,7 @@ namespace AlphaCommon
             // Base fields are written first, and this type's own keys go into the same dictionary.
             // A one-letter key here must not clash with a key written by the base serializer.
             SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
-            json["C"] = (int)(data.ChannelIndex);
+            json["C"] = data.ChannelIndex;
         }
         public static void Deserialize_ChannelChangeRequest(ref ChannelChangeRequest data, Dictionary<string, object> json)
         {
@@ -46,9 +46,9 @@ namespace AlphaCommon
             }
             SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
             if (data.Name != null)
-                json["N"] = (string)(data.Name);
+                json["N"] = data.Name;
             if (data.Message != null)
-                json["M"] = (string)(data.Message);
+                json["M"] = data.Message;
         }
         public static void Deserialize_ChatRequest(ref ChatRequest data, Dictionary<string, object> json)
         {
@@ -87,9 +87,9 @@ namespace AlphaCommon
         public static void Serialize_ChatOneWayMessage(ChatOneWayMessage data, ref Dictionary<string, object> json)
         {
             if (data.Name != null)
-                json["N"] = (string)(data.Name);
+                json["N"] = data.Name;
             if (data.Message != null)
-                json["M"] = (string)(data.Message);
+                json["M"] = data.Message;
         }
         /// <summary>
         /// Fields absent from json keep their current values. Nothing here resets them.
@@ -111,9 +111,9 @@ namespace AlphaCommon
             // Key letters are local to each message. Here A holds the ID and B the password, while
             // in other messages the same letters hold unrelated fields.
             if (data.ID != null)
-                json["A"] = (string)(data.ID);
+                json["A"] = data.ID;
             if (data.Password != null)
-                json["B"] = (string)(data.Password);
+                json["B"] = data.Password;
         }
         public static void Deserialize_LoginRequest(ref LoginRequest data, Dictionary<string, object> json)
         {
@@ -133,17 +133,17 @@ namespace AlphaCommon
         /// </summary>
         public static void Serialize_CardData(CardData data, ref Dictionary<string, object> json)
         {
-            // CodeKey is widened to Int64 on the wire, and the other numeric fields go as Int32.
+            // CodeKey goes out as Int64 and the other numeric fields as Int32, as declared.
             // The deserializer reads them back through Convert, so any boxed numeric type is
             // accepted on the way in.
-            json["A"] = (Int64)(data.CodeKey);
-            json["B"] = (Int32)(data.CountryCode);
-            json["C"] = (Int32)(data.Season);
-            json["D"] = (Int32)(data.Episode);
-            json["E"] = (Int32)(data.Index);
-            json["F"] = (Int32)(data.CardKey);
-            json["G"] = (Int32)(data.CardType);
-            json["H"] = (string)(data.RegDate.ToString("yyyy-MM-dd HH:mm:ss"));
+            json["A"] = data.CodeKey;
+            json["B"] = data.CountryCode;
+            json["C"] = data.Season;
+            json["D"] = data.Episode;
+            json["E"] = data.Index;
+            json["F"] = data.CardKey;
+            json["G"] = data.CardType;
+            json["H"] = data.RegDate.ToString("yyyy-MM-dd HH:mm:ss");
         }
         public static void Deserialize_CardData(ref CardData data, Dictionary<string, object> json)
         {
@@ -178,16 +178,16 @@ namespace AlphaCommon
         /// </summary>
         public static void Serialize_DeckData(DeckData data, ref Dictionary<string, object> json)
         {
-            json["A"] = (Int32)(data.Deck);
+            json["A"] = data.Deck;
             if (data.DeckName != null)
-                json["B"] = (string)(data.DeckName);
-            json["C"] = (Int32)(data.ClanType);
+                json["B"] = data.DeckName;
+            json["C"] = data.ClanType;
             if (data.Cards != null)
             {
                 List<object> listD = new List<object>();
                 foreach (Int64 itemD in data.Cards)
                 {
-                    listD.Add((Int64)(itemD));
+                    listD.Add(itemD);
                 }
                 json["D"] = listD;
             }
@@ -224,11 +224,11 @@ namespace AlphaCommon
                 return;
             }
             SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
-            json["A"] = (Int64)(data.UID);
+            json["A"] = data.UID;
             if (data.Nick != null)
-                json["B"] = (string)(data.Nick);
+                json["B"] = data.Nick;
             if (data.Leaders != null)
-                json["C"] = (string)(data.Leaders);
+                json["C"] = data.Leaders;
             if (data.Cards != null)
             {
                 List<object> listD = new List<object>();
@@ -320,9 +320,9 @@ namespace AlphaCommon
         }
         public static void Serialize_ChatChannelData(ChatChannelData data, ref Dictionary<string, object> json)
         {
-            json["A"] = (Int32)(data.Number);
+            json["A"] = data.Number;
             if (data.Name != null)
-                json["B"] = (string)(data.Name);
+                json["B"] = data.Name;
         }
         public static void Deserialize_ChatChannelData(ref ChatChannelData data, Dictionary<string, object> json)
         {
@@ -356,11 +356,11 @@ namespace AlphaCommon
                 return;
             }
             SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
-            json["A"] = (Int64)(data.UID);
+            json["A"] = data.UID;
             if (data.Nick != null)
-                json["B"] = (string)(data.Nick);
+                json["B"] = data.Nick;
             if (data.Leaders != null)
-                json["C"] = (string)(data.Leaders);
+                json["C"] = data.Leaders;
             if (data.Cards != null)
             {
                 List<object> listD = new List<object>();
@@ -396,7 +396,7 @@ namespace AlphaCommon
                 json["F"] = childJsonF;
             }
             // IsUserCreate is a value type and is always written, even when false.
-            json["G"] = (bool)(data.IsUserCreate);
+            json["G"] = data.IsUserCreate;
             if (data.Channel != null)
             {
                 Dictionary<string, object> childJsonH = new Dictionary<string, object>();
@@ -469,21 +469,21 @@ namespace AlphaCommon
         public static void Serialize_PlatformDetailData(PlatformDetailData data, ref Dictionary<string, object> json)
         {
             if (data.CountryCode != null)
-                json["C"] = (string)(data.CountryCode);
+                json["C"] = data.CountryCode;
             if (data.DeviceID != null)
-                json["D"] = (string)(data.DeviceID);
+                json["D"] = data.DeviceID;
             if (data.LoginID != null)
-                json["I"] = (string)(data.LoginID);
+                json["I"] = data.LoginID;
             if (data.LoginType != null)
-                json["L"] = (string)(data.LoginType);
+                json["L"] = data.LoginType;
             if (data.Nick != null)
-                json["N"] = (string)(data.Nick);
+                json["N"] = data.Nick;
             if (data.Store != null)
-                json["S"] = (string)(data.Store);
+                json["S"] = data.Store;
             if (data.OSType != null)
-                json["T"] = (string)(data.OSType);
+                json["T"] = data.OSType;
             if (data.Version != null)
-                json["V"] = (string)(data.Version);
+                json["V"] = data.Version;
         }
         public static void Deserialize_PlatformDetailData(ref PlatformDetailData data, Dictionary<string, object> json)
         {
@@ -516,9 +516,9 @@ namespace AlphaCommon
             // changes what goes on the wire.
             json["A"] = (int)(data.LoginType);
             if (data.LoginID != null)
-                json["B"] = (string)(data.LoginID);
+                json["B"] = data.LoginID;
             if (data.DeviceID != null)
-                json["C"] = (string)(data.DeviceID);
+                json["C"] = data.DeviceID;
             if (data.DetailData != null)
             {
                 Dictionary<string, object> childJsonD = new Dictionary<string, object>();
@@ -554,11 +554,11 @@ namespace AlphaCommon
                 return;
             }
             SelleRia.Common.MiniJsonConvert.Serialize_BaseNotify(data, ref json);
-            json["A"] = (Int64)(data.UID);
+            json["A"] = data.UID;
             // A and B are always present; C is written only when LoginID is non-null.
-            json["B"] = (bool)(data.IsUserCreate);
+            json["B"] = data.IsUserCreate;
             if (data.LoginID != null)
-                json["C"] = (string)(data.LoginID);
+                json["C"] = data.LoginID;
         }
         public static void Deserialize_PlatformLoginNotify(ref PlatformLoginNotify data, Dictionary<string, object> json)
         {
@@ -579,14 +579,14 @@ namespace AlphaCommon
         public static void Serialize_GamePlayData(GamePlayData data, ref Dictionary<string, object> json)
         {
             if (data.Nick != null)
-                json["A"] = (string)(data.Nick);
-            json["B"] = (Int32)(data.Power);
-            json["C"] = (Int32)(data.Soul);
-            json["D"] = (Int32)(data.Deck);
-            json["E"] = (Int32)(data.Grave);
-            json["F"] = (Int32)(data.LeaderKey);
+                json["A"] = data.Nick;
+            json["B"] = data.Power;
+            json["C"] = data.Soul;
+            json["D"] = data.Deck;
+            json["E"] = data.Grave;
+            json["F"] = data.LeaderKey;
             json["G"] = (int)(data.Team);
-            json["H"] = (Int32)(data.RemainSecond);
+            json["H"] = data.RemainSecond;
         }
         public static void Deserialize_GamePlayData(ref GamePlayData data, Dictionary<string, object> json)
         {
@@ -610,11 +610,11 @@ namespace AlphaCommon
         public static void Serialize_RoomPlayData(RoomPlayData data, ref Dictionary<string, object> json)
         {
             if (data.Nick != null)
-                json["A"] = (string)(data.Nick);
+                json["A"] = data.Nick;
             // Team and UID are always written, so an unset player still sends their default
             // values.
             json["B"] = (int)(data.Team);
-            json["C"] = (Int64)(data.UID);
+            json["C"] = data.UID;
         }
         public static void Deserialize_RoomPlayData(ref RoomPlayData data, Dictionary<string, object> json)
         {
@@ -633,8 +633,8 @@ namespace AlphaCommon
             }
             SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
             // The order of these writes does not matter, because the keys land in a dictionary.
-            json["B"] = (Int64)(data.LeaderCodeKey);
-            json["A"] = (Int32)(data.DeckSlot);
+            json["B"] = data.LeaderCodeKey;
+            json["A"] = data.DeckSlot;
         }
         public static void Deserialize_RoomQuickRequest(ref RoomQuickRequest data, Dictionary<string, object> json)
         {
@@ -652,9 +652,9 @@ namespace AlphaCommon
         /// </summary>
         public static void Serialize_RoomData(RoomData data, ref Dictionary<string, object> json)
         {
-            json["A"] = (Int32)(data.Number);
+            json["A"] = data.Number;
             if (data.MasterNick != null)
-                json["B"] = (string)(data.MasterNick);
+                json["B"] = data.MasterNick;
             if (data.RedPlay != null)
             {
                 Dictionary<string, object> childJsonC = new Dictionary<string, object>();
@@ -779,7 +779,7 @@ namespace AlphaCommon
             }
             SelleRia.Common.MiniJsonConvert.Serialize_BaseRequest(data, ref json);
             if (data.Message != null)
-                json["A"] = (string)(data.Message);
+                json["A"] = data.Message;
         }
         public static void Deserialize_RoomChatRequest(ref RoomChatRequest data, Dictionary<string, object> json)
         {

@@ -308,7 +308,7 @@ namespace Common
                         {
                             BaseText baseText = new BaseText();
                             if (reader.MoveToAttribute("TextKey")) baseText.TextKey = Convert.ToInt32(reader.GetAttribute("TextKey"));
-                            if (reader.MoveToAttribute("Kr")) baseText.Kr = Convert.ToString(reader.GetAttribute("Kr"));
+                            if (reader.MoveToAttribute("Kr")) baseText.Kr = reader.GetAttribute("Kr");
                             this.Texts.Add(baseText);
                         }
                     }                    
@@ -344,7 +344,7 @@ namespace Common
                             // numeric, including an empty value, Convert.ToInt32 throws
                             // FormatException.
                             if (reader.MoveToAttribute("CardKey")) baseCard.CardKey = Convert.ToInt32(reader.GetAttribute("CardKey"));
-                            if (reader.MoveToAttribute("CardName")) baseCard.CardName = Convert.ToString(reader.GetAttribute("CardName"));
+                            if (reader.MoveToAttribute("CardName")) baseCard.CardName = reader.GetAttribute("CardName");
                             if (reader.MoveToAttribute("Episode")) baseCard.Episode = Convert.ToInt32(reader.GetAttribute("Episode"));
                             if (reader.MoveToAttribute("season")) baseCard.season = Convert.ToInt32(reader.GetAttribute("season"));
                             if (reader.MoveToAttribute("SerialNumber")) baseCard.SerialNumber = Convert.ToInt32(reader.GetAttribute("SerialNumber"));
@@ -363,15 +363,15 @@ namespace Common
                             if (reader.MoveToAttribute("Properly1")) reader.GetAttribute("Properly1").EnumTryParse(out baseCard.Properly1);
                             if (reader.MoveToAttribute("Properly2")) reader.GetAttribute("Properly2").EnumTryParse(out baseCard.Properly2);
                             if (reader.MoveToAttribute("Properly3")) reader.GetAttribute("Properly3").EnumTryParse(out baseCard.Properly3);
-                            if (reader.MoveToAttribute("CardImage")) baseCard.CardImage = Convert.ToString(reader.GetAttribute("CardImage"));
-                            if (reader.MoveToAttribute("CardImageOut")) baseCard.CardImageOut = Convert.ToString(reader.GetAttribute("CardImageOut"));
+                            if (reader.MoveToAttribute("CardImage")) baseCard.CardImage = reader.GetAttribute("CardImage");
+                            if (reader.MoveToAttribute("CardImageOut")) baseCard.CardImageOut = reader.GetAttribute("CardImageOut");
                             if (reader.MoveToAttribute("Effect1")) baseCard.Effect1 = Convert.ToInt32(reader.GetAttribute("Effect1"));
                             if (reader.MoveToAttribute("Effect2")) baseCard.Effect2 = Convert.ToInt32(reader.GetAttribute("Effect2"));
                             if (reader.MoveToAttribute("Skill1")) baseCard.Skill1 = Convert.ToInt32(reader.GetAttribute("Skill1"));
                             if (reader.MoveToAttribute("Skill2")) baseCard.Skill2 = Convert.ToInt32(reader.GetAttribute("Skill2"));
-                            if (reader.MoveToAttribute("SkillText")) baseCard.SkillText = Convert.ToString(reader.GetAttribute("SkillText"));
+                            if (reader.MoveToAttribute("SkillText")) baseCard.SkillText = reader.GetAttribute("SkillText");
                             if (reader.MoveToAttribute("FlavorType")) reader.GetAttribute("FlavorType").EnumTryParse(out baseCard.FlavorType);
-                            if (reader.MoveToAttribute("FlavorText")) baseCard.FlavorText = Convert.ToString(reader.GetAttribute("FlavorText"));
+                            if (reader.MoveToAttribute("FlavorText")) baseCard.FlavorText = reader.GetAttribute("FlavorText");
                             this.Cards.Add(baseCard);
                             // Dictionary.Add throws ArgumentException when the same CardKey
                             // appears twice, so every card key in the table must be unique. A
@@ -389,7 +389,7 @@ namespace Common
                         if (reader.NodeType == XmlNodeType.Element && reader.Name == "BaseHandle")
                         {
                             BaseHandle baseHandle = new BaseHandle();
-                            if (reader.MoveToAttribute("HandleKey")) baseHandle.HandleKey = Convert.ToString(reader.GetAttribute("HandleKey"));
+                            if (reader.MoveToAttribute("HandleKey")) baseHandle.HandleKey = reader.GetAttribute("HandleKey");
                             if (reader.MoveToAttribute("value")) baseHandle.value = Convert.ToInt32(reader.GetAttribute("value"));
                             this.Handles.Add(baseHandle);
                             // HandleKey must be unique and non-null. A missing HandleKey leaves
@@ -411,7 +411,7 @@ namespace Common
                         {
                             BaseNFC nfc = new BaseNFC();
                             if (reader.MoveToAttribute("CardKey")) nfc.CardKey = Convert.ToInt32(reader.GetAttribute("CardKey"));
-                            if (reader.MoveToAttribute("CardName")) nfc.CardName = Convert.ToString(reader.GetAttribute("CardName"));
+                            if (reader.MoveToAttribute("CardName")) nfc.CardName = reader.GetAttribute("CardName");
                             if (reader.MoveToAttribute("Episode")) nfc.Episode = Convert.ToInt32(reader.GetAttribute("Episode"));
                             if (reader.MoveToAttribute("season")) nfc.season = Convert.ToInt32(reader.GetAttribute("season"));
                             if (reader.MoveToAttribute("SerialNumber")) nfc.SerialNumber = Convert.ToInt32(reader.GetAttribute("SerialNumber"));
@@ -427,18 +427,18 @@ namespace Common
                             if (reader.MoveToAttribute("Properly1")) reader.GetAttribute("Properly1").EnumTryParse(out nfc.Properly1);
                             if (reader.MoveToAttribute("Properly2")) reader.GetAttribute("Properly2").EnumTryParse(out nfc.Properly2);
                             if (reader.MoveToAttribute("Properly3")) reader.GetAttribute("Properly3").EnumTryParse(out nfc.Properly3);
-                            if (reader.MoveToAttribute("CardImage")) nfc.CardImage = Convert.ToString(reader.GetAttribute("CardImage"));
-                            if (reader.MoveToAttribute("CardImageOut")) nfc.CardImageOut = Convert.ToString(reader.GetAttribute("CardImageOut"));
+                            if (reader.MoveToAttribute("CardImage")) nfc.CardImage = reader.GetAttribute("CardImage");
+                            if (reader.MoveToAttribute("CardImageOut")) nfc.CardImageOut = reader.GetAttribute("CardImageOut");
                             if (reader.MoveToAttribute("Effect1")) nfc.Effect1 = Convert.ToInt32(reader.GetAttribute("Effect1"));
                             if (reader.MoveToAttribute("Effect2")) nfc.Effect2 = Convert.ToInt32(reader.GetAttribute("Effect2"));
                             if (reader.MoveToAttribute("Skill1")) nfc.Skill1 = Convert.ToInt32(reader.GetAttribute("Skill1"));
                             if (reader.MoveToAttribute("Skill2")) nfc.Skill2 = Convert.ToInt32(reader.GetAttribute("Skill2"));
-                            if (reader.MoveToAttribute("SkillText")) nfc.SkillText = Convert.ToString(reader.GetAttribute("SkillText"));
+                            if (reader.MoveToAttribute("SkillText")) nfc.SkillText = reader.GetAttribute("SkillText");
                             if (reader.MoveToAttribute("FlavorType")) reader.GetAttribute("FlavorType").EnumTryParse(out nfc.FlavorType);
-                            if (reader.MoveToAttribute("FlavorText")) nfc.FlavorText = Convert.ToString(reader.GetAttribute("FlavorText"));
+                            if (reader.MoveToAttribute("FlavorText")) nfc.FlavorText = reader.GetAttribute("FlavorText");
                             // This is the only column the NFC rows have beyond the card columns.
                             // The rest of this branch reads the same attributes as BT_Card.
-                            if (reader.MoveToAttribute("Nfc")) nfc.Nfc = Convert.ToString(reader.GetAttribute("Nfc"));
+                            if (reader.MoveToAttribute("Nfc")) nfc.Nfc = reader.GetAttribute("Nfc");
                             this.NFCs.Add(nfc);
                             // Same rule as the card index: a repeated CardKey throws and ends the
                             // NFC load.
@@ -471,7 +471,7 @@ namespace Common
                             BaseSlangTable baseSlangTable = new BaseSlangTable();
                             // Rows keep the slang exactly as written in the table. Nothing here
                             // trims the text or changes its case.
-                            if (reader.MoveToAttribute("Slang")) baseSlangTable.Slang = Convert.ToString(reader.GetAttribute("Slang"));
+                            if (reader.MoveToAttribute("Slang")) baseSlangTable.Slang = reader.GetAttribute("Slang");
                             this.SlangTables.Add(baseSlangTable);
                         }
                     }
@@ -486,7 +486,7 @@ namespace Common
                             // Class is parsed by enum name, while Value is read as a plain
                             // integer.
                             if (reader.MoveToAttribute("Class")) reader.GetAttribute("Class").EnumTryParse(out classs.Class);
-                            if (reader.MoveToAttribute("Text")) classs.Text = Convert.ToString(reader.GetAttribute("Text"));
+                            if (reader.MoveToAttribute("Text")) classs.Text = reader.GetAttribute("Text");
                             if (reader.MoveToAttribute("Value")) classs.Value = Convert.ToInt32(reader.GetAttribute("Value"));
                             this.Classs.Add(classs);
                         }
@@ -503,7 +503,7 @@ namespace Common
                             // All skill columns except CardName are integers, including Team and
                             // Target. Any of them that is non-numeric throws and ends the load.
                             if (reader.MoveToAttribute("CardKey")) sKill.CardKey = Convert.ToInt32(reader.GetAttribute("CardKey"));
-                            if (reader.MoveToAttribute("CardName")) sKill.CardName = Convert.ToString(reader.GetAttribute("CardName"));
+                            if (reader.MoveToAttribute("CardName")) sKill.CardName = reader.GetAttribute("CardName");
                             if (reader.MoveToAttribute("Goods")) sKill.Goods = Convert.ToInt32(reader.GetAttribute("Goods"));
                             if (reader.MoveToAttribute("Count")) sKill.Count = Convert.ToInt32(reader.GetAttribute("Count"));
                             if (reader.MoveToAttribute("UsePhase")) sKill.UsePhase = Convert.ToInt32(reader.GetAttribute("UsePhase"));
