@@ -256,10 +256,10 @@ namespace SelleRia.Client
 					if (req.TableNames.Count > 0)
 					{
 						// The first table of a batch is always added, even if it alone exceeds
-						// 10240. Each later table joins only while the running total stays within
-						// 10240. Example: sizes 6000, 5000, 3000 give batches [6000] and then
-						// [5000, 3000] (8000).
-						if (size + vd.Size > 10240) break;
+						// kMaxDataPatchSize (10240). Each later table joins only while the running
+						// total stays within it. Example: sizes 6000, 5000, 3000 give batches [6000]
+						// and then [5000, 3000] (8000).
+						if (size + vd.Size > kMaxDataPatchSize) break;
 					}
 
 					req.TableNames.Add(vd.Name);

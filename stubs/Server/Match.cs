@@ -1,5 +1,5 @@
 // A plain stand-in for the game's server: one match between the player's account (Red) and the
-// server's own side (Blue), played in the plainest way that lets the in-match jobs run.
+// server's own side (Blue), played in the plainest way that lets a whole match run through.
 //
 // API for handler files (all calls run under GameServer's state lock, as handlers do):
 // - GameServer.MatchOf(request.Session) is the session's match, or null; OnMatch<T>(command,

@@ -1,5 +1,6 @@
 /*
- * Card property codes: None is zero, and the eight properties run from one to eight.
+ * Card property codes: None is zero, and the ten properties run from one to ten (NotAttack and
+ * NotDefense are 9 and 10).
  */
 namespace Common
 {
