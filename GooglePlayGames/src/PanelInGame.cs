@@ -2974,10 +2974,8 @@ public class PanelInGame : MonoBehaviour
 							
 							handCardChange.RefreshHandCount();
 							
-							// After a discard the hand shows page 1 again, and m_currentDeckPage
-							// is reset to match.
-							m_currentDeckPage = 0;
-							MonoSingleton<InGameManager>.Instance.ChangeHandCard(0);
+							// After a discard the hand shows page 1 again.
+							ShowFirstHandPage();
 							MonoSingleton<InGameManager>.Instance.customGrid.Reposition();
 						}
 					}
