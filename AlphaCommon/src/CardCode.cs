@@ -47,11 +47,11 @@ namespace AlphaCommon
         /// <summary>
         /// 國家代碼
         /// </summary>
-        public SByte CountryCode;
+        public Int32 CountryCode;
         /// <summary>
         /// 季
         /// </summary>
-        public SByte Season;
+        public Int32 Season;
         /// <summary>
         /// 集
         /// </summary>
@@ -115,10 +115,9 @@ namespace AlphaCommon
                 // "001"+"002"+"03"+"00000004" parses as 1002030000000 4, so the leading zeros are
                 // lost.
                 this.CodeKey = Convert.ToInt64(StrCountryCode + StrSeason + StrEpisode + StrIndex);
-                // SByte accepts only -128 to 127, so a three-digit field above 127 throws
-                // OverflowException. Non-numeric text throws FormatException.
-                this.CountryCode = Convert.ToSByte(StrCountryCode);
-                this.Season = Convert.ToSByte(StrSeason);
+                // Non-numeric text throws FormatException.
+                this.CountryCode = Convert.ToInt32(StrCountryCode);
+                this.Season = Convert.ToInt32(StrSeason);
                 this.Episode = Convert.ToSByte(StrEpisode);
                 this.Index = Convert.ToInt32(StrIndex);
                 this.GuidCode = StrGuidCode;
