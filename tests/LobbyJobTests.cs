@@ -368,6 +368,13 @@ namespace Tests
         {
             using (var game = EnterLobby(server, "Quitter"))
             {
+                // A box with the single Ok shows that button, and it closes the box.
+                bool ok = false;
+                MonoSingleton<MessageBoxUI>.Instance.OpenMessageBox("Head", "Text", PanelPopupMsgBox.BtnType.Ok, () => ok = true);
+                Click(MsgBoxOk);
+                Assert.True(ok);
+                Assert.True(Gone(MsgBoxOk));
+
                 Host.Back();
                 Assert.True(game.Shows(MsgBoxOk, 5));
                 Assert.Contains(Localization.Get("BackButton_data"), Host.Screen());

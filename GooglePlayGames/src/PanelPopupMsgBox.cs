@@ -79,9 +79,8 @@ public class PanelPopupMsgBox : UIPopupPanel {
                 btnOk.SetActive( false );
                 btnCancel.SetActive( false );
                 break;
-		// BtnType.Ok hides every button.
 		case BtnType.Ok:
-			btnOk.SetActive( false );
+			btnOk.SetActive( true );
 			btnCancel.SetActive( false );
             btnCenterOk.SetActive(false);
 			break;
