@@ -116,6 +116,42 @@ namespace Tests
         }
 
         [Fact]
+        public void FileDownloadClosesTheFileBeforeReportingItAndWhenAReadFails()
+        {
+            int port = FreePort();
+            using var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    var ctx = listener.GetContext();
+                    byte[] body = Encoding.UTF8.GetBytes("resource");
+                    bool cut = ctx.Request.Url.AbsolutePath == "/cut";
+                    // A cut download promises more bytes than it sends, then drops the connection.
+                    ctx.Response.ContentLength64 = cut ? 100000 : body.Length;
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.OutputStream.Flush();
+                    if (cut) ctx.Response.Abort(); else ctx.Response.Close();
+                }
+            });
+            string file = Path.GetTempFileName();
+
+            var whole = new Download();
+            whole.Request("http://127.0.0.1:" + port + "/whole", file, HttpRequestType.FileDownload);
+            Assert.True(whole.Done.Wait(10000));
+            Assert.Equal("resource", whole.Read);
+
+            var cutShort = new Download();
+            cutShort.Request("http://127.0.0.1:" + port + "/cut", file, HttpRequestType.FileDownload);
+            Assert.True(cutShort.Done.Wait(10000));
+            Assert.Null(cutShort.Read);
+            using (File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+            File.Delete(file);
+        }
+
+        [Fact]
         public void P2PModeSyncIsTheFirstOffsetPlusTheMeanOfTheOthersRelativeToIt()
         {
             var client = new FakeClient();
@@ -223,6 +259,18 @@ namespace Tests
             {
                 listener.Close();
             }
+        }
+
+        /// <summary>A file download whose listener reads the file it is told of.</summary>
+        class Download : HttpRequest
+        {
+            public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+            public string Read;
+
+            protected override void OnProcess(int currentTotalDownSize) { }
+            protected override void OnNotify(string notifyMessage) { Read = File.ReadAllText(notifyMessage); Done.Set(); }
+            protected override void OnException(Exception ex) { Done.Set(); }
+            protected override void OnWebException(WebException webEx) { Done.Set(); }
         }
 
         class TestProxy : BaseRequestHandler

@@ -173,25 +173,35 @@ namespace SelleRia.Client
                         int totalDownSize = 0;
                         int bytesRead = 0;
 
-                        do
+                        try
                         {
-                            // A read of 0 ends the loop; that last pass writes nothing and reports
-                            // the same total once more.
-                            bytesRead = stream.Read(buffer, 0, kMaxBytesToRead);
-
-                            totalDownSize += bytesRead;
-
-                            //버퍼 단위만큼 전송한다. 일반 요청시에는 사용되지 않는다.
-                            fileStream.Write(buffer, 0, bytesRead);
-
-                            if (requestType == HttpRequestType.FileDownload)
+                            do
                             {
-                                // Progress is reported only for file downloads, as a running byte
-                                // total.
-                                OnProcess(totalDownSize);
+                                // A read of 0 ends the loop; that last pass writes nothing and reports
+                                // the same total once more.
+                                bytesRead = stream.Read(buffer, 0, kMaxBytesToRead);
+
+                                totalDownSize += bytesRead;
+
+                                //버퍼 단위만큼 전송한다. 일반 요청시에는 사용되지 않는다.
+                                fileStream.Write(buffer, 0, bytesRead);
+
+                                if (requestType == HttpRequestType.FileDownload)
+                                {
+                                    // Progress is reported only for file downloads, as a running byte
+                                    // total.
+                                    OnProcess(totalDownSize);
+                                }
                             }
+                            while (bytesRead > 0);
                         }
-                        while (bytesRead > 0);
+                        catch
+                        {
+                            // A read that fails midway (a timeout's abort) closes the file before
+                            // the error is reported.
+                            fileStream.Close();
+                            throw;
+                        }
 
 
                         //일반 통신은 전송받은 Data를 읽어서 보내주면 된다.
@@ -214,7 +224,8 @@ namespace SelleRia.Client
 
                             case HttpRequestType.FileDownload:
                                 // A finished file download reports its file path in place of
-                                // content.
+                                // content, once the file is closed and so whole and free to open.
+                                fileStream.Close();
                                 OnNotify(requestMessage);
                                 break;
                         }
